@@ -1,0 +1,12 @@
+namespace LdtClasses
+{
+    using System;
+
+    /// <summary>
+    /// Line that became selected, as a public field.
+    /// </summary>
+    public class LdtEventArgsLineSelectionChanged : System.EventArgs
+    {
+        public LdtLine ldtLine;
+    }
+}

@@ -1,0 +1,32 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using ValteTra.Core.Imaging.Barcode.Pdf417;
+using Vintasoft.Barcode;
+
+namespace ValteTra.Core.Imaging.Barcode
+{
+    public class BarcodeScanLibFenronix
+    {
+        public static IEnumerable<IDlBarcodeInfo> ReadBarcodeData(Image image, BarcodeType barcodeTypes,
+            int scanInterval)
+        {
+            if (!barcodeTypes.HasFlag((BarcodeType)131072L) && !barcodeTypes.HasFlag((BarcodeType)262144L)
+                                                          && !barcodeTypes.HasFlag((BarcodeType)274877906944L))
+            {
+                return new List<IDlBarcodeInfo>();
+            }
+
+            var pdf417Decoder = new Pdf417Decoder();
+
+            pdf417Decoder.Decode(new Bitmap(image));
+
+            var barcodeInfoInImage = pdf417Decoder.BarcodesInfo;
+            if (barcodeInfoInImage == null) return new List<GenericBarcodeInfo>();
+
+            return barcodeInfoInImage
+                .Select(bcInfo => new GenericBarcodeInfo(pdf417Decoder, bcInfo, pdf417Decoder.Duration))
+                .ToList();
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace ValteTra.Core.Processing.Filter
+{
+    public class InvalidFilterCriteriaException : Exception
+    {
+        public InvalidFilterCriteriaException(string msg) : base(msg) {
+        }
+
+        public InvalidFilterCriteriaException() : base() {
+        }
+    }
+}

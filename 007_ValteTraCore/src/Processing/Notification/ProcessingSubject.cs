@@ -1,0 +1,13 @@
+using ValteTra.Core.ObserverPattern;
+
+namespace ValteTra.Core.Processing.Notification
+{
+    public class ProcessingSubject : ObserverSubject
+    {
+        public string SubjectState
+        {
+            get { return Message; }
+            set { Message = value; }
+        }
+    }
+}

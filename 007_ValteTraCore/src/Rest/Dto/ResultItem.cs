@@ -1,0 +1,7 @@
+namespace ValteTra.Core.Rest.Dto
+{
+    public class ResultItem
+    {
+        public bool Result { get; set; }
+    }
+}
