@@ -18,8 +18,8 @@ namespace Messenger.NetCore.Database
     public class MessengerDbContext : DbContext
     {
         /// <summary>
-        /// Shared by every context in the process. It is filled from the first context constructed
-        /// and then handed to each later context built by SqliteContext.
+        /// Handed to each context built by SqliteContext; null leaves EF its own per-context logger
+        /// factory, which is disposed with its context and so is never shared.
         /// </summary>
         protected static ILoggerFactory DebugLoggerFactory;
         private static readonly ILoggerFactory LoggerFactory;
@@ -99,13 +99,6 @@ namespace Messenger.NetCore.Database
         /// </summary>
         public MessengerDbContext(DbContextOptions options) : base(options)
         {
-            // Only the first constructed context captures its logger factory; later constructors
-            // leave the shared field unchanged.
-            if (DebugLoggerFactory != null)
-                return;
-
-            // Resolved from this context's internal EF service provider.
-            DebugLoggerFactory = this.GetService<ILoggerFactory>();
         }
 
         /// <summary>
@@ -148,8 +141,7 @@ namespace Messenger.NetCore.Database
 
         /// <summary>
         /// Builds a context on the given SQLite file. With enableSensitiveLogging, parameter values
-        /// and entity data appear in log output. Until some context has been constructed,
-        /// DebugLoggerFactory is still null here.
+        /// and entity data appear in log output.
         /// </summary>
         public static MessengerDbContext SqliteContext(string databaseFile,bool enableSensitiveLogging=false)
         {
