@@ -36,6 +36,10 @@ namespace LdtUserControls
             this.ucLdtRecordDetails = new LdtUserControls.UCLdtRecordDetails();
             this.ucLdtRecord = new LdtUserControls.UCLdtRecord();
             this.ucLdtResults = new LdtUserControls.UCLdtResults();
+            this.ucLdtFileSelect = new LdtUserControls.UCLdtFileSelect();
+            this.menuStrip = new System.Windows.Forms.MenuStrip();
+            this.toolStripMenuItemSettings = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItemLdtDescription = new System.Windows.Forms.ToolStripMenuItem();
             this.tableLayoutPanel1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.splitContainerRecordsRecord)).BeginInit();
             this.splitContainerRecordsRecord.Panel1.SuspendLayout();
@@ -55,6 +59,7 @@ namespace LdtUserControls
             // 
             this.tableLayoutPanel1.ColumnCount = 1;
             this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel1.Controls.Add(this.ucLdtFileSelect, 0, 0);
             this.tableLayoutPanel1.Controls.Add(this.splitContainerRecordsRecord, 0, 1);
             this.tableLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tableLayoutPanel1.Location = new System.Drawing.Point(0, 0);
@@ -158,11 +163,31 @@ namespace LdtUserControls
             this.ucLdtResults.Size = new System.Drawing.Size(600, 430);
             this.ucLdtResults.TabIndex = 2;
             // 
+            // ucLdtFileSelect
+            // 
+            this.ucLdtFileSelect.AutoSize = false;
+            this.ucLdtFileSelect.Dock = System.Windows.Forms.DockStyle.Top;
+            this.ucLdtFileSelect.Size = new System.Drawing.Size(848, 47);
+            this.ucLdtFileSelect.Name = "ucLdtFileSelect";
+            this.ucLdtFileSelect.ehLdtFileSelected += new System.EventHandler<LdtClasses.LdtEventArgsFileSelected>(this.ucLdtFileSelect_ehLdtFileSelected);
+            // 
+            // menuStrip
+            // 
+            this.menuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.toolStripMenuItemSettings, this.toolStripMenuItemLdtDescription });
+            this.menuStrip.Name = "menuStrip";
+            this.toolStripMenuItemSettings.Name = "toolStripMenuItemSettings";
+            this.toolStripMenuItemSettings.Text = "Einstellungen";
+            this.toolStripMenuItemSettings.Click += new System.EventHandler(this.toolStripMenuItemSettings_Click);
+            this.toolStripMenuItemLdtDescription.Name = "toolStripMenuItemLdtDescription";
+            this.toolStripMenuItemLdtDescription.Text = "LDT-Beschreibung";
+            this.toolStripMenuItemLdtDescription.Click += new System.EventHandler(this.toolStripMenuItemLdtDescription_Click);
+            // 
             // UcOverview
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.tableLayoutPanel1);
+            this.Controls.Add(this.menuStrip);
             this.Name = "MainForm";
             this.Size = new System.Drawing.Size(854, 664);
             this.Load += new System.EventHandler(this.UcOverviewLoad);
@@ -192,5 +217,9 @@ namespace LdtUserControls
         private System.Windows.Forms.SplitContainer splitContainerDetails;
         private UCLdtRecordDetails ucLdtRecordDetails;
         private UCLdtResults ucLdtResults;
+        private UCLdtFileSelect ucLdtFileSelect;
+        private System.Windows.Forms.MenuStrip menuStrip;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemSettings;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemLdtDescription;
     }
 }

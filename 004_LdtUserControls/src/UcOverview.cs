@@ -25,6 +25,7 @@ namespace LdtUserControls
 
         private void UcOverviewLoad ( object sender, EventArgs e )
         {
+            if ( ParentForm != null ) ParentForm.FormClosing += MainForm_FormClosing;
             // Stored splitter distances are applied only when enabled, and only values above zero;
             // otherwise the designer defaults (224, 244, 178) stay.
             if ( !AppConfig.Instance.UseStoredSplitterDistances ) return;
@@ -42,8 +43,8 @@ namespace LdtUserControls
         {
             if ( !AppConfig.Instance.AutoSave ) return;
 
-            AppConfig.Instance.MainFormLocation = this.Location;
-            AppConfig.Instance.MainFormSize = this.Size;
+            AppConfig.Instance.MainFormLocation = ParentForm.Location;
+            AppConfig.Instance.MainFormSize = ParentForm.Size;
 
             AppConfig.Instance.SplitterDistanceRecordsRecord = splitContainerRecordsRecord.SplitterDistance;
             AppConfig.Instance.SplitterDistanceDetailsResults = splitContainerDetailsResults.SplitterDistance;

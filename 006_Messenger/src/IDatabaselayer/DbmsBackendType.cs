@@ -9,6 +9,8 @@ namespace Messenger.IDatabaselayer
         MySql,
         SqlServer,
         Oracle,
-       
+        SqlServerLocalDb,
+        Sqlite = SqLiteEfCore,
+        SQLite = SqLiteEfCore,
     }
 }

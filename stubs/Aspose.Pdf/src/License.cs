@@ -1,0 +1,19 @@
+// Stand-in for Aspose.PDF for .NET: the licence. The stand-in accepts no licence file:
+// SetLicense always fails, as the library does when the file is missing or not valid.
+using System.IO;
+
+namespace Aspose.Pdf
+{
+    public class License
+    {
+        public void SetLicense(string licenseName)
+        {
+            throw new FileNotFoundException("Licence not accepted: this PDF library is a stand-in and loads no licence file.", licenseName);
+        }
+
+        public void SetLicense(Stream stream)
+        {
+            throw new InvalidDataException("Licence not accepted: this PDF library is a stand-in and loads no licence.");
+        }
+    }
+}

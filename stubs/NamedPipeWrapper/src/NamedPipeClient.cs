@@ -1,0 +1,94 @@
+// Stand-in for NamedPipeWrapper: a client that connects to a server's pipe in the background,
+// sends messages to it and raises ServerMessage for what the server sends.
+using System;
+using System.IO;
+using System.IO.Pipes;
+using System.Threading;
+
+namespace NamedPipeWrapper
+{
+    public class NamedPipeClient<T>
+    {
+        private readonly ManualResetEvent _connected = new ManualResetEvent(false);
+        private readonly ManualResetEvent _disconnected = new ManualResetEvent(false);
+        private volatile bool _running;
+        private NamedPipeConnection<T> _connection;
+
+        public NamedPipeClient(string pipeName, string serverName = ".")
+        {
+            PipeName = pipeName;
+            ServerName = serverName;
+        }
+
+        public string PipeName { get; }
+        public string ServerName { get; }
+
+        public event ConnectionMessageEventHandler<T> ServerMessage;
+        public event ConnectionEventHandler<T> Disconnected;
+        public event PipeExceptionEventHandler Error;
+
+        /// <summary>Connects in the background; WaitForConnection waits for it.</summary>
+        public void Start()
+        {
+            if (_running) return;
+            _running = true;
+            _connected.Reset();
+            _disconnected.Reset();
+            new Thread(Connect) { IsBackground = true, Name = "pipe client " + PipeName }.Start();
+        }
+
+        public bool WaitForConnection() => _connected.WaitOne();
+        public bool WaitForConnection(int millisecondsTimeout) => _connected.WaitOne(millisecondsTimeout);
+        public bool WaitForDisconnection() => _disconnected.WaitOne();
+        public bool WaitForDisconnection(int millisecondsTimeout) => _disconnected.WaitOne(millisecondsTimeout);
+
+        /// <summary>Sends a message once connected; before that (or after a failure) it is dropped.</summary>
+        public void PushMessage(T message)
+        {
+            var connection = _connection;
+            if (connection == null || !connection.IsConnected) return;
+            try { connection.PushMessage(message); }
+            catch (IOException e) { Error?.Invoke(e); }
+        }
+
+        public void Stop()
+        {
+            _running = false;
+            _connection?.Close();
+        }
+
+        private void Connect()
+        {
+            while (_running)
+            {
+                var stream = new NamedPipeClientStream(ServerName, PipeName, PipeDirection.InOut);
+                try
+                {
+                    stream.Connect(250);
+                }
+                catch (Exception e) when (e is TimeoutException || e is IOException)
+                {
+                    stream.Dispose();
+                    continue;
+                }
+                if (!_running)
+                {
+                    stream.Dispose();
+                    break;
+                }
+                var connection = new NamedPipeConnection<T>(1, PipeName, stream);
+                connection.ReceiveMessage += (c, m) => ServerMessage?.Invoke(c, m);
+                connection.Error += e => Error?.Invoke(e);
+                connection.Disconnected += c =>
+                {
+                    _disconnected.Set();
+                    Disconnected?.Invoke(c);
+                };
+                _connection = connection;
+                connection.Open();
+                _connected.Set();
+                break;
+            }
+        }
+    }
+}

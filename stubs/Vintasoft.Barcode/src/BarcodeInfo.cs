@@ -1,0 +1,74 @@
+// Stand-in for the VintaSoft Barcode .NET SDK: a recognised barcode as the callers read it.
+using System.Drawing;
+
+namespace Vintasoft.Barcode
+{
+    public interface IBarcodeInfo
+    {
+        BarcodeType BarcodeType { get; }
+        BarcodeInfoClass BarcodeInfoClass { get; }
+        double Confidence { get; }
+        double ReadingQuality { get; }
+        ScanDirection Direction { get; }
+        bool ShowNonDataFlagsInValue { get; set; }
+        int Threshold { get; }
+        string Value { get; }
+        BarcodeInfo.ValueItemBase[] ValueItems { get; }
+        RegionOfBarcode Region { get; }
+        IBarcodeInfo[] SymbolComponents { get; }
+    }
+
+    public class RegionOfBarcode
+    {
+        public RegionOfBarcode(Point[] points)
+        {
+            Points = points ?? new Point[0];
+            if (Points.Length == 0) return;
+            int left = int.MaxValue, top = int.MaxValue, right = int.MinValue, bottom = int.MinValue;
+            foreach (var p in Points)
+            {
+                if (p.X < left) left = p.X;
+                if (p.Y < top) top = p.Y;
+                if (p.X > right) right = p.X;
+                if (p.Y > bottom) bottom = p.Y;
+            }
+            Rectangle = Rectangle.FromLTRB(left, top, right, bottom);
+        }
+
+        public Point[] Points { get; }
+        public Rectangle Rectangle { get; }
+    }
+
+    public class BarcodeInfo : IBarcodeInfo
+    {
+        public abstract class ValueItemBase
+        {
+            public abstract override string ToString();
+        }
+
+        public class TextValueItem : ValueItemBase
+        {
+            public TextValueItem(string value)
+            {
+                Value = value;
+            }
+
+            public string Value { get; }
+            public override string ToString() => Value;
+        }
+
+        public BarcodeType BarcodeType { get; set; }
+        public BarcodeInfoClass BarcodeInfoClass { get; set; }
+        public double Confidence { get; set; }
+        public double ReadingQuality { get; set; }
+        public ScanDirection Direction { get; set; }
+        public bool ShowNonDataFlagsInValue { get; set; }
+        public int Threshold { get; set; }
+        public string Value { get; set; }
+        public ValueItemBase[] ValueItems { get; set; }
+        public RegionOfBarcode Region { get; set; }
+        public IBarcodeInfo[] SymbolComponents { get; set; } = new IBarcodeInfo[0];
+
+        public override string ToString() => $"{BarcodeType}: {Value}";
+    }
+}
