@@ -162,7 +162,7 @@ namespace Messenger
         private static ReturnValue SendFilePdf2Xml(DlAppConfig mainCfg, FileSystemEventArgs e, Imedmode imedmode)
         {
             var uniqueFilename = GetUniqueFilename(".xml");
-            var content = PdfConverter.GetContent(EnumPdfConverter.AnfoDataCollector, e.FullPath);
+            var content = PdfConverter.GetContent(EnumPdfConverter.PdfToXml, e.FullPath);
 
             try
             {

@@ -79,8 +79,6 @@ namespace Messenger.Service
                 try
                 {
                     _worker.Execute();
-
-                    Thread.Sleep(1000 * _worker.SleepTime);
                 }
                 catch (ThreadInterruptedException)
                 {
@@ -94,9 +92,11 @@ namespace Messenger.Service
                 }
                 catch (Exception ex)
                 {
-                    // Other exceptions skip the sleep, so the next pass starts immediately.
                     LogSingleton.Instance.Error("Console: " + ex.Message, ex, LogModule.Service);
                 }
+
+                // Also after a failed pass, so that a failing pass is not repeated at once.
+                Thread.Sleep(1000 * _worker.SleepTime);
             }
         }
 

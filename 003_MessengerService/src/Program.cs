@@ -6,7 +6,7 @@ using System.Reflection;
 using System.Security.Permissions;
 using System.ServiceProcess;
 using ValteTra.Core.Common;
-using ValteTra.Core.Common.ApplicationParameter.Shared;
+using static ValteTra.Core.Common.ApplicationParameter.Shared;
 using log4net;
 using log4net.Config;
 

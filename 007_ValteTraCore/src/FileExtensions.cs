@@ -7,7 +7,7 @@ namespace ValteTra.Core
     /// </summary>
     public static class FileExtensions
     {
-        public static long FileSize(string absoluteFileName)
+        public static long FileSize(this string absoluteFileName)
         {
             FileInfo fileInfo = new FileInfo(absoluteFileName);
             // A missing file reports 0, the same as an empty file.

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
-using ValteTra.Core.Common.ApplicationParameter;
+using static ValteTra.Core.Common.ApplicationParameter;
 
 namespace ValteTra.Core
 {

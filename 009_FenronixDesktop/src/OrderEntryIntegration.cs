@@ -4,7 +4,6 @@ using ValteTra.Core.Browser;
 using ValteTra.Core.FileTypes;
 using ValteTra.Core.bridania;
 using ValteTra.Core.bridania.OrderEntry.Command;
-using ValteTra.Core.Utils;
 using log4net;
 using System;
 using System.Diagnostics;

@@ -77,5 +77,6 @@ namespace DLLanguage.Properties
         public static string WORD_WARNING => ResourceManager.GetString("WORD_WARNING", Culture);
         public static string WORD_WAY => ResourceManager.GetString("WORD_WAY", Culture);
         public static string WORD_XWEEKSAGO => ResourceManager.GetString("WORD_XWEEKSAGO", Culture);
+        public static string WORD_YESTERDAY => ResourceManager.GetString("WORD_YESTERDAY", Culture);
     }
 }

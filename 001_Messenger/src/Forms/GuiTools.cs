@@ -6,7 +6,6 @@ using DevExpress.XtraGrid;
 
 using ValteTra.Core.Processing;
 using ValteTra.Core.Storages;
-using Messenger.Core.Enums;
 using Messenger.Core.Security.PGP;
 using ValteTra.Core.Logging;
 using ValteTra.Core.Security.PGP;

@@ -20,23 +20,16 @@ namespace Messenger.Forms
   using ValteTra.Core.FileTypes;
   using ValteTra.Core.Logging;
   using ValteTra.Core.MessageProcessor;
-  using ValteTra.Core.MessageProcessor.Blacklist;
   using ValteTra.Core.MessageProcessor.Export;
   using ValteTra.Core.MessageProcessor.Import;
-  using ValteTra.Core.MessageProcessor.Monitor;
   using ValteTra.Core.Processing;
   using ValteTra.Core.Configuration;
   using ValteTra.Core.RPC;
-  using ValteTra.Core.ScriptRunner;
-  using ValteTra.Core.Service;
-  using ValteTra.Core.Service.Log;
   using ValteTra.Core.Storages;
-  using ValteTra.Forms;
 
   using Log4NetExtensions = ValteTra.Core.Logging.Log4NetExtensions;
 
   using Messenger.Api.Interfaces;
-  using Messenger.Core.LogConstants;
   using Messenger.Core.Security.PGP;
   using Messenger.Modules.bridania;
   using Messenger.UserControls;

@@ -233,7 +233,7 @@ namespace Messenger.Forms
 
             _actions.Add(Tuple.Create<string, Func<bool>>("Initialisiere Sicherheitsmodul", () =>
             {
-                AGpgHandle gpg = PgpHandleFactory.Create(PgpHandleFactory.PgpApi.Native, multithread: false, log: LogSingleton.Instance);
+                AGpgHandle gpg = PgpHandleFactory.Create(PgpHandleFactory.PgpApi.Native, inDebugMode: false, logger: LogSingleton.Instance);
                 bool dlUserFound = gpg.CheckForUser(DlInternalUser.UserId.Email);
                 if (dlUserFound) return true;
                 var userId = DlInternalUser.UserId;

@@ -67,7 +67,7 @@ namespace Messenger.Storages
             AGpgHandle gpg = PgpHandleFactory.Create(PgpHandleFactory.PgpApi.Native, false,LogSingleton.Instance);
             // The first key of the own-key filter is used. If there is no own key, indexing the
             // empty result throws.
-            UserId ownUid=gpg.GetKeys(KeyFilter.OwnKeyOnly, false)[0].Userid;
+            UserId ownUid=gpg.GetKeys(KeyFilter.PrivateOnly, false)[0].Userid;
             owngpgUser.Name = ownUid.Name;
             owngpgUser.Email = ownUid.Email;
             owngpgUser.Description = ownUid.Comment;

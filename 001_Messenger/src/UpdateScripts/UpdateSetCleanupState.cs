@@ -43,7 +43,7 @@ namespace Messenger.UpdateScripts
 
                 if (newUnits != null)
                 {
-                    newUnits.Value = ClearInboxUnits.Units.DAYS.ToString();
+                    newUnits.Value = ClearInboxUnits.Units.Days.ToString();
                 }
 
                 TableConfiguration.Update(newValue, existingValue);

@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using DevExpress.XtraBars.Docking2010.Views.WindowsUI;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid;
@@ -17,7 +16,6 @@ using DLLanguage;
 using DLLanguage.Properties;
 using ValteTra.Core.BusinessLayer;
 using ValteTra.Core.Common;
-using ValteTra.Core.Helpers;
 using ValteTra.Core.MessageProcessor;
 using ValteTra.Core.Processing;
 using ValteTra.Core.Storages;
@@ -121,6 +119,8 @@ namespace Messenger.UserControls
                 {
                     if (XtraMessageBox.Show("Mehrere Exporte erstellen?", "", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
+                        // A changed route is replaced by the routes it is split into.
+                        if (e.Item.Id != 0) OutboundStorage.GetInstance().RemoveInbound(e.Item);
                         //Mehrere Absender
                         if (e.Item.Institute != null && e.Item.Institute.Contains(","))
                         {

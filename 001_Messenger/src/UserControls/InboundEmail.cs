@@ -1,5 +1,5 @@
 using DevExpress.XtraEditors;
-using DorbeFen;
+using DLLanguage;
 using Messenger.MyEventArgs;
 using System;
 using System.Windows.Forms;
@@ -27,7 +27,7 @@ namespace Messenger.UserControls
             // is checked.
             tbPrivateKey.Text = privateKeyEmail;
 
-            checkEditEncrypt.Text = DorbeFen.Properties.Resources.ENCRYPTED + "?";
+            checkEditEncrypt.Text = DLLanguage.Properties.Resources.ENCRYPTED + "?";
 
             sbEMAILAdd.Click += AddEmail_Click;
 
@@ -93,13 +93,15 @@ namespace Messenger.UserControls
             textEditEMailPort.Text = "";
             checkEditMailSSL.Checked = false;
             checkEditEncrypt.Checked = false;
+            checkEditExecuteManualy.Checked = false;
+            sbEMAILAdd.Text = DLLanguage.Properties.Resources.WORD_ADD;
             sbEMAILAdd.ImageOptions.Image = Properties.Resources.add_button_16x16;
         }
 
         public void Translate()
         {
-            sbEMAILAdd.Text = DorbeFen.Properties.Resources.WORD_ADD;
-            checkEditFillInboxEMail.Text = DorbeFen.Properties.Resources.WORD_FILL_INBOX;
+            sbEMAILAdd.Text = DLLanguage.Properties.Resources.WORD_ADD;
+            checkEditFillInboxEMail.Text = DLLanguage.Properties.Resources.WORD_FILL_INBOX;
         }
 
         public void InboundToGui(BaseInOutboundItem inbound)
@@ -119,7 +121,7 @@ namespace Messenger.UserControls
             checkEditExecuteManualy.Checked = inbound.OnlyManuallyBool;
             // Set here so the next click reports a change rather than a new source.
             InboundId = inbound.Id;
-            sbEMAILAdd.Text = DorbeFen.Properties.Resources.WORD_CHANGE;
+            sbEMAILAdd.Text = DLLanguage.Properties.Resources.WORD_CHANGE;
             sbEMAILAdd.ImageOptions.Image = Properties.Resources.save_edit_16x16;
         }
     }

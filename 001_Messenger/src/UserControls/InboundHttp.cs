@@ -1,18 +1,16 @@
 using Messenger.MyEventArgs;
-using Messenger.MyMessageBox;
 using System;
 using ValteTra.Core.BusinessLayer;
 using System.Linq;
 using System.Windows.Forms;
 using ValteTra.Core.Processing;
 using Messenger.UserControls.Inbound;
-using Messenger.UserControls.Base;
 using ValteTra.Core.Common;
-using DorbeFen.Properties;
+using DLLanguage.Properties;
 
 namespace Messenger.UserControls
 {
-    public partial class InboundHttp : UserControl, IInOutBoundControl, IUserControlWb, DorbeFen.IDlTranslateable, Inbound.IInboundToGui
+    public partial class InboundHttp : UserControl, IInOutBoundControl, IUserControlWb, DLLanguage.IDlTranslateable, Inbound.IInboundToGui
     {
         public InboundHttp(string privateKeyEmail)
         {
@@ -91,6 +89,8 @@ namespace Messenger.UserControls
             checkEditFillInboxhttp.Checked = false;
             textEditHttpIntitut.Text = "";
             checkEditEncrypt.Checked = false;
+            checkEditExecuteManualy.Checked = false;
+            simpleButtonAddInbound.Text = Resources.WORD_ADD;
             simpleButtonAddInbound.ImageOptions.Image = Properties.Resources.add_button_16x16;
             textEditFileType.Text = "";
         }
@@ -107,13 +107,12 @@ namespace Messenger.UserControls
             textEditServer.Text = inbound.Server;
             textEditIDNameHttp.Text = inbound.Name;
             textEditPort.Text = inbound.Port;
-            // bool.Parse accepts only "True" or "False" (case-insensitive) and throws on anything
-            // else. AddHttp_Click writes this value with Checked.ToString(), so entries saved here
-            // round-trip.
-            checkEditFillInboxhttp.Checked = bool.Parse(inbound.FillInbox);
+            // AddHttp_Click writes this value with Checked.ToString(), so entries saved here
+            // round-trip; any other text or null counts as unchecked.
+            checkEditFillInboxhttp.Checked = inbound.FillInboxBool;
             // Encryption is shown as on whenever a non-blank KeyRing is stored. AddHttp_Click only
             // stores a KeyRing when the box is checked.
-            checkEditEncrypt.Checked = inbound.KeyRing != string.Empty && inbound.KeyRing.Trim() != "";
+            checkEditEncrypt.Checked = !string.IsNullOrWhiteSpace(inbound.KeyRing);
             textEditUsername.Text = inbound.User;
             // The password is not taken from the passed item but read again from the stored
             // inbound with the same Id. An item with Id 0 or below gets an empty password field.

@@ -71,14 +71,17 @@ namespace Messenger.UserControls
         public void ClearInputFields()
         {
             this.textEditIDNamePath.Text = "";
-            this.comboBoxMessageTypeLocal.Text = "";
-            this.textEditFileExtension.Text = "";
+            this.comboBoxMessageTypeLocal.SelectedIndex = 0;
+            this.textEditFileExtension.Text = "*.*";
             this.textEditPath.Text = "";
             this.checkEditEncrypt.Checked = false;
+            this.checkEditFillInboxPath.Checked = false;
+            this.checkEditExecuteManualy.Checked = false;
 
             // Resetting the id makes the next click add a new entry instead of changing the loaded
             // one.
             InboundId = 0;
+            this.sbLPathAdd.Text = Resources.WORD_ADD;
             sbLPathAdd.ImageOptions.Image = Messenger.Properties.Resources.add_button_16x16;
         }
 
@@ -123,10 +126,10 @@ namespace Messenger.UserControls
             this.textEditIDNamePath.Text = inbound.Name;
             // A key ring that is empty or only whitespace counts as not encrypted. This matches
             // the "" written when the box is unchecked.
-            this.checkEditEncrypt.Checked = inbound.KeyRing != String.Empty && inbound.KeyRing.Trim() != String.Empty;
-            // FillInbox is stored as bool.ToString() ("True"/"False") in AddPath_Click. bool.Parse
-            // throws on any other text or on null.
-            this.checkEditFillInboxPath.Checked = bool.Parse(inbound.FillInbox);
+            this.checkEditEncrypt.Checked = !String.IsNullOrWhiteSpace(inbound.KeyRing);
+            // FillInbox is stored as bool.ToString() ("True"/"False") in AddPath_Click; any other
+            // text or null counts as unchecked.
+            this.checkEditFillInboxPath.Checked = inbound.FillInboxBool;
             this.checkEditExecuteManualy.Checked = inbound.OnlyManuallyBool;
             // The type is set last. When it differs from the current selection,
             // SelectedIndexChanged fires and replaces the extension loaded above with the type's
@@ -140,7 +143,7 @@ namespace Messenger.UserControls
         private void buttonEdit1_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
             var folderBrowser = new FolderSelectDialog();
-            folderBrowser.ShowDialog();
+            if (folderBrowser.ShowDialog() != DialogResult.OK) return;
             this.textEditPath.Text = folderBrowser.SelectedPath;
 
             // Refuses the Windows folder and the bare C: root and empties the field.

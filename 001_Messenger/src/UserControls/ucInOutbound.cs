@@ -30,8 +30,8 @@ namespace Messenger.UserControls
 
             foreach (BaseInOutboundItem inbound in inbounds)
             {
-                // Inbound names must be unique, because Hashtable.Add throws on a duplicate key.
-                _htInbound.Add(inbound.Name, inbound);
+                // A later inbound of the same name replaces the earlier one.
+                _htInbound[inbound.Name] = inbound;
             }
 
             foreach (BaseInOutboundItem outbound in outbounds)

@@ -14,7 +14,7 @@ namespace ValteTra.Core.BusinessLayer
         public static string ConnectionStringName { get; set; }
 
         public static MessengerDbContext Create(
-            DbmsBackendType backendType,
+            DbmsBackendType backendType = DbmsBackendType.Sqlite,
             string connectionString = "",
             bool fullLog = false)
         {
@@ -24,7 +24,7 @@ namespace ValteTra.Core.BusinessLayer
                     // Only the lowercase prefix "data source=" is removed before the remaining
                     // text is passed to SqliteContext.
                     return MessengerDbContext.SqliteContext(
-                        (String.IsNullOrEmpty(connectionString) ? ConnectionStringName : String.IsNullOrEmpty(connectionString) ? ApplicationParameter.Instance.ConnectionString : connectionString).Replace("data source=", ""),
+                        (String.IsNullOrEmpty(connectionString) ? ConnectionStringName ?? ApplicationParameter.Instance.ConnectionString : connectionString).Replace("data source=", ""),
                         true);
 
                 case DbmsBackendType.SqlServer:

@@ -18,7 +18,8 @@ namespace ValteTra.Core.BusinessLayer
 
         public static IQueryable<T> ApplyWorkstationFilter<T>(this IQueryable<T> queryable, string workstation) where T : Messenger.NetCore.Database.Entities.Configuration
         {
-            return queryable.Where(x => x.Workstation.Equals(workstation, StringComparison.InvariantCultureIgnoreCase));
+            var ws = workstation.ToLower();
+            return queryable.Where(x => x.Workstation.ToLower() == ws);
         }
 
         public static IEnumerable<string> DistinctWorkstations()

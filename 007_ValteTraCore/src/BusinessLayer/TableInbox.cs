@@ -48,8 +48,7 @@ namespace ValteTra.Core.BusinessLayer
         {
             using (var context = DbFluentModelFactory.Create(DbmsBackendType.SQLite, ""))
             {
-                // Null strings are stored as empty strings and flags as 1 or 0. Inboundname is
-                // copied unchanged, null included.
+                // Null strings are stored as empty strings and flags as 1 or 0.
                 var inbox = new Inbox
                 {
                     Ispato = ib.IsPato ? 1 : 0,
@@ -70,7 +69,7 @@ namespace ValteTra.Core.BusinessLayer
                     Sex = ib.Sex ?? "",
                     Subject = ib.Subject ?? "",
                     Filenameorigin = ib.FileNameOrigin ?? "",
-                    Inboundname = ib.InboundName
+                    Inboundname = ib.InboundName ?? ""
                 };
 
                 context.Add(inbox);

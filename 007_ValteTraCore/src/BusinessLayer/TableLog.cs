@@ -50,7 +50,7 @@ namespace ValteTra.Core.BusinessLayer
         {
             using (var context = DbFluentModelFactory.Create(DbmsBackendType.SQLite, ""))
             {
-                var row = context.Logs.Select(item => item).Max(x => x.Logid);
+                var row = context.Logs.Select(item => item).Max(x => (int?)x.Logid) ?? 0;
                 return row;
             }
         }

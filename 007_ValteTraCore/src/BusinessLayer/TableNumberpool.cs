@@ -63,7 +63,7 @@ namespace ValteTra.Core.BusinessLayer
         {
             using (var context = DbFluentModelFactory.Create(DbmsBackendType.SQLite, ""))
             {
-                context.Add(new Storages.Numberpool
+                context.Add(new Messenger.NetCore.Database.Entities.Numberpool
                 {
                     Currentid = currentid,
                     Min = min,

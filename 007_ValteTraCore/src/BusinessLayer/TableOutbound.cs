@@ -119,6 +119,9 @@ namespace ValteTra.Core.BusinessLayer
                 // file names are stored as given, null included.
                 context.Add(new Outbound
                 {
+                    // The route's Id from the OUTBOUNDID number pool names its batch and queue
+                    // files; 0 lets the database choose one.
+                    Inboundid = ib.Id,
                     Name = ib.Name ?? "",
                     Way = ib.Way ?? "",
                     Keyring = ib.KeyRing ?? "",

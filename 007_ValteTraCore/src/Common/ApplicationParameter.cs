@@ -22,8 +22,8 @@ namespace ValteTra.Core.Common
 
         #region public members
 
-        public bool IsService { get; } = Environment.UserInteractive;
-        public string ConnectionString { get; private set; } = $"data source={EvaluateConnectionString(StartupPathFromRegistry.GetExecutingDirectoryName())}\\dlm.db3";
+        public bool IsService { get; } = !Environment.UserInteractive;
+        public string ConnectionString { get; private set; } = $"data source={System.IO.Path.Combine(EvaluateConnectionString(StartupPathFromRegistry.GetExecutingDirectoryName()), "dlm.db3")}";
         public const string WorkstationMaster = "MASTER";
         public string WorkstationId { get; private set; } = WorkstationMaster;
         public bool Debug { get; private set; } = false;
@@ -96,7 +96,7 @@ namespace ValteTra.Core.Common
             internal static MutexDefinition SetupMutexDefinitionById(string id,
                 MutexVisibility mutexVisibility = MutexVisibility.Global)
             {
-                var mutexId = $"{mutexVisibility}\\{id}";
+                var mutexId = $"{(mutexVisibility == MutexVisibility.Local ? "Local" : "Global")}\\{id}";
 
                 var securityIdentifier = new System.Security.Principal.SecurityIdentifier(
                     System.Security.Principal.WellKnownSidType.WorldSid, null);
@@ -177,7 +177,8 @@ namespace ValteTra.Core.Common
             public enum MutexVisibility
             {
                 Local,
-                Global
+                Global,
+                ApplicationAndSystem = Global
             }
         }
         #endregion
@@ -297,6 +298,7 @@ namespace ValteTra.Core.Common
         public enum DbDestination
         {
             ExePath,
+            Normal = ExePath,
             PerUser,
             CommonProgramFiles,
             CommonApplicationData,
@@ -354,14 +356,14 @@ namespace ValteTra.Core.Common
             return Environment.ExpandEnvironmentVariables(connectionString);
         }
 
-        public void SetupDatabaseConnection(DbDestination mode, string connectionString = null)
+        public void SetupDatabaseConnection(DbDestination mode = DbDestination.Normal, string connectionString = null)
         {
             switch (mode)
             {
 
                 case DbDestination.ExePath:
                     ConnectionString =
-                        $"data source={StartupPathFromRegistry.GetExecutingDirectoryName()}\\dlm.db3";
+                        $"data source={System.IO.Path.Combine(StartupPathFromRegistry.GetExecutingDirectoryName(), "dlm.db3")}";
                     break;
                 case DbDestination.PerUser:
                     ConnectionString =

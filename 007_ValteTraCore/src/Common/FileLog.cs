@@ -103,7 +103,7 @@ namespace ValteTra.Core.Common
                 if (ext == null)
                     return;
 
-                string tmpfile = filename.Replace(ext, ".tmp");
+                string tmpfile = filename + ".tmp";
 
                 var sw = new StreamWriter(tmpfile, false, Encoding.Default);
                 sw.WriteLine(content);
@@ -128,7 +128,7 @@ namespace ValteTra.Core.Common
                 if (ext == null)
                     return;
 
-                string tmpfile = filename.Replace(ext, ".tmp");
+                string tmpfile = filename + ".tmp";
 
                 File.WriteAllBytes(tmpfile, content);
 

@@ -150,7 +150,7 @@ namespace ValteTra.Core.Common
         /// <param name="path"></param>
         public static (string fullpath, string deniedPath, bool deniedIsBase, bool pathAllowed) IsValidPath(string path)
         {
-            foreach (var item in DeniedFolders)
+            foreach (var item in System.Linq.Enumerable.Where(DeniedFolders, x => x.Item1 != ""))
             {
                 var fullPath = Path.Combine(new[] { path });
                 var deniedPath = Path.Combine(new[] { item.Item1 });

@@ -7,6 +7,7 @@ namespace ValteTra.Core.Constants
         public enum Units
         {
             Days,
+            DAYS = Days,
             Weeks,
             Month
         }

@@ -19,7 +19,6 @@ using System.Xml;
 using System.Xml.Serialization;
 using ValteTra.Core.Imaging.Barcode;
 using ValteTra.Core.Logging;
-using ValteTra.Core.Properties;
 using ValteTra.Core.Storages;
 using ValteTra.Core.Configuration;
 using ValteTra.Core.Constants;
@@ -192,7 +191,7 @@ namespace ValteTra.Core.FileTypes
 
         public void Save(string workstationId)
         {
-            Console.WriteLine($"!!! --> DLAppConfig.save(ws: {workstationId} count: {SaveCounter[workstationId.ToLower()]}");
+            Console.WriteLine($"!!! --> DLAppConfig.save(ws: {workstationId} count: {(SaveCounter.TryGetValue(workstationId.ToLower(), out var saveCount) ? saveCount : 0)}");
             DlAppConfigToDatabase(this, workstationId);
         }
 
@@ -298,7 +297,7 @@ namespace ValteTra.Core.FileTypes
 
         public Vintasoft.Barcode.BarcodeType GetBarcodeTypeByConfig()
         {
-            return BARCODE_TYPES == null ? DefaultBarcodeTypes : BarcodeScanLib.BarcodeTypesByString(BARCODE_TYPES);
+            return string.IsNullOrEmpty(BARCODE_TYPES) ? DefaultBarcodeTypes : BarcodeScanLib.BarcodeTypesByString(BARCODE_TYPES);
         }
 
         public static DlAppConfig Load(string workstationId, bool reload)

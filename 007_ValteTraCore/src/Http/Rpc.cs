@@ -1,7 +1,6 @@
 using ValteTra.Core.Common;
 using ValteTra.Core.FileTypes;
 using ValteTra.Core.Logging;
-using ValteTra.Core.Monitoring;
 using ValteTra.Core.Processing;
 using ValteTra.Core.Storages;
 using Messenger.Core.Security.PGP;

@@ -27,7 +27,7 @@ namespace ValteTra.Core.Imaging
 
                     jpegDevice.Process(pdf.Pages[pageCount], memStream);
 
-                    images.Add(new Bitmap(memStream));
+                    using (var page = new Bitmap(memStream)) images.Add(new Bitmap(page));
 
                     memStream.Close();
                 }

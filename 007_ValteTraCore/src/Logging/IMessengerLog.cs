@@ -42,6 +42,12 @@ namespace ValteTra.Core.Logging
         /// </summary>
         Global,
         Update,
-        Dlmp
+        Dlmp,
+        Process,
+        Service,
+        GENERAL,
+        ANFO,
+        ModIm,
+        CoreModuleTableExternalUser
     };
 }

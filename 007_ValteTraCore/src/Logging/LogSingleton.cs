@@ -31,6 +31,7 @@ namespace ValteTra.Core.Logging
                 return;
             }
 
+            Log4NetExtensions.SetContextProperties(modul, import, export);
             DefaultLogger.Info(msg);
         }
         
@@ -41,6 +42,7 @@ namespace ValteTra.Core.Logging
                 return;
             }
 
+            Log4NetExtensions.SetContextProperties(modul, import, export);
             DefaultLogger.Debug(msg);
         }
 
@@ -65,6 +67,7 @@ namespace ValteTra.Core.Logging
                 return;
             }
 
+            Log4NetExtensions.SetContextProperties(modul, import, export);
             DefaultLogger.Error(msg);
         }
         
@@ -90,6 +93,7 @@ namespace ValteTra.Core.Logging
                 return;
             }
 
+            Log4NetExtensions.SetContextProperties(modul, import, export);
             DefaultLogger.Debug(msg);
         }
 

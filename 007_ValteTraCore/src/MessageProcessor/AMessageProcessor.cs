@@ -6,6 +6,7 @@ using ValteTra.Core.Common;
 using ValteTra.Core.FileTypes;
 using ValteTra.Core.Logging;
 using ValteTra.Core.Processing;
+using ValteTra.Core.Storages;
 
 namespace ValteTra.Core.MessageProcessor
 {

@@ -13,7 +13,7 @@ using ValteTra.Core.Http;
 using ValteTra.Core.MessageProcessor.FileHandler;
 using ValteTra.Core.Security;
 using ValteTra.Core.StatusInformation;
-using Extensions = ValteTra.Core.StringExtensions.Extensions;
+using Extensions = ValteTra.Core.Extensions;
 
 namespace ValteTra.Core.MessageProcessor
 {
@@ -141,7 +141,7 @@ namespace ValteTra.Core.MessageProcessor
 
             if (!Directory.Exists(tmpPath)) return result;
 
-            var files = item.Extesion.IsNullOrWhiteSpace() ? Directory.GetFiles(tmpPath) : Directory.GetFiles(tmpPath, item.Extesion, SearchOption.TopDirectoryOnly);
+            var files = item.Extesion.IsNullOrWhiteSpace() ? Directory.GetFiles(tmpPath) : Directory.GetFiles(tmpPath, item.Extesion.StartsWith("*") ? item.Extesion : "*" + item.Extesion, SearchOption.TopDirectoryOnly);
 
             foreach (var filename in files)
             {
@@ -153,7 +153,7 @@ namespace ValteTra.Core.MessageProcessor
                 {
                     LogSingleton.Instance.Debug($"Process downloaded file: {filename}", LogModule.MsgProc, item.Name);
 
-                    if (filename.FileSize() >= 0)
+                    if (filename.FileSize() > 0)
                     {
                         var handlerArgument = FileHandlerFactory.Create(filename, _onStatusChanged).Execute(Lizenz, Configuration, filename, item);
 

@@ -12,9 +12,7 @@ using ValteTra.Core.Processing;
 using Messenger.Core.Security.PGP;
 using ValteTra.Core.BusinessLayer;
 using ValteTra.Core.PdfConverter;
-using ValteTra.Core.Security.Encryption;
 using Messenger.Api.Interfaces;
-using Messenger.NetCore.Database.Models;
 
 namespace ValteTra.Core.MessageProcessor
 {
@@ -83,6 +81,8 @@ namespace ValteTra.Core.MessageProcessor
 
         public static bool HandleTmpExportQue(DlAppConfig configuration, DlLizenz lizenz)
         {
+            if (!Directory.Exists(MDirectories.TmpExportQue))
+                return true;
 
             foreach (string file in Directory.GetFiles(MDirectories.TmpExportQue))
             {

@@ -6,6 +6,7 @@ namespace ValteTra.Core.PdfConverter
         /// PdfToXml is member zero, so an unset value reads as PdfToXml.
         /// </summary>
         PdfToXml,
-        PdfToText
+        PdfToText,
+        AnfoDataCollector = PdfToXml
     }
 }

@@ -68,7 +68,7 @@ namespace DevExpress.XtraBars
 
         public BarManager()
         {
-            Bars.Changed += (s, e) => Update();
+            Bars.Changed += (s, e) => { foreach (var bar in Bars) bar.Manager = this; Update(); };
             Items.Changed += (s, e) => { foreach (var item in Items) item.Manager = this; };
         }
         public BarManager(IContainer container) : this() { container?.Add(this); }
@@ -162,8 +162,17 @@ namespace DevExpress.XtraBars
             if (item == null || _links.Contains(item)) return;
             _links.Add(item);
             if (_strip == null) return;
-            _strip.Items.Add(item.CreateToolStripItem(_strip is MenuStrip));
+            Show(item);
             (_strip.Parent as BarDockControl)?.Fit();
+        }
+
+        private void Show(BarItem item)
+        {
+            var shown = item.CreateToolStripItem(_strip is MenuStrip);
+            // A status strip puts right-aligned items behind a spring that fills the middle.
+            var spacer = _strip.Items.OfType<ToolStripStatusLabel>().FirstOrDefault(l => l.Spring);
+            if (spacer != null && item.Alignment != BarItemLinkAlignment.Right) _strip.Items.Insert(_strip.Items.IndexOf(spacer), shown);
+            else _strip.Items.Add(shown);
         }
 
         internal ToolStrip Build(ToolStrip fresh)
@@ -175,7 +184,8 @@ namespace DevExpress.XtraBars
                 _strip.Tag = this;
                 _strip.GripStyle = ToolStripGripStyle.Hidden;
                 _strip.Visible = _visible;
-                foreach (var item in _links) _strip.Items.Add(item.CreateToolStripItem(_strip is MenuStrip));
+                if (_strip is StatusStrip) _strip.Items.Add(new ToolStripStatusLabel { Spring = true });
+                foreach (var item in _links) Show(item);
             }
             return _strip;
         }
@@ -299,6 +309,14 @@ namespace DevExpress.XtraBars
     /// <summary>An editor on a bar: a text box, or a progress bar for a RepositoryItemProgressBar; EditValue is its value.</summary>
     public class BarEditItem : BarItem
     {
+        // A text box in a control that keeps the width it is given (Mono's strip sizes a hosted TextBox by its text).
+        private sealed class EditBox : Control
+        {
+            internal readonly TextBox Box = new TextBox { Dock = DockStyle.Fill };
+            public EditBox() { Controls.Add(Box); Size = new Size(150, 20); }
+            public override Size GetPreferredSize(Size proposedSize) => Size;
+        }
+
         private ToolStripControlHost _host;
         private object _editValue;
 
@@ -309,14 +327,14 @@ namespace DevExpress.XtraBars
         {
             get
             {
-                if (_host is ToolStripTextBox box) return box.Text;
+                if (_host?.Control is EditBox edit) return edit.Box.Text;
                 if (_host is ToolStripProgressBar bar) return bar.Value;
                 return _editValue;
             }
             set
             {
                 _editValue = value;
-                if (_host is ToolStripTextBox box) box.Text = value?.ToString() ?? "";
+                if (_host?.Control is EditBox edit) edit.Box.Text = value?.ToString() ?? "";
                 if (_host is ToolStripProgressBar bar) bar.Value = Math.Max(bar.Minimum, Math.Min(bar.Maximum, value == null ? 0 : Convert.ToInt32(value)));
             }
         }
@@ -327,19 +345,23 @@ namespace DevExpress.XtraBars
                 _host = new ToolStripProgressBar { Minimum = progress.Minimum, Maximum = progress.Maximum };
             else
             {
-                var box = new ToolStripTextBox { AutoSize = false, Width = 150 };
-                if (Edit is RepositoryItemTextEdit text && text.NullValuePrompt != null) box.ToolTipText = text.NullValuePrompt;
-                _host = box;
+                _host = new ToolStripControlHost(new EditBox()) { AutoSize = false, Size = new Size(150, 20) };
+                if (Edit is RepositoryItemTextEdit text && text.NullValuePrompt != null) _host.ToolTipText = text.NullValuePrompt;
             }
             if (AutoFillWidth)
-                _host.OwnerChanged += (s, e) =>
+            {
+                var host = _host;
+                void Fill()
                 {
-                    var strip = _host.Owner;
-                    if (strip == null) return;
-                    void Fill() => _host.Width = Math.Max(50, strip.DisplayRectangle.Width - strip.Items.Cast<ToolStripItem>().Where(i => i != _host && i.Visible).Sum(i => i.Width + 6) - 10);
-                    strip.Resize += (o, a) => Fill();
-                    Fill();
-                };
+                    var strip = host.Owner;
+                    var width = strip == null ? 0 : Math.Max(50, strip.DisplayRectangle.Width - strip.Items.Cast<ToolStripItem>().Where(i => i != host && i.Available).Sum(i => i.Width + i.Margin.Horizontal) - 12);
+                    if (strip == null || width == host.Width) return;
+                    host.Width = width;
+                    host.Control.Width = width;
+                    strip.PerformLayout();
+                }
+                host.OwnerChanged += (s, e) => { if (host.Owner == null) return; host.Owner.SizeChanged += (o, a) => Fill(); Fill(); };
+            }
             EditValue = _editValue;
             return _host;
         }

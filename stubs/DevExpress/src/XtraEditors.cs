@@ -316,7 +316,7 @@ namespace DevExpress.XtraEditors
                 var kind = editorButton.Kind;
                 var button = new Button
                 {
-                    Dock = DockStyle.Right, Width = 22, TabStop = false,
+                    Dock = DockStyle.Right, Width = 26, TabStop = false, Padding = Padding.Empty,
                     Text = editorButton.Caption != "" ? editorButton.Caption
                         : kind.HasFlag(ButtonPredefines.Delete) || kind.HasFlag(ButtonPredefines.Clear) ? "x"
                         : kind.HasFlag(ButtonPredefines.Combo) ? "v" : kind.HasFlag(ButtonPredefines.Search) ? "?" : "...",

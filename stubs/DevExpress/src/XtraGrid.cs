@@ -64,6 +64,25 @@ namespace DevExpress.XtraGrid
             protected override void OnMouseDown(MouseEventArgs e) { UserInput = true; base.OnMouseDown(e); }
             protected override void OnMouseUp(MouseEventArgs e) { base.OnMouseUp(e); UserInput = false; }
             protected override void OnKeyDown(KeyEventArgs e) { UserInput = true; base.OnKeyDown(e); UserInput = false; }
+
+            /// <summary>
+            /// Clears the selection. Mono's DataGridView can hold a row twice in its selection list and then keeps
+            /// it there after the row is removed, which breaks its later calls; the list is emptied as well.
+            /// </summary>
+            internal void ClearRowsAndSelection()
+            {
+                CurrentCell = null;
+                ClearSelection();
+                var list = typeof(DataGridView).GetField("selected_rows", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(this);
+                list?.GetType().GetMethod("InternalClear", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.Invoke(list, null);
+                Rows.Clear();
+            }
+
+            protected override void Dispose(bool disposing)
+            {
+                if (disposing) ClearRowsAndSelection();
+                base.Dispose(disposing);
+            }
         }
         internal readonly Label GroupPanel;
         private object _dataSource;
@@ -346,10 +365,13 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private DataGridView Grid => GridControl?.Grid;
 
+        private DataGridView _wired;
+
         internal override void OnGridControlSet()
         {
             var grid = Grid;
-            if (grid == null) return;
+            if (grid == null || grid == _wired) return;
+            _wired = grid;
             grid.SelectionChanged += (s, e) => OnGridSelectionChanged();
             grid.CurrentCellChanged += (s, e) => { if (!_syncing && grid.CurrentCell != null) _focused = HandleAt(grid.CurrentCell.RowIndex); };
             grid.DoubleClick += (s, e) => DoubleClick?.Invoke(this, e);
@@ -364,7 +386,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 if (e.Button == MouseButtons.Right) PopupMenuShowing?.Invoke(this, new PopupMenuShowingEventArgs(e.Location, CalcHitInfo(e.Location)));
             };
             grid.CellMouseClick += OnCellMouseClick;
-            grid.CellMouseDoubleClick += (s, e) => { if (e.RowIndex >= 0 && HandleAt(e.RowIndex) < 0) ToggleGroup(HandleAt(e.RowIndex)); };
+            grid.CellMouseDoubleClick += (s, e) => { if (e.RowIndex >= 0 && HandleAt(e.RowIndex) < 0) Later(() => ToggleGroup(HandleAt(e.RowIndex))); };
             grid.ColumnHeaderMouseClick += OnHeaderClick;
             grid.RowPostPaint += OnRowPostPaint;
             grid.CellValueChanged += (s, e) =>
@@ -558,11 +580,10 @@ namespace DevExpress.XtraGrid.Views.Grid
                 GridControl.GroupPanel.Visible = OptionsView.ShowGroupPanel;
                 GridControl.GroupPanel.Text = GroupCount > 0 && SortInfo.Count > 0
                     ? string.Join(" > ", SortInfo.Take(GroupCount).Select(s => s.Column.Caption)) : GroupPanelText;
-                // Mono's DataGridView keeps removed rows in its selection, so the selection goes first.
-                grid.ClearSelection();
+                void ClearRows() => ((GridControl.GridBox)grid).ClearRowsAndSelection();
                 if (!grid.Columns.Cast<DataGridViewColumn>().Select(c => c.Tag).SequenceEqual(columns))
                 {
-                    grid.Rows.Clear();
+                    ClearRows();
                     grid.Columns.Clear();
                     foreach (var column in columns) grid.Columns.Add(CreateGridColumn(column));
                 }
@@ -571,7 +592,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                     var sort = SortInfo.FirstOrDefault(s => s.Column == c.Tag);
                     c.HeaderCell.SortGlyphDirection = sort == null ? SortOrder.None : sort.SortOrder == ColumnSortOrder.Descending ? SortOrder.Descending : SortOrder.Ascending;
                 }
-                grid.Rows.Clear();
+                ClearRows();
                 foreach (var handle in _visible)
                 {
                     var index = grid.Rows.Add();
@@ -702,7 +723,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (handle < 0)
             {
                 var g = FindGroup(handle);
-                if (g != null && location.X - grid.Left < 4 + g.Level * 16 + 14) ToggleGroup(handle);
+                if (g != null && location.X - grid.Left < 4 + g.Level * 16 + 14) Later(() => ToggleGroup(handle));
                 return;
             }
             var column = e.ColumnIndex >= 0 ? (GridColumn)grid.Columns[e.ColumnIndex].Tag : null;
@@ -723,8 +744,11 @@ namespace DevExpress.XtraGrid.Views.Grid
                 while (SortInfo.Count > GroupCount) SortInfo.RemoveAt(SortInfo.Count - 1);
                 SortInfo.Add(new GridColumnSortInfo(column, order));
             }
-            RefreshData();
+            Later(RefreshData);
         }
+
+        /// <summary>Runs after the DataGridView has finished the mouse event: Mono's grid fails when its rows are rebuilt inside one.</summary>
+        private void Later(Action action) => Grid.BeginInvoke(action);
 
         // ---------------------------------------------------------------- selection and focus
 
@@ -821,10 +845,16 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 Ensure();
                 if (value >= _rows.Count || value < 0 && FindGroup(value) == null) return;
-                for (var g = ParentGroup(value); g != null; g = g.Parent) _expanded[g.Path] = true;
                 _focused = value;
                 if (!OptionsSelection.MultiSelect || !_selected.Contains(value)) { _selected.Clear(); _selected.Add(value); }
-                Populate();
+                var hidden = false;
+                for (var g = ParentGroup(value); g != null; g = g.Parent)
+                    if (!IsExpanded(g)) { _expanded[g.Path] = true; hidden = true; }
+                if (hidden || Grid == null) { Populate(); return; }
+                _syncing = true;
+                try { if (Grid.Columns.Count > 0) Grid.CurrentCell = Grid.Rows[_visible.IndexOf(value)].Cells[0]; }
+                finally { _syncing = false; }
+                ShowSelection();
             }
         }
 

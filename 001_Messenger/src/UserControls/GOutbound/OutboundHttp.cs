@@ -116,7 +116,7 @@ namespace Messenger.UserControls.GOutbound
                 Ward = _textWardPath.Text.Trim(),
                 Institute = _textSenderPath.Text.Trim(),
                 OutHttpFileUploadFieldName = TextEditUploadField.Text.Trim(),
-                MessageTyp = (ComboBoxEditType.SelectedItem as string) != "" ? ComboBoxEditType.SelectedItem as string : "File",
+                MessageTyp = ComboBoxEditType.SelectedItem as string ?? "File",
                 Server = TextEditHttpPostLink.Text.Trim(),
                 User = _teUser.Text.Trim(),
                 Password = _tePassword.Text.Trim()

@@ -11,7 +11,6 @@ using ValteTra.Core.Processing;
 using ValteTra.Core.Storages;
 using DLLanguage;
 using DLLanguage.Properties;
-using Messenger.Helper;
 using Messenger.MyEventArgs;
 
 #endregion
@@ -71,8 +70,8 @@ namespace Messenger.UserControls.GOutbound
         private void simpleButton1_Click(object sender, EventArgs e)
         {
             FolderSelectDialog fsd = new FolderSelectDialog();
-            fsd.ShowDialog();
-            textEditPath.Text = fsd.SelectedPath;
+            if (fsd.ShowDialog() == DialogResult.OK)
+                textEditPath.Text = fsd.SelectedPath;
         }
 
 
@@ -147,7 +146,7 @@ namespace Messenger.UserControls.GOutbound
         public void OutboundToGui(BaseInOutboundItem outbound)
         {
             // Update is offered only once an existing route has been loaded.
-            simpleButtonUpdate.Visible = true;
+            simpleButtonUpdate.Visible = outbound.Id > 0;
 
             textEditPath.Text = outbound.Path;
             textWardPath.Text = outbound.Ward;
@@ -169,8 +168,8 @@ namespace Messenger.UserControls.GOutbound
         private void buttonEdit1_ButtonClick_1(object sender, ButtonPressedEventArgs e)
         {
             FolderSelectDialog fsd = new FolderSelectDialog();
-            fsd.ShowDialog();
-            textEditPath.Text = fsd.SelectedPath;
+            if (fsd.ShowDialog() == DialogResult.OK)
+                textEditPath.Text = fsd.SelectedPath;
         }
     }
 }

@@ -201,7 +201,7 @@ namespace Messenger.UserControls.Inbox
             // gridColumn1
             // 
             this.gridColumn1.Caption = "indate";
-            this.gridColumn1.DisplayFormat.FormatString = "dd.MM.yyyy, H:i:s";
+            this.gridColumn1.DisplayFormat.FormatString = "dd.MM.yyyy, HH:mm:ss";
             this.gridColumn1.FieldName = "InDate";
             this.gridColumn1.FilterMode = DevExpress.XtraGrid.ColumnFilterMode.DisplayText;
             this.gridColumn1.GroupFormat.FormatString = "d";
@@ -255,7 +255,7 @@ namespace Messenger.UserControls.Inbox
             // gridColumn3
             // 
             this.gridColumn3.Caption = "Attachments";
-            this.gridColumn3.FieldName = "Attachment";
+            this.gridColumn3.FieldName = "Attachments";
             this.gridColumn3.Name = "gridColumn3";
             this.gridColumn3.OptionsColumn.AllowShowHide = false;
             // 

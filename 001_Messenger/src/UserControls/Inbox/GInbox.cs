@@ -153,10 +153,10 @@ namespace Messenger.UserControls.Inbox
 
                 gridView1.SetRowCellValue(numSelRow, "Image", Resources.mail_open);
 
-                gridView1.SetRowCellValue(numSelRow, "Readed", 1);
+                gridView1.SetRowCellValue(numSelRow, "Readed", true);
             }
 
-            var viewer = new FileViewer(filename.ToString(), subject.ToString());
+            var viewer = new FileViewer(filename.ToString(), subject?.ToString());
             viewer.ShowDialog();
         }
 
@@ -233,13 +233,14 @@ namespace Messenger.UserControls.Inbox
             {
                 var distinctInboundNames = items.Select(p => p.InboundName).Distinct();
                 var outboundItems = TableOutbound
-                    .SelectAll<OutboundItem>(p => distinctInboundNames.Contains(p.Inboundname)).ToList();
+                    .SelectAll<OutboundItem>(p => distinctInboundNames.Contains(p.Inboundname) || p.Inboundname == "*").ToList();
 
                 // Each outbound item's Tag gets the file names of only those selected messages
-                // that share its inbound name. OnExportAgain later reads this Tag. Example: 3
+                // that share its inbound name (a route for "*" gets all of them). OnExportAgain
+                // later reads this Tag. Example: 3
                 // selected messages, 2 from inbound A and 1 from B, give export A two files and
                 // export B one.
-                outboundItems.ForEach(x => x.Tag = items.Where(p => p.InboundName == x.InboundName).Select(p => p.FileName).ToArray());
+                outboundItems.ForEach(x => x.Tag = items.Where(p => x.InboundName == "*" || p.InboundName == x.InboundName).Select(p => p.FileName).ToArray());
 
                 var builder = new StringBuilder();
                 // With the example above the entry counts 3 messages over 2 exports. Clicking it
@@ -264,7 +265,7 @@ namespace Messenger.UserControls.Inbox
                 outboundItemsFound.ForEach(x =>
                 {
                     var builder = new StringBuilder();
-                    builder.Append("markierte " + "Nachricht".Pluralize("en") + " erneut Exportieren: " + x.Description);
+                    builder.Append("markierte " + "Nachricht".Pluralize("en", 1) + " erneut Exportieren: " + x.Description);
 
                     var newItem = contextMenuStrip1.Items
                         .Add(builder.ToString(), x.WayImage, OnExportAgain);
@@ -275,7 +276,7 @@ namespace Messenger.UserControls.Inbox
                 outboundItemsAll.ForEach(x =>
                 {
                     var builder = new StringBuilder();
-                    builder.Append("markierte " + "Nachricht".Pluralize("en") + " erneut Exportieren: " + x.Description);
+                    builder.Append("markierte " + "Nachricht".Pluralize("en", 1) + " erneut Exportieren: " + x.Description);
                     
                     var newItem = contextMenuStrip1.Items
                         .Add(builder.ToString(), x.WayImage, OnExportAgain);
@@ -451,9 +452,9 @@ namespace Messenger.UserControls.Inbox
                         InboxStorage.Instance.RemoveInboxItem(item);
                     }
 
-                    // After deleting, the grid is bound to the storage array itself and its groups
+                    // After deleting, the removed items leave the bound collection and the groups
                     // are refreshed from it.
-                    gridControlInbox.DataSource = InboxStorage.Instance.InboundArray;
+                    itemsToRemove.ForEach(x => _inboxItems.Remove(x));
                     gridView1.ExpandGroupRow(-1);
                     gridView1.RefreshData();
                 }
@@ -462,7 +463,7 @@ namespace Messenger.UserControls.Inbox
             {
             }
 
-            splashScreenManager1.CloseWaitForm();
+            if (splashScreenManager1.IsSplashFormVisible) splashScreenManager1.CloseWaitForm();
         }
 
         private static void SelectRows(GridView view, int startRow, int endRow)
@@ -516,7 +517,7 @@ namespace Messenger.UserControls.Inbox
             if (pixe.R != 189 || pixe.G != 18 || pixe.B != 32) return;
 
             var filename = gridView1.GetRowCellValue(e.RowHandle, "FileName").ToString();
-            var fileList = (FileList) Serializer.DeSerializeObject(filename);
+            var fileList = FileList.Load(filename);
 
             var splitter = new[] {"\r"};
             // HL7 v2 segments end in "\r". If the content uses "\r\n", every segment after the

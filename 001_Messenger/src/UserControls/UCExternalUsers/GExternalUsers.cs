@@ -8,10 +8,10 @@ using ValteTra.Core.Security;
 using ValteTra.Core.BusinessLayer;
 using ValteTra.Core.Logging;
 using ValteTra.Core.Processing;
-using DorbeFen;
+using DLLanguage;
 using System.ComponentModel;
 using System.Collections.Generic;
-using DorbeFen.Properties;
+using DLLanguage.Properties;
 using System.IO;
 using Messenger.Core.Security.PGP;
 using Messenger.Core.Security.XML;
@@ -96,7 +96,7 @@ namespace Messenger.UserControls.UCExternalUsers
 
                         errorOnDelete.Add(String.Format(Resources.ErrorOnDeleteRecipientExportConnected, item, String.Join("\r\n", exports)));
                     }
-                    else if (PgpHandleFactory.Create(PgpHandleFactory.PgpApi.GnuPg, false, LogSingleton.Instance).DeleteKey(item.Email))
+                    else if (PgpHandleFactory.Create(PgpHandleFactory.PgpApi.Native, false, LogSingleton.Instance).DeleteKey(item.Email))
                     {
                         // Runs only when DeleteKey reports success, so a row is never removed
                         // while its key stays in the keyring. A failed key delete keeps both and
@@ -125,7 +125,7 @@ namespace Messenger.UserControls.UCExternalUsers
         {
             var eu = (ExternalUsers)e.Argument;
             eu.Own = false;
-            AGpgHandle handle = PgpHandleFactory.Create(PgpHandleFactory.PgpApi.GnuPg, false, LogSingleton.Instance);
+            AGpgHandle handle = PgpHandleFactory.Create(PgpHandleFactory.PgpApi.Native, false, LogSingleton.Instance);
             if (!handle.CheckForUser(eu.Email))
             {
                 eu.Passphrase = PasswordGenerator.Generate(8);
@@ -191,7 +191,7 @@ namespace Messenger.UserControls.UCExternalUsers
                         // or exported .pubkey files can no longer be read back.
                         var eu = XmlCrypt.LoadDecrypted<ExternalUsers>(ofd.FileName, "SADLPUBKEY");
 
-                        AGpgHandle handle = PgpHandleFactory.Create(PgpHandleFactory.PgpApi.GnuPg, false, LogSingleton.Instance);
+                        AGpgHandle handle = PgpHandleFactory.Create(PgpHandleFactory.PgpApi.Native, false, LogSingleton.Instance);
 
                         var localeu = TableExternalUser.GetExternalUserByEmail(eu.Email);
 
@@ -227,7 +227,7 @@ namespace Messenger.UserControls.UCExternalUsers
                     {
                         var eu = new ExternalUsers();
                         eu.PublicKey = File.ReadAllText(ofd.FileName);
-                        AGpgHandle handle = PgpHandleFactory.Create(PgpHandleFactory.PgpApi.GnuPg, false, LogSingleton.Instance);
+                        AGpgHandle handle = PgpHandleFactory.Create(PgpHandleFactory.PgpApi.Native, false, LogSingleton.Instance);
                         var userinfo = handle.ImportKey(eu.PublicKey);
 
                         // The key is already in the keyring at this point. If the key gives no
@@ -280,7 +280,7 @@ namespace Messenger.UserControls.UCExternalUsers
 
             if (eu != null)
             {
-                AGpgHandle handle = PgpHandleFactory.Create(PgpHandleFactory.PgpApi.GnuPg, false, LogSingleton.Instance);
+                AGpgHandle handle = PgpHandleFactory.Create(PgpHandleFactory.PgpApi.Native, false, LogSingleton.Instance);
 
                 eu.PublicKey = handle.GetPublicKey(eu.Email);
                 // Cleared before saving so the written file carries no passphrase.

@@ -90,6 +90,14 @@ namespace ValteTra.Core.Common.Cron
                 return value.Trim() == dateValueToCheck.Trim();
             }
 
+            if (match.Groups[4].Success)
+            {
+                // Range with step "a-b/n": every n-th value from a up to b.
+                var parts = value.Split('-', '/');
+                int from = int.Parse(parts[0]), to = int.Parse(parts[1]), step = int.Parse(parts[2]), v = int.Parse(dateValueToCheck);
+                return v >= from && v <= to && step > 0 && (v - from) % step == 0;
+            }
+
             return false;
         }
     }

@@ -15,7 +15,6 @@ using Aspose.Pdf;
 using Aspose.Pdf.Devices;
 using DevExpress.Data.Filtering.Helpers;
 using ValteTra.Core.Logging;
-using ValteTra.Core.Misc;
 using Vintasoft.Barcode;
 using File = System.IO.File;
 using Image = System.Drawing.Image;

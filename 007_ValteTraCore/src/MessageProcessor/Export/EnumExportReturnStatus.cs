@@ -8,6 +8,9 @@ namespace ValteTra.Core.MessageProcessor.Export
         Success,
         Failed,
         MoveToTmpexportQue,
-        StayInTmpexportQue
+        StayInTmpexportQue,
+        Error = Failed,
+        Queue = MoveToTmpexportQue,
+        StayQueue = StayInTmpexportQue
     }
 }

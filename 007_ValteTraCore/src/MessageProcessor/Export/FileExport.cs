@@ -16,6 +16,8 @@ namespace ValteTra.Core.MessageProcessor.Export
 {
     public class FileExport : AExport
     {
+        public override string GetMessageProcessorExportWay() => EnumMessageProcessorExportModule.Path.ToString();
+
         public string[] AssignedMessageTypes => new string[]
         {
             "File", "DL-Webserver", "DL-Webserver-Mobile", "HL7-To-PDF", "Barcode-Filename", "Barcode-JSON", "Barcode-Split", "LDT-Merge"

@@ -8,6 +8,8 @@ namespace ValteTra.Core.MessageProcessor.Export
 {
     public class HttpExport : AExport
     {
+        public override string GetMessageProcessorExportWay() => EnumMessageProcessorExportModule.Http.ToString();
+
         public override EnumExportReturnStatus Execute(DlLizenz lizenz, DlAppConfig configuration, BaseInOutboundItem outboundItem, IFileList filelist, TmpExportQueArgument tmpExportQueArgument)
         {
             try

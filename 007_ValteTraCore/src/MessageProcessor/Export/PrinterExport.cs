@@ -10,6 +10,8 @@ namespace ValteTra.Core.MessageProcessor.Export
 {
     public class PrinterExport : AExport
     {
+        public override string GetMessageProcessorExportWay() => EnumMessageProcessorExportModule.Printer.ToString();
+
         public override EnumExportReturnStatus Execute(DlLizenz lizenz, DlAppConfig configuration, BaseInOutboundItem outboundItem, IFileList filelist, TmpExportQueArgument tmpExportQueArgument)
         {
             if (filelist.Attachments.Count <= 0)

@@ -1,10 +1,11 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Management;
 using System.Text;
-using DorbeFen.Properties;
+using DLLanguage.Properties;
 using ValteTra.Core;
 using ValteTra.Core.Common;
 using ValteTra.Core.FileTypes;
@@ -65,7 +66,7 @@ namespace ValteTra.Core.MessageProcessor.FileHandler
                                 newInboxItem.Ordernumber = wert.Trim();
                                 break;
                             case "8407":
-                                newInboxItem.Sex = wert;
+                                newInboxItem.Sex = wert.Trim();
                                 break;
                             case "8000":
                                 if (wert.Trim() != "8205") continue;
@@ -115,7 +116,7 @@ namespace ValteTra.Core.MessageProcessor.FileHandler
                                 newInboxItem.Ordernumber = wert.Trim();
                                 break;
                             case "8407":
-                                newInboxItem.Sex = wert;
+                                newInboxItem.Sex = wert.Trim();
                                 break;
                             case "8000":
                                 {
@@ -177,7 +178,7 @@ namespace ValteTra.Core.MessageProcessor.FileHandler
             try
             {
                 newInboxItem.InDate = DateTime.Now;
-                newInboxItem.Priority = LdtLib.GetField("8501", unencryptedContent);
+                newInboxItem.Priority = LdtLib.GetField("8501", unencryptedContent).Trim();
                 newInboxItem.Attachments = false;
                 newInboxItem.Subject = SubjectBuilder(newInboxItem, satzArtInfo, "",
                     laborCount + lGCount + mikroBioCount + sonstigeCount);
@@ -185,7 +186,8 @@ namespace ValteTra.Core.MessageProcessor.FileHandler
                 string birthday = LdtLib.GetField("3103", unencryptedContent);
                 if (!StringExtensions.IsNullOrWhiteSpace(birthday))
                 {
-                    DateTime codeBirthday = new DateTime(Convert.ToInt32(birthday.Substring(4, 4)), Convert.ToInt32(birthday.Substring(2, 2)), Convert.ToInt32(birthday.Substring(0, 2)));
+                    // LDT3 writes the birthday as JJJJMMTT, LDT2 as TTMMJJJJ.
+                    DateTime codeBirthday = LdtV3Merger.IsLdtV3(unencryptedContent) ? DateTime.ParseExact(birthday.Trim(), "yyyyMMdd", CultureInfo.InvariantCulture) : new DateTime(Convert.ToInt32(birthday.Substring(4, 4)), Convert.ToInt32(birthday.Substring(2, 2)), Convert.ToInt32(birthday.Substring(0, 2)));
                     newInboxItem.Birthday = codeBirthday;
                 }
             }
@@ -223,7 +225,7 @@ namespace ValteTra.Core.MessageProcessor.FileHandler
                 subjectBuilder.AppendFormat("{0}", satzArtInfo.Trim().Replace(Environment.NewLine, ", "));
             }
             else
-                subjectBuilder.AppendFormat(@"{0}", string.Format(Resources.SUBJECT_NEW_LDT + (satzArtInfo.Length > 0 ? "\r\nInhalt:" : "") + satzArtInfo, sender));
+                subjectBuilder.AppendFormat(@"{0}", string.Format(DLLanguage.Properties.Resources.SUBJECT_NEW_LDT + (satzArtInfo.Length > 0 ? "\r\nInhalt:" : "") + satzArtInfo, sender));
 
             return subjectBuilder.ToString();
         }

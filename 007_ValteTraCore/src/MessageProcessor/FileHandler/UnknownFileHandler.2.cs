@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using System.Text;
-using DorbeFen.Properties;
+using DLLanguage.Properties;
 using ValteTra.Core.Common;
 using ValteTra.Core.FileTypes;
 using ValteTra.Core.Logging;
@@ -22,9 +22,9 @@ namespace ValteTra.Core.MessageProcessor.FileHandler
                 InboxItem newInboxItem = new InboxItem()
                 {
                     Readed = false,
-                    Name = Resources.WORD_FILENAME + @"=" + Path.GetFileName(filename),
+                    Name = DLLanguage.Properties.Resources.WORD_FILENAME + @"=" + Path.GetFileName(filename),
                     InDate = DateTime.Now,
-                    Subject = Resources.WORD_FILE + ": " + Path.GetFileName(filename),
+                    Subject = DLLanguage.Properties.Resources.WORD_FILE + ": " + Path.GetFileName(filename),
                     Attachments = true
                 };
                 file.content = File.ReadAllText(filename, Encoding.Default);

@@ -37,7 +37,7 @@ namespace ValteTra.Core.MessageProcessor.Import
                         try
                         {
                             var name = System.IO.Path.GetFileName(att.FileName.Replace(".message.pgp", ""));
-                            var fi = new System.IO.FileInfo(tmpPath + @"\" + name);
+                            var fi = new System.IO.FileInfo(System.IO.Path.Combine(tmpPath, name));
                             var baseDir = System.IO.Path.GetFullPath(tmpPath).TrimEnd('\\', '/');
 
                             if (string.IsNullOrEmpty(name) || !string.Equals((fi.DirectoryName ?? "").TrimEnd('\\', '/'), baseDir, StringComparison.OrdinalIgnoreCase))

@@ -40,7 +40,7 @@ namespace ValteTra.Core.bridania.OrderEntry
 
         private object InvokeScript(string script)
         {
-            return _webBrowser.Document?.InvokeScript("eval", new object[] {script});
+            return _webBrowser?.Document?.InvokeScript("eval", new object[] {script});
         }
 
         private void InitializeAdditionalScripts()
@@ -50,7 +50,7 @@ namespace ValteTra.Core.bridania.OrderEntry
         [JsApiInvokable]
         public object GetPlugins()
         {
-            var plugins = _webBrowser.Document?.InvokeScript("eval", new object[] {"(function(){ return []; })()"});
+            var plugins = _webBrowser?.Document?.InvokeScript("eval", new object[] {"(function(){ return []; })()"});
             foreach (var pluginKey in Plugins.Keys)
             {
                 ((dynamic)plugins)?.push(pluginKey);

@@ -17,7 +17,7 @@ namespace Messenger.Core.Security.PGP
         static string _gnupgInstConfpath = "\\gpg.conf";
         static string _gnupgConfBackupExtension = "_backup";
 
-        public enum DirectoryMode { AppData, InstallDir };
+        public enum DirectoryMode { AppData, InstallDir, EllaVel = InstallDir };
 
         public static bool Backup3RdPartyGpgConf(DirectoryMode mode)
         {
@@ -56,7 +56,7 @@ namespace Messenger.Core.Security.PGP
             return false;
         }
 
-        public static string GetGpgConfFilePath(DirectoryMode mode)
+        public static string GetGpgConfFilePath(DirectoryMode mode = DirectoryMode.AppData)
         {
             if (mode == DirectoryMode.AppData)
             {
@@ -70,7 +70,7 @@ namespace Messenger.Core.Security.PGP
             }
         }
 
-        public static bool IsEllavelGpgConfig(DirectoryMode mode)
+        public static bool IsEllavelGpgConfig(DirectoryMode mode = DirectoryMode.AppData)
         {
             if (! GpgConfigExists(mode))
                 return false;

@@ -10,6 +10,7 @@ namespace Messenger.Core.Security.PGP
         /// </summary>
         PrivateOnly,
         PublicOnly,
-        All
+        All,
+        OwnKeyOnly = PrivateOnly
     }
 }

@@ -15,8 +15,9 @@ namespace Messenger.Core.Security.PGP
         /// </summary>
         /// <param name="pgpapi">What encryption to provide: <see cref="PgpApi.Native"/> or <see cref="PgpApi.Gnupg"/>. </param>
         /// <returns></returns>
-        public static AGpgHandle Create(PgpApi pgpapi, bool inDebugMode, IMessengerLog logger)
+        public static AGpgHandle Create(PgpApi pgpapi, bool inDebugMode, IMessengerLog logger = null)
         {
+            logger = logger ?? LogSingleton.Instance;
             // Any value other than Native, including undefined enum values, falls through to
             // GpgHandle.
             switch(pgpapi)
@@ -32,6 +33,6 @@ namespace Messenger.Core.Security.PGP
             }
         }
 
-        public enum PgpApi { Native, Gnupg };
+        public enum PgpApi { Native, Gnupg, GnuPg = Gnupg, None };
     }
 }

@@ -1,0 +1,10 @@
+namespace Messenger.FileTypes
+{
+    /// <summary>
+    /// A file type of the program, known by its file suffix (without dot).
+    /// </summary>
+    public interface IDlFileType
+    {
+        string FileSuffix();
+    }
+}

@@ -1,0 +1,125 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Messenger.Forms;
+using Messenger.Properties;
+using Messenger.UpdateScripts;
+using Messenger.UserControls;
+using Messenger.UserControls.Inbox;
+using Messenger.UserControls.MainMenu;
+using Messenger.UserControls.UCExternalUsers;
+using Messenger.IDatabaselayer;
+using Microsoft.Data.Sqlite;
+using Microsoft.EntityFrameworkCore;
+using NamedPipeWrapper;
+using ValteTra.Core.BusinessLayer;
+using ValteTra.Core.Common;
+using Xunit;
+
+namespace ValteTra.Tests.Gui
+{
+    /// <summary>
+    /// The GUI start as Program runs it: the splash's schema step on a fresh folder, then (behind
+    /// the licence step, which no test passes) the main window.
+    /// </summary>
+    public class GuiStartTests
+    {
+        /// <summary>
+        /// Points the program at dlm.db3 in a new folder, as Program.Main does with its
+        /// connection, and runs the splash's database step.
+        /// </summary>
+        private static string CreateDatabase()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "valtetra-gui-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            var database = Path.Combine(folder, "dlm.db3");
+            ApplicationParameter.Instance.SetupDatabaseConnection(ApplicationParameter.DbDestination.Custom, database);
+            Settings.Default["dlmConnectionString"] = ApplicationParameter.Instance.ConnectionString;
+            new UpdateDatabase().DoUpdate();
+            return database;
+        }
+
+        private static void PumpUntil(Func<bool> condition)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!condition() && watch.ElapsedMilliseconds < 5000)
+            {
+                Application.DoEvents();
+            }
+        }
+
+        [Fact]
+        public void SchemaStepCreatesEveryTableAndRecordsTheMigrations()
+        {
+            var database = CreateDatabase();
+
+            Assert.True(File.Exists(database));
+            using (var context = DbFluentModelFactory.Create(DbmsBackendType.Sqlite))
+            using (var connection = new SqliteConnection("data source=" + database))
+            {
+                connection.Open();
+                var command = connection.CreateCommand();
+                command.CommandText = "select name from sqlite_master where type='table'";
+                var tables = new System.Collections.Generic.List<string>();
+                using (var reader = command.ExecuteReader())
+                {
+                    while (reader.Read()) tables.Add(reader.GetString(0));
+                }
+
+                // SQLite table names are case-insensitive (the model's "Log" is the table LOG).
+                foreach (var table in context.Model.GetEntityTypes().Select(t => t.GetTableName()))
+                {
+                    Assert.Contains(table, tables, StringComparer.OrdinalIgnoreCase);
+                }
+
+                Assert.Contains("__EFMigrationsHistory", tables);
+                Assert.Empty(context.Database.GetPendingMigrations());
+                // The schema step counts as done: a second start finds nothing to do.
+                Assert.False(new UpdateDatabase().UpdateConditions());
+            }
+        }
+
+        [Fact]
+        public void MainWindowShowsItsMenuOpensEachPageAndAnswersThePipe()
+        {
+            CreateDatabase();
+
+            using (var main = new Main(null))
+            {
+                main.Show();
+                Application.DoEvents();
+
+                var captions = main.MainMenuBar.LinksPersistInfo.Cast<DevExpress.XtraBars.LinkPersistInfo>().Select(l => l.Item.Caption).ToList();
+                Assert.Equal(new[] { "Posteingang", "Importe", "Exporte", "Empfänger", "Übersicht", "Warteschlange" }, captions);
+
+                Assert.IsType<GInbox>(main.ShowPage(MenuItems.Inbox));
+                Assert.IsType<GInbound>(main.ShowPage(MenuItems.Inbound));
+                Assert.IsType<GAddOutbound>(main.ShowPage(MenuItems.Outbound));
+                Assert.IsType<GExternalUsers>(main.ShowPage(MenuItems.Recipients));
+                var overview = main.ShowPage(MenuItems.Overview);
+                Assert.IsType<UcInOutbound>(overview);
+                Assert.Same(overview, main.CurrentPage);
+                Assert.Single(overview.Parent.Controls.Cast<Control>());
+
+                var queue = main.ShowExportQueue();
+                Assert.True(queue.Visible);
+                Assert.Same(queue, main.ShowExportQueue());
+                queue.Close();
+
+                // A second instance asks the first one to come to the front (Program.StartClient).
+                main.Hide();
+                var client = new NamedPipeClient<string>(ApplicationParameter.Instance.ProcessInformation.GetNamedPipeSessionId<Main>());
+                client.Start();
+                client.WaitForConnection(3000);
+                client.PushMessage("SetForeGround");
+                PumpUntil(() => main.Visible);
+                client.Stop();
+                Assert.True(main.Visible);
+
+                main.Close();
+            }
+        }
+    }
+}
