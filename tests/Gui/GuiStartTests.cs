@@ -16,6 +16,8 @@ using Microsoft.EntityFrameworkCore;
 using NamedPipeWrapper;
 using ValteTra.Core.BusinessLayer;
 using ValteTra.Core.Common;
+using Fenronix.Desktop;
+using ValteTra.Core.FileTypes;
 using Xunit;
 
 namespace ValteTra.Tests.Gui
@@ -118,6 +120,39 @@ namespace ValteTra.Tests.Gui
                 client.Stop();
                 Assert.True(main.Visible);
 
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void FileDroppedIntoTheHotFolderOpensTheOrderEntryWithIt()
+        {
+            CreateDatabase();
+            var hotFolder = Path.Combine(Path.GetTempPath(), "valtetra-anfo-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(hotFolder);
+            // The splash creates tmp/ beside the program; the trigger moves the order there.
+            Directory.CreateDirectory(Path.Combine(StartupPathFromRegistry.StartupPath, "tmp"));
+            var config = DlAppConfig.Load(ApplicationParameter.Instance.WorkstationId, true);
+            config.ANFO_PATH = hotFolder;
+            config.ANFO_URL = "http://127.0.0.1:9/oe/orderxp.php";
+            config.ANFO_USER = "praxis";
+            config.ANFO_PASS = "geheim";
+            config.Save(ApplicationParameter.Instance.WorkstationId);
+
+            using (var main = new Main(null))
+            {
+                main.Show();
+                Application.DoEvents();
+                File.WriteAllText(Path.Combine(hotFolder, "order.gdt"), "8000 6200");
+
+                Func<CefSharpBrowserForm> browser = () => Application.OpenForms.OfType<CefSharpBrowserForm>().FirstOrDefault();
+                PumpUntil(() => browser() != null);
+
+                Assert.NotNull(browser());
+                Assert.Equal("8000 6200", browser().Argument.FileContent);
+                Assert.Equal("http://127.0.0.1:9/oe/orderxp.php?user=praxis&pass=geheim&mode=orderentry", browser().Argument.UriToNavigate.ToString());
+                Assert.False(File.Exists(Path.Combine(hotFolder, "order.gdt")));
+                browser().Close();
                 main.Close();
             }
         }

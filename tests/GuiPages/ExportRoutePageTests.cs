@@ -30,7 +30,7 @@ namespace ValteTra.Tests.GuiPages
 
         private static void Focus(GridView view, int id)
         {
-            view.FocusedRowHandle = view.LocateByValue("Id", id);
+            view.FocusedRowHandle = Handle(view, "Id", id);
             Application.DoEvents();
         }
 

@@ -42,7 +42,7 @@ namespace ValteTra.Tests.GuiPages
 
                 // Edit: a double-click loads the import into its editor, the change keeps its Id.
                 var http = imports[0];
-                view.FocusedRowHandle = view.LocateByValue("Id", http.Id);
+                view.FocusedRowHandle = Handle(view, "Id", http.Id);
                 Call(page, "gridControlInbound_DoubleClick", page, EventArgs.Empty);
                 var editor = man.GetControlByName("HTTP").ViewControl;
                 Assert.Equal("secret", Get<Control>(editor, "textEditPassword").Text);

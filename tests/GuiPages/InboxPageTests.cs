@@ -37,7 +37,7 @@ namespace ValteTra.Tests.GuiPages
 
         private static void Select(GridView view, InboxItem item)
         {
-            view.FocusedRowHandle = view.LocateByValue("FileName", item.FileName);
+            view.FocusedRowHandle = Handle(view, "FileName", item.FileName);
             view.ClearSelection();
             view.SelectRow(view.FocusedRowHandle);
             Application.DoEvents();
@@ -77,9 +77,11 @@ namespace ValteTra.Tests.GuiPages
                 TableOutbound.Insert(new BaseInOutboundItem { Way = "PATH", MessageTyp = "File", InboundName = "*", Path = target, KeyRing = "" });
                 var grid = page.Controls.Find("gridControlInbox", true).Single();
                 var cells = grid.Controls.OfType<DataGridView>().Single();
-                var row = cells.GetRowDisplayRectangle(view.GetVisibleIndex(view.FocusedRowHandle), false);
-                var point = new System.Drawing.Point(row.X + cells.Left + 40, row.Y + cells.Top + 4);
-                Call(page, "GridView1_PopupMenuShowing", view, new DevExpress.XtraGrid.Views.Grid.PopupMenuShowingEventArgs(point, view.CalcHitInfo(point)));
+                var point = Enumerable.Range(0, cells.Rows.Count)
+                    .Select(i => cells.GetRowDisplayRectangle(i, false))
+                    .Select(r => new System.Drawing.Point(r.X + cells.Left + 40, r.Y + cells.Top + 4))
+                    .First(pt => view.CalcHitInfo(pt).RowHandle == view.FocusedRowHandle);
+                Call(page, "GridView1_PopupMenuShowing", view, new DevExpress.XtraGrid.Views.Grid.PopupMenuShowingEventArgs(point));
                 var menu = Get<ContextMenuStrip>(page, "contextMenuStrip1");
                 var exports = menu.Items.OfType<ToolStripMenuItem>().Where(i => i.Text.Contains("erneut Exportieren")).ToList();
                 Assert.Equal(2, exports.Count);
@@ -87,6 +89,10 @@ namespace ValteTra.Tests.GuiPages
                 Assert.EndsWith("valtetra.license", refused.FileName);
                 menu.Close();
                 Assert.Single(Directory.GetFiles(target));
+                view.SelectRow(Handle(view, "FileName", second.FileName));
+                Call(page, "GridView1_PopupMenuShowing", view, new DevExpress.XtraGrid.Views.Grid.PopupMenuShowingEventArgs(point));
+                Assert.Contains(menu.Items.OfType<ToolStripMenuItem>(), i => i.Text == "2 markierte Nachrichten erneut ueber 2 Exporte exportieren");
+                menu.Close();
 
                 // Delete: the row, its stored row and its file go; mail that arrives later still shows.
                 Select(view, second);

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Windows.Forms;
 using DevExpress.XtraTreeList;
 using Messenger.UserControls;
 using ValteTra.Core.BusinessLayer;
@@ -23,9 +24,11 @@ namespace ValteTra.Tests.GuiPages
             var page = new UcInOutbound();
             using (Host(page))
             {
-                var roots = Get<TreeList>(page, "treeListLog").Nodes;
-                Assert.Equal(new[] { "LAB", "SCAN", "SCAN" }, roots.Select(n => (string)n.GetValue(0)));
-                Assert.Contains(roots[0].Nodes, n => (string)n.GetValue(0) == "File -> ( Einsender = 'PRX' ) " + folder);
+                // The tree shows each node's column texts.
+                TreeView tree = Get<TreeList>(page, "treeListLog");
+                var roots = tree.Nodes.Cast<TreeNode>().ToList();
+                Assert.Equal(new[] { "LAB", "SCAN", "SCAN" }, roots.Select(n => n.Text));
+                Assert.Contains(roots[0].Nodes.Cast<TreeNode>(), n => n.Text == "File -> ( Einsender = 'PRX' ) " + folder);
             }
         }
     }

@@ -56,6 +56,10 @@ namespace ValteTra.Tests.GuiPages
             throw new MissingFieldException(target.GetType().Name, field);
         }
 
+        /// <summary>The handle of the data row whose field has the value.</summary>
+        public static int Handle(DevExpress.XtraGrid.Views.Grid.GridView view, string field, object value) =>
+            Enumerable.Range(0, view.DataRowCount).First(h => Equals(view.GetRowCellValue(h, field), value));
+
         public static void Set(object target, string field, string text) => Get<Control>(target, field).Text = text;
 
         /// <summary>Calls a (private) method, such as an event handler, with the given arguments.</summary>

@@ -18,7 +18,7 @@ namespace Messenger.Forms
     /// attachment. A click on the message tile shows its text; a click on an attachment opens it
     /// with the program the desktop has for it; the tile's save button saves it as a file.
     /// </summary>
-    public partial class FileViewer : XtraForm
+    public class FileViewer : XtraForm
     {
         private readonly FileList _fileList;
 

@@ -1,7 +1,6 @@
 namespace Messenger.Forms
 {
   using System;
-  using System.Collections.Generic;
   using System.ComponentModel;
   using System.IO;
   using System.Linq;

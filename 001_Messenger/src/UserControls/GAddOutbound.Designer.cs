@@ -136,7 +136,7 @@ namespace Messenger.UserControls {
             // 
             // panel1
             // 
-            panel1.Location = new System.Drawing.Point(361, 12);
+            panel1.Dock = System.Windows.Forms.DockStyle.Right;
             panel1.Name = "panel1";
             panel1.Size = new System.Drawing.Size(473, 354);
             panel1.TabIndex = 50;

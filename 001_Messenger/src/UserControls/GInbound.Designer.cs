@@ -59,9 +59,9 @@ namespace Messenger.UserControls
             // 
             // panel1
             // 
-            this.panel1.Location = new System.Drawing.Point(361, 12);
+            this.panel1.Dock = System.Windows.Forms.DockStyle.Right;
             this.panel1.Name = "panel1";
-            this.panel1.Size = new System.Drawing.Size(473, 354);
+            this.panel1.Size = new System.Drawing.Size(473, 410);
             // 
             // ColId
             // 
@@ -172,14 +172,14 @@ namespace Messenger.UserControls
             // pInDir
             // 
             this.pInDir.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
-            this.pInDir.Location = new System.Drawing.Point(13, 261);
+            this.pInDir.Location = new System.Drawing.Point(13, 311);
             this.pInDir.Name = "pInDir";
             this.pInDir.Size = new System.Drawing.Size(64, 65);
             // 
             // labelDir
             // 
             this.labelDir.AutoSize = true;
-            this.labelDir.Location = new System.Drawing.Point(13, 329);
+            this.labelDir.Location = new System.Drawing.Point(13, 379);
             this.labelDir.Name = "labelDir";
             this.labelDir.Text = "VERZEICHNIS";
             this.panel2.Controls.Add(this.pInDir);
@@ -188,14 +188,14 @@ namespace Messenger.UserControls
             // pInMail
             // 
             this.pInMail.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
-            this.pInMail.Location = new System.Drawing.Point(83, 261);
+            this.pInMail.Location = new System.Drawing.Point(83, 311);
             this.pInMail.Name = "pInMail";
             this.pInMail.Size = new System.Drawing.Size(64, 65);
             // 
             // labelMail
             // 
             this.labelMail.AutoSize = true;
-            this.labelMail.Location = new System.Drawing.Point(83, 329);
+            this.labelMail.Location = new System.Drawing.Point(83, 379);
             this.labelMail.Name = "labelMail";
             this.labelMail.Text = "EMAIL";
             this.panel2.Controls.Add(this.pInMail);
@@ -204,14 +204,14 @@ namespace Messenger.UserControls
             // pInHttp
             // 
             this.pInHttp.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
-            this.pInHttp.Location = new System.Drawing.Point(153, 261);
+            this.pInHttp.Location = new System.Drawing.Point(153, 311);
             this.pInHttp.Name = "pInHttp";
             this.pInHttp.Size = new System.Drawing.Size(64, 65);
             // 
             // labelHttp
             // 
             this.labelHttp.AutoSize = true;
-            this.labelHttp.Location = new System.Drawing.Point(153, 329);
+            this.labelHttp.Location = new System.Drawing.Point(153, 379);
             this.labelHttp.Name = "labelHttp";
             this.labelHttp.Text = "HTTP";
             this.panel2.Controls.Add(this.pInHttp);
@@ -264,7 +264,7 @@ namespace Messenger.UserControls
             this.tableLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tableLayoutPanel1.Name = "tableLayoutPanel1";
             this.tableLayoutPanel1.RowCount = 3;
-            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 375F));
+            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 430F));
             this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 28F));
             // 

@@ -47,7 +47,7 @@ namespace DevExpress.Data.Filtering.Helpers
             if (_pos < _tokens.Count) throw new ArgumentException("Unexpected '" + _tokens[_pos] + "' in criteria: " + criteria);
         }
 
-        public bool Fit(object row) => _expression(row) is bool b && b;
+        private bool Fit(object row) => _expression(row) is bool b && b;
 
         public ICollection Filter(IEnumerable rows)
         {

@@ -31,7 +31,6 @@ namespace DevExpress.XtraBars
     {
         public LinkPersistInfo(BarItem item) { Item = item; }
         public BarItem Item { get; }
-        public bool BeginGroup { get; set; }
     }
 
     /// <summary>Something that shows a list of bar items: a bar or a sub menu.</summary>
@@ -93,7 +92,8 @@ namespace DevExpress.XtraBars
         internal void Update()
         {
             if (_updating > 0) return;
-            foreach (var bar in Bars)
+            // Bars dock in DockRow order, the first row along the edge.
+            foreach (var bar in Bars.OrderBy(b => b.DockRow))
             {
                 bar.Manager = this;
                 var dock = bar.DockStyle == BarDockStyle.Top ? DockStyle.Top : bar.DockStyle == BarDockStyle.Bottom ? DockStyle.Bottom
@@ -102,7 +102,10 @@ namespace DevExpress.XtraBars
                 if (host == null) continue;
                 var strip = bar.Build(bar == MainMenu ? new MenuStrip() : bar == StatusBar ? new StatusStrip { SizingGrip = false } : new ToolStrip());
                 strip.Dock = dock == DockStyle.None ? DockStyle.Top : dock;
-                if (strip.Parent != host) host.Controls.Add(strip);
+                if (strip.Parent == host) continue;
+                host.Controls.Add(strip);
+                strip.BringToFront();
+                if (host is BarDockControl dockControl) strip.SizeChanged += (s, e) => dockControl.Fit();
             }
             foreach (var dock in DockControls) dock.Fit();
         }
@@ -214,7 +217,6 @@ namespace DevExpress.XtraBars
         private Image _glyph;
         private BarItemLinkAlignment _alignment;
         private BarItemPaintStyle _paintStyle;
-        private bool _enabled = true, _visible = true;
 
         public BarItem()
         {
@@ -226,18 +228,15 @@ namespace DevExpress.XtraBars
         public Image Glyph { get => _glyph; set { _glyph = value; Refresh(); } }
         public BarItemLinkAlignment Alignment { get => _alignment; set { _alignment = value; Refresh(); } }
         public BarItemPaintStyle PaintStyle { get => _paintStyle; set { _paintStyle = value; Refresh(); } }
-        public bool Enabled { get => _enabled; set { _enabled = value; Refresh(); } }
-        public bool Visible { get => _visible; set { _visible = value; Refresh(); } }
         public int Id { get; set; }
         public string Name { get; set; }
         public BarItemCaptionAlignment CaptionAlignment { get; set; }
         public BarItemImageOptions ImageOptions { get; }
         public BarItemAppearance ItemAppearance { get; } = new BarItemAppearance();
-        public BarManager Manager { get; internal set; }
+        internal BarManager Manager { get; set; }
 
         public event ItemClickEventHandler ItemClick;
 
-        public void PerformClick() => OnClick();
         protected void OnClick() => ItemClick?.Invoke(this, new ItemClickEventArgs(this));
 
         protected virtual ToolStripItem CreateItem(bool inMenu) =>
@@ -258,8 +257,6 @@ namespace DevExpress.XtraBars
         protected virtual void Show(ToolStripItem item)
         {
             item.Alignment = Alignment == BarItemLinkAlignment.Right ? ToolStripItemAlignment.Right : ToolStripItemAlignment.Left;
-            item.Enabled = Enabled;
-            item.Visible = Visible;
             if (item is ToolStripControlHost) return;
             var image = Glyph ?? ImageOptions?.Image ?? FindManager()?.ImageAt(ImageOptions?.ImageIndex ?? -1);
             item.Text = Caption;
@@ -342,7 +339,7 @@ namespace DevExpress.XtraBars
         protected override ToolStripItem CreateItem(bool inMenu)
         {
             if (Edit is RepositoryItemProgressBar progress)
-                _host = new ToolStripProgressBar { Minimum = progress.Minimum, Maximum = progress.Maximum };
+                _host = new ToolStripProgressBar();
             else
             {
                 _host = new ToolStripControlHost(new EditBox()) { AutoSize = false, Size = new Size(150, 20) };

@@ -23,9 +23,6 @@ namespace DevExpress.XtraEditors.Controls
         public EditorButton() : this(ButtonPredefines.Ellipsis) { }
         public EditorButton(ButtonPredefines kind) { Kind = kind; }
         public ButtonPredefines Kind { get; set; }
-        public string Caption { get; set; } = "";
-        public bool Visible { get; set; } = true;
-        public object Tag { get; set; }
     }
 
     public class EditorButtonCollection : Collection<EditorButton>
@@ -91,7 +88,6 @@ namespace DevExpress.XtraEditors.Repository
         public object DataSource { get => _dataSource; set { _dataSource = value; OnChanged(); } }
         public string NullText { get => _nullText; set { _nullText = value; OnChanged(); } }
         private XtraGrid.Views.Grid.GridView _popupView;
-        public string DisplayMember { get; set; } = "";
         public XtraGrid.Views.Grid.GridView PopupView { get => _popupView; set { _popupView = value; OnChanged(); } }
     }
 
@@ -101,11 +97,7 @@ namespace DevExpress.XtraEditors.Repository
         public string Caption { get => _caption; set { _caption = value ?? ""; OnChanged(); } }
     }
 
-    public class RepositoryItemProgressBar : RepositoryItem
-    {
-        public int Minimum { get; set; }
-        public int Maximum { get; set; } = 100;
-    }
+    public class RepositoryItemProgressBar : RepositoryItem { }
 
     public class RepositoryItemPictureEdit : RepositoryItem
     {
@@ -133,7 +125,6 @@ namespace DevExpress.XtraEditors.DXErrorProvider
     /// <summary>A rule that decides whether a control's value is valid.</summary>
     public class ValidationRule
     {
-        public string ErrorText { get; set; } = "";
         public virtual bool Validate(Control control, object value) => true;
     }
 }
@@ -142,16 +133,13 @@ namespace DevExpress.XtraEditors
 {
     public enum ImageLocation { Default, MiddleCenter, MiddleLeft, MiddleRight, BeforeText }
     public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
-    public enum FormatCondition { None, Equal, NotEqual }
+    public enum FormatCondition { None, Equal }
 
     public static class XtraMessageBox
     {
         public static DialogResult Show(string text) => MessageBox.Show(text);
-        public static DialogResult Show(string text, string caption) => MessageBox.Show(text, caption);
         public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) =>
             MessageBox.Show(text, caption, buttons, icon);
-        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) =>
-            MessageBox.Show(owner, text, caption, buttons, icon);
     }
 
     /// <summary>A form; Appearance and the Store properties set its colours and background.</summary>
@@ -172,7 +160,7 @@ namespace DevExpress.XtraEditors
         internal bool Matches(object value)
         {
             var equal = Equals(value, Value1) || value != null && Value1 != null && value.ToString() == Value1.ToString();
-            return Condition == FormatCondition.Equal ? equal : Condition == FormatCondition.NotEqual && !equal;
+            return Condition == FormatCondition.Equal && equal;
         }
     }
 
@@ -202,7 +190,7 @@ namespace DevExpress.XtraEditors
             ImageOptions = new SimpleButtonImageOptions(this);
             Appearance.Changed += (s, e) => Appearance.ApplyTo(this);
         }
-        public new AppearanceObject Appearance { get; } = new AppearanceObject();
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
         public SimpleButtonImageOptions ImageOptions { get; }
         public DefaultBoolean AllowHtmlDraw { get; set; } = DefaultBoolean.Default;
         public ImageLocation ImageLocation { get => ImageOptions.Location; set => ImageOptions.Location = value; }
@@ -234,7 +222,7 @@ namespace DevExpress.XtraEditors
         }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public string ToolTip { get; set; }
-        public new LabelAutoSizeMode AutoSizeMode
+        public LabelAutoSizeMode AutoSizeMode
         {
             get => _autoSizeMode;
             set { _autoSizeMode = value; AutoSize = value == LabelAutoSizeMode.Default || value == LabelAutoSizeMode.Horizontal; }
@@ -309,7 +297,7 @@ namespace DevExpress.XtraEditors
             if (Editor == null) return;
             foreach (var b in _buttons) { Controls.Remove(b); b.Dispose(); }
             _buttons.Clear();
-            foreach (var editorButton in Properties.Buttons.Where(b => b.Visible))
+            foreach (var editorButton in Properties.Buttons)
             {
                 // A combo box brings its own drop-down arrow.
                 if (Editor is ComboBox && (editorButton.Kind & ButtonPredefines.Combo) != 0) continue;
@@ -317,8 +305,7 @@ namespace DevExpress.XtraEditors
                 var button = new Button
                 {
                     Dock = DockStyle.Right, Width = 26, TabStop = false, Padding = Padding.Empty,
-                    Text = editorButton.Caption != "" ? editorButton.Caption
-                        : kind.HasFlag(ButtonPredefines.Delete) || kind.HasFlag(ButtonPredefines.Clear) ? "x"
+                    Text = kind.HasFlag(ButtonPredefines.Delete) || kind.HasFlag(ButtonPredefines.Clear) ? "x"
                         : kind.HasFlag(ButtonPredefines.Combo) ? "v" : kind.HasFlag(ButtonPredefines.Search) ? "?" : "...",
                 };
                 button.Click += (s, e) => ButtonClick?.Invoke(this, new ButtonPressedEventArgs(editorButton));
@@ -411,8 +398,6 @@ namespace DevExpress.XtraEditors
         private string DisplayText(object row)
         {
             var properties = TypeDescriptor.GetProperties(row);
-            if (!string.IsNullOrEmpty(Properties.DisplayMember))
-                return Convert.ToString(properties.Find(Properties.DisplayMember, true)?.GetValue(row));
             var columns = Properties.PopupView?.Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex)
                 .Select(c => Convert.ToString(properties.Find(c.FieldName, true)?.GetValue(row))).ToList();
             return columns != null && columns.Count > 0 ? string.Join(" | ", columns) : Convert.ToString(row);
@@ -422,11 +407,10 @@ namespace DevExpress.XtraEditors
     /// <summary>A check box; Properties.Caption is its text.</summary>
     public class CheckEdit : BaseEdit
     {
-        public CheckEdit() { ((CheckBox)Editor).CheckedChanged += (s, e) => { CheckedChanged?.Invoke(this, e); RaiseEditValueChanged(); }; }
+        public CheckEdit() { ((CheckBox)Editor).CheckedChanged += (s, e) => RaiseEditValueChanged(); }
         public RepositoryItemCheckEdit Properties => (RepositoryItemCheckEdit)Item;
         protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemCheckEdit();
         protected override Control CreateEditor() => new CheckBox();
-        public event EventHandler CheckedChanged;
         public bool Checked { get => ((CheckBox)Editor).Checked; set => ((CheckBox)Editor).Checked = value; }
         public override object EditValue { get => Checked; set => Checked = value is bool b && b; }
         public override string Text { get => Properties.Caption; set => Properties.Caption = value; }
@@ -449,8 +433,6 @@ namespace DevExpress.XtraEditors
             set
             {
                 var bar = (ProgressBar)Editor;
-                bar.Minimum = Properties.Minimum;
-                bar.Maximum = Properties.Maximum;
                 bar.Value = Math.Max(bar.Minimum, Math.Min(bar.Maximum, value == null ? 0 : (int)Convert.ToDouble(value)));
                 RaiseEditValueChanged();
             }

@@ -22,7 +22,7 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 namespace DevExpress.XtraGrid
 {
     public enum ColumnFilterMode { Value, DisplayText }
-    public enum ColumnGroupInterval { Default, Value, Date, DateRange, Alphabetical }
+    public enum ColumnGroupInterval { Default, DateRange }
 
     public class GridFormatRule
     {
@@ -54,7 +54,7 @@ namespace DevExpress.XtraGrid
     /// <summary>The grid control: hosts the DataGridView its MainView fills from DataSource.</summary>
     public class GridControl : Control, ISupportInitialize
     {
-        public const int InvalidRowHandle = int.MinValue;
+        internal const int InvalidRowHandle = int.MinValue;
         internal readonly DataGridView Grid;
 
         /// <summary>A DataGridView that tells whether a mouse button or key of the user is down.</summary>
@@ -185,7 +185,6 @@ namespace DevExpress.XtraGrid.Columns
         public ColumnImageOptions ImageOptions { get; } = new ColumnImageOptions();
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
         public FormatInfo GroupFormat { get; } = new FormatInfo();
-        public GridView View { get; internal set; }
         public override string ToString() => Caption;
     }
 
@@ -196,7 +195,7 @@ namespace DevExpress.XtraGrid.Columns
         public void AddRange(GridColumn[] columns) { foreach (var c in columns) Add(c); }
         /// <summary>The column with this field name (or else this name); null when there is none.</summary>
         public GridColumn this[string fieldName] => this.FirstOrDefault(c => c.FieldName == fieldName) ?? this.FirstOrDefault(c => c.Name == fieldName);
-        protected override void InsertItem(int index, GridColumn item) { item.View = View; base.InsertItem(index, item); View.DataChanged(); }
+        protected override void InsertItem(int index, GridColumn item) { base.InsertItem(index, item); View.DataChanged(); }
     }
 
     public class GridColumnSortInfo
@@ -227,11 +226,9 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public class RowObjectCustomDrawEventArgs : EventArgs
     {
-        public RowObjectCustomDrawEventArgs(int rowHandle, object info) { RowHandle = rowHandle; Info = info; }
-        public int RowHandle { get; }
+        public RowObjectCustomDrawEventArgs(object info) { Info = info; }
         /// <summary>For a group row a GridGroupRowInfo whose GroupText is the text drawn.</summary>
         public object Info { get; }
-        public bool Handled { get; set; }
     }
 
     public delegate void RowObjectCustomDrawEventHandler(object sender, RowObjectCustomDrawEventArgs e);
@@ -241,10 +238,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 {
     public class GridGroupRowInfo
     {
-        public int RowHandle { get; internal set; }
-        public int Level { get; internal set; }
         public GridColumn Column { get; internal set; }
-        public object EditValue { get; internal set; }
         public string GroupValueText { get; internal set; }
         public string GroupText { get; set; }
     }
@@ -252,10 +246,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
     public class GridHitInfo
     {
         public int RowHandle { get; internal set; } = GridControl.InvalidRowHandle;
-        public GridColumn Column { get; internal set; }
         public bool InRow { get; internal set; }
-        public bool InRowCell => InRow && Column != null;
-        public bool InGroupRow => InRow && RowHandle < 0;
     }
 }
 
@@ -290,20 +281,17 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public class RowCellClickEventArgs : MouseEventArgs
     {
-        public RowCellClickEventArgs(MouseEventArgs e, int rowHandle, GridColumn column, object cellValue) : base(e.Button, e.Clicks, e.X, e.Y, e.Delta)
-        { RowHandle = rowHandle; Column = column; CellValue = cellValue; }
+        public RowCellClickEventArgs(MouseEventArgs e, int rowHandle, object cellValue) : base(e.Button, e.Clicks, e.X, e.Y, e.Delta)
+        { RowHandle = rowHandle; CellValue = cellValue; }
         public int RowHandle { get; }
-        public GridColumn Column { get; }
         public object CellValue { get; }
     }
     public delegate void RowCellClickEventHandler(object sender, RowCellClickEventArgs e);
 
     public class PopupMenuShowingEventArgs : EventArgs
     {
-        public PopupMenuShowingEventArgs(Point point, GridHitInfo hitInfo) { Point = point; HitInfo = hitInfo; }
+        public PopupMenuShowingEventArgs(Point point) { Point = point; }
         public Point Point { get; }
-        public GridHitInfo HitInfo { get; }
-        public bool Allow { get; set; } = true;
     }
     public delegate void PopupMenuShowingEventHandler(object sender, PopupMenuShowingEventArgs e);
 
@@ -383,7 +371,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 e = At(e);
                 MouseUp?.Invoke(this, e);
-                if (e.Button == MouseButtons.Right) PopupMenuShowing?.Invoke(this, new PopupMenuShowingEventArgs(e.Location, CalcHitInfo(e.Location)));
+                if (e.Button == MouseButtons.Right) PopupMenuShowing?.Invoke(this, new PopupMenuShowingEventArgs(e.Location));
             };
             grid.CellMouseClick += OnCellMouseClick;
             grid.CellMouseDoubleClick += (s, e) => { if (e.RowIndex >= 0 && HandleAt(e.RowIndex) < 0) Later(() => ToggleGroup(HandleAt(e.RowIndex))); };
@@ -474,10 +462,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private static object GroupKey(GridColumn column, object value)
         {
-            if (column.GroupInterval == ColumnGroupInterval.DateRange && value is DateTime date) return -(int)DateRange(date);
-            if (column.GroupInterval == ColumnGroupInterval.Date && value is DateTime day) return day.Date;
-            if (column.GroupInterval == ColumnGroupInterval.Alphabetical && value != null) return value.ToString().Substring(0, Math.Min(1, value.ToString().Length)).ToUpperInvariant();
-            return value;
+            return column.GroupInterval == ColumnGroupInterval.DateRange && value is DateTime date ? -(int)DateRange(date) : value;
         }
 
         private enum DateRanges { Today, Yesterday, LastWeek, TwoWeeksAgo, ThreeWeeksAgo, LastMonth, Older }
@@ -667,23 +652,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             valueText = g.Column.GroupInterval == ColumnGroupInterval.DateRange && g.Value is DateTime date
                 ? DateRangeTexts[(int)DateRange(date)]
                 : g.Column.GroupFormat.FormatType != FormatType.None ? g.Column.GroupFormat.Format(g.Key) : g.Column.DisplayFormat.Format(g.Key);
-            var summaries = GroupSummary.Select(s => string.Format(s.DisplayFormat ?? "{0}", Summary(s, g)));
+            // Count is the summary the tree uses.
+            var summaries = GroupSummary.Where(s => s.SummaryType == SummaryItemType.Count).Select(s => string.Format(s.DisplayFormat ?? "{0}", g.Count));
             return string.Format(GroupFormat.Replace("[#image]", ""), g.Column.Caption, valueText, string.Join(" ", summaries)).Trim();
-        }
-
-        private object Summary(GridSummaryItem item, Group g)
-        {
-            if (item.SummaryType == SummaryItemType.Count) return g.Count;
-            var values = _rows.Skip(g.First).Take(g.Count).Select(r => GetValue(r, item.FieldName))
-                .Where(v => v != null).Select(v => Convert.ToDouble(v)).DefaultIfEmpty(0).ToList();
-            switch (item.SummaryType)
-            {
-                case SummaryItemType.Sum: return values.Sum();
-                case SummaryItemType.Min: return values.Min();
-                case SummaryItemType.Max: return values.Max();
-                case SummaryItemType.Average: return values.Average();
-                default: return "";
-            }
         }
 
         private void OnRowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
@@ -692,10 +663,10 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (handle >= 0 || handle == GridControl.InvalidRowHandle) return;
             var g = FindGroup(handle);
             if (g == null) return;
-            var info = new GridGroupRowInfo { RowHandle = handle, Level = g.Level, Column = g.Column, EditValue = g.Value };
+            var info = new GridGroupRowInfo { Column = g.Column };
             info.GroupText = GroupRowText(g, out var valueText);
             info.GroupValueText = valueText;
-            CustomDrawGroupRow?.Invoke(this, new RowObjectCustomDrawEventArgs(handle, info));
+            CustomDrawGroupRow?.Invoke(this, new RowObjectCustomDrawEventArgs(info));
             var grid = (DataGridView)sender;
             var bounds = new Rectangle(e.RowBounds.X, e.RowBounds.Y, grid.DisplayRectangle.Width, e.RowBounds.Height - 1);
             var selected = grid.Rows[e.RowIndex].Selected;
@@ -728,7 +699,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             var column = e.ColumnIndex >= 0 ? (GridColumn)grid.Columns[e.ColumnIndex].Tag : null;
             var args = new MouseEventArgs(e.Button, e.Clicks, location.X, location.Y, e.Delta);
-            RowCellClick?.Invoke(this, new RowCellClickEventArgs(args, handle, column, column == null ? null : GetRowCellValue(handle, column)));
+            RowCellClick?.Invoke(this, new RowCellClickEventArgs(args, handle, column == null ? null : GetRowCellValue(handle, column)));
         }
 
         private void OnHeaderClick(object sender, DataGridViewCellMouseEventArgs e)
@@ -911,15 +882,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public void SetRowCellValue(int rowHandle, GridColumn column, object value) => SetRowCellValue(rowHandle, column.FieldName, value);
 
-        /// <summary>The handle of the first data row whose field has this value.</summary>
-        public int LocateByValue(string fieldName, object value)
-        {
-            Ensure();
-            for (var i = 0; i < _rows.Count; i++)
-                if (Equals(GetValue(_rows[i], fieldName), value)) return i;
-            return GridControl.InvalidRowHandle;
-        }
-
         /// <summary>Shows only rows with a visible cell that contains the text (empty: all rows).</summary>
         public void ApplyFindFilter(string text)
         {
@@ -927,16 +889,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             RefreshData();
         }
 
-        public string FindFilterText => _findText;
-
         public int TopRowIndex
         {
             get => Grid != null && Grid.FirstDisplayedScrollingRowIndex >= 0 ? Grid.FirstDisplayedScrollingRowIndex : 0;
             set { Ensure(); if (Grid != null && value >= 0 && value < Grid.Rows.Count) Grid.FirstDisplayedScrollingRowIndex = value; }
         }
-
-        public int GetVisibleIndex(int rowHandle) { Ensure(); return _visible.IndexOf(rowHandle); }
-        public int GetVisibleRowHandle(int visibleIndex) { Ensure(); return HandleAt(visibleIndex); }
 
         public GridHitInfo CalcHitInfo(Point point)
         {
@@ -948,7 +905,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 info.InRow = true;
                 info.RowHandle = HandleAt(hit.RowIndex);
-                if (hit.ColumnIndex >= 0 && info.RowHandle >= 0) info.Column = (GridColumn)Grid.Columns[hit.ColumnIndex].Tag;
             }
             return info;
         }
@@ -963,11 +919,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             return AllGroups().Where(g => g.Children.Count == 0 && rowHandle >= g.First && rowHandle < g.First + g.Count).FirstOrDefault();
         }
 
-        public int GetParentRowHandle(int rowHandle) { Ensure(); return ParentGroup(rowHandle)?.Handle ?? GridControl.InvalidRowHandle; }
+        private bool GetRowExpanded(int rowHandle) { Ensure(); var g = FindGroup(rowHandle); return g != null && IsExpanded(g); }
 
-        public bool GetRowExpanded(int rowHandle) { Ensure(); var g = FindGroup(rowHandle); return g != null && IsExpanded(g); }
-
-        public void SetRowExpanded(int rowHandle, bool expanded)
+        private void SetRowExpanded(int rowHandle, bool expanded)
         {
             Ensure();
             var g = FindGroup(rowHandle);
@@ -977,7 +931,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         public void ExpandGroupRow(int rowHandle) => SetRowExpanded(rowHandle, true);
-        public void CollapseGroupRow(int rowHandle) => SetRowExpanded(rowHandle, false);
         private void ToggleGroup(int rowHandle) => SetRowExpanded(rowHandle, !GetRowExpanded(rowHandle));
 
         public void ExpandAllGroups() { Ensure(); foreach (var g in AllGroups()) _expanded[g.Path] = true; Populate(); }

@@ -30,13 +30,11 @@ namespace DevExpress.XtraTreeList.Nodes
 {
     public class TreeListNode
     {
-        internal TreeListNode(int id, object[] data, TreeListNode parent) { Id = id; Data = data; ParentNode = parent; }
+        internal TreeListNode(int id, object[] data) { Id = id; Data = data; }
         public int Id { get; }
-        public TreeListNode ParentNode { get; }
-        public TreeListNodes Nodes { get; } = new TreeListNodes();
         internal object[] Data { get; }
         internal TreeNode View { get; set; }
-        public object GetValue(int columnIndex) => columnIndex >= 0 && columnIndex < Data.Length ? Data[columnIndex] : null;
+        internal object GetValue(int columnIndex) => columnIndex >= 0 && columnIndex < Data.Length ? Data[columnIndex] : null;
     }
 
     public class TreeListNodes : Collection<TreeListNode>
@@ -75,13 +73,13 @@ namespace DevExpress.XtraTreeList
         public TreeListNode AppendNode(object[] nodeData, int parentNodeId, int imageIndex, int selectImageIndex)
         {
             _byId.TryGetValue(parentNodeId, out var parent);
-            var node = new TreeListNode(_nextId++, nodeData ?? new object[0], parent);
+            var node = new TreeListNode(_nextId++, nodeData ?? new object[0]);
             _byId[node.Id] = node;
             var shown = Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).Select(c => Columns.IndexOf(c))
                 .Select(i => node.GetValue(i)?.ToString()).Where(t => !string.IsNullOrEmpty(t));
             node.View = new TreeNode(string.Join("    ", shown)) { ImageIndex = imageIndex, SelectedImageIndex = selectImageIndex, Tag = node };
             (parent?.View.Nodes ?? base.Nodes).Add(node.View);
-            (parent?.Nodes ?? Nodes).Add(node);
+            if (parent == null) Nodes.Add(node);
             return node;
         }
 

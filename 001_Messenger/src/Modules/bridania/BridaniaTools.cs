@@ -60,7 +60,7 @@ namespace Messenger.Modules.bridania
 
             LogSingleton.Instance.Info("open " + mode + " view " + argument.UriToNavigate.GetLeftPart(UriPartial.Path) + (fullpath != "" ? " with " + fullpath : ""), LogModule.OrderEntry);
 
-            var form = new CefSharpBrowserForm();
+            var form = new CefSharpBrowserForm { Argument = argument };
             form.Setup(argument);
             form.TopMost = config.ANFO_WINDOW_TOPMOST;
             if (config.ANFO_MAXIMIZE_WINDOW)

@@ -121,7 +121,7 @@ namespace Messenger.UserControls.GOutbound
             // simpleButtonAddInbound
             // 
             this.simpleButtonAddInbound.ImageOptions.Image = global::Messenger.Properties.Resources.add_button_16x16;
-            this.simpleButtonAddInbound.ImageOptions.Location = DevExpress.XtraEditors.ImageLocation.MiddleCenter;
+            this.simpleButtonAddInbound.ImageOptions.Location = DevExpress.XtraEditors.ImageLocation.BeforeText;
             this.simpleButtonAddInbound.Location = new System.Drawing.Point(104, 177);
             this.simpleButtonAddInbound.Name = "simpleButtonAddInbound";
             this.simpleButtonAddInbound.Size = new System.Drawing.Size(141, 22);
@@ -132,7 +132,7 @@ namespace Messenger.UserControls.GOutbound
             // simpleButtonUpdate
             // 
             this.simpleButtonUpdate.ImageOptions.Image = global::Messenger.Properties.Resources.save_edit_16x16;
-            this.simpleButtonUpdate.ImageOptions.Location = DevExpress.XtraEditors.ImageLocation.MiddleCenter;
+            this.simpleButtonUpdate.ImageOptions.Location = DevExpress.XtraEditors.ImageLocation.BeforeText;
             this.simpleButtonUpdate.Location = new System.Drawing.Point(104, 205);
             this.simpleButtonUpdate.Name = "simpleButtonUpdate";
             this.simpleButtonUpdate.Size = new System.Drawing.Size(141, 22);
