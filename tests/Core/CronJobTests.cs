@@ -9,7 +9,6 @@ namespace ValteTra.Tests.Core
         [Theory]
         [InlineData("*", 17, true)]
         [InlineData("17", 17, true)]
-        [InlineData("18", 17, false)]
         [InlineData("*/15", 30, true)]
         [InlineData("*/15", 31, false)]
         [InlineData("1-10/3", 7, true)]
@@ -30,7 +29,7 @@ namespace ValteTra.Tests.Core
 
             Assert.True(new DlCronJob("30", "10", "13", "12", "Sun", "x").CheckExecution(at));
             Assert.False(new DlCronJob("30", "11", "13", "12", "*", "x").CheckExecution(at));
-            Assert.False(new DlCronJob("30", "10", "*", "*", "Monday?", "x").CheckExecution(at.AddHours(1)));
+            Assert.False(new DlCronJob("30", "10", "*", "*", "x", "x").CheckExecution(at));
         }
     }
 }

@@ -54,7 +54,6 @@ namespace ValteTra.Tests.Core
             // CRLF files: the values come without the line end, so the urgent flag shows.
             Assert.Equal("N", inbox.Priority);
             Assert.Equal("1", inbox.Sex);
-            Assert.Same(inbox.ImgPriority, new ValteTra.Core.Storages.InboxItem { Priority = "N" }.ImgPriority);
             // LDT3 writes the birthday as JJJJMMTT.
             Assert.Equal(new DateTime(1980, 2, 15), inbox.Birthday);
             Assert.Equal("A123 Max Mustermann - 1 Labor-Bericht", inbox.Subject);

@@ -1,10 +1,8 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Messenger.Forms;
-using Messenger.Properties;
 using Messenger.UpdateScripts;
 using Messenger.UserControls;
 using Messenger.UserControls.Inbox;
@@ -19,6 +17,7 @@ using ValteTra.Core.Common;
 using Fenronix.Desktop;
 using ValteTra.Core.FileTypes;
 using Xunit;
+using static ValteTra.Tests.GuiPages.PageDriver;
 
 namespace ValteTra.Tests.Gui
 {
@@ -28,34 +27,10 @@ namespace ValteTra.Tests.Gui
     /// </summary>
     public class GuiStartTests
     {
-        /// <summary>
-        /// Points the program at dlm.db3 in a new folder, as Program.Main does with its
-        /// connection, and runs the splash's database step.
-        /// </summary>
-        private static string CreateDatabase()
-        {
-            var folder = Path.Combine(Path.GetTempPath(), "valtetra-gui-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            var database = Path.Combine(folder, "dlm.db3");
-            ApplicationParameter.Instance.SetupDatabaseConnection(ApplicationParameter.DbDestination.Custom, database);
-            Settings.Default["dlmConnectionString"] = ApplicationParameter.Instance.ConnectionString;
-            new UpdateDatabase().DoUpdate();
-            return database;
-        }
-
-        private static void PumpUntil(Func<bool> condition)
-        {
-            var watch = Stopwatch.StartNew();
-            while (!condition() && watch.ElapsedMilliseconds < 5000)
-            {
-                Application.DoEvents();
-            }
-        }
-
         [Fact]
         public void SchemaStepCreatesEveryTableAndRecordsTheMigrations()
         {
-            var database = CreateDatabase();
+            var database = Path.Combine(NewDatabase(), "dlm.db3");
 
             Assert.True(File.Exists(database));
             using (var context = DbFluentModelFactory.Create(DbmsBackendType.Sqlite))
@@ -86,7 +61,7 @@ namespace ValteTra.Tests.Gui
         [Fact]
         public void MainWindowShowsItsMenuOpensEachPageAndAnswersThePipe()
         {
-            CreateDatabase();
+            NewDatabase();
 
             using (var main = new Main(null))
             {
@@ -114,7 +89,7 @@ namespace ValteTra.Tests.Gui
                 main.Hide();
                 var client = new NamedPipeClient<string>(ApplicationParameter.Instance.ProcessInformation.GetNamedPipeSessionId<Main>());
                 client.Start();
-                client.WaitForConnection(3000);
+                Assert.True(client.WaitForConnection(30000));
                 client.PushMessage("SetForeGround");
                 PumpUntil(() => main.Visible);
                 client.Stop();
@@ -127,7 +102,7 @@ namespace ValteTra.Tests.Gui
         [Fact]
         public void FileDroppedIntoTheHotFolderOpensTheOrderEntryWithIt()
         {
-            CreateDatabase();
+            NewDatabase();
             var hotFolder = Path.Combine(Path.GetTempPath(), "valtetra-anfo-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(hotFolder);
             // The splash creates tmp/ beside the program; the trigger moves the order there.

@@ -31,6 +31,8 @@ namespace ValteTra.Tests.GuiPages
             Settings.Default["dlmConnectionString"] = ApplicationParameter.Instance.ConnectionString;
             new UpdateDatabase().DoUpdate();
             new UpdateNumberpool().DoUpdate();
+            // The route Ids start at 100000 in every new database: no batch file of an earlier run may stay.
+            if (Directory.Exists(MDirectories.BatchOutbound)) Directory.Delete(MDirectories.BatchOutbound, true);
             foreach (var dir in new[] { MDirectories.Tmp, MDirectories.TmpExportQue, MDirectories.BatchOutbound, MDirectories.Data })
                 Directory.CreateDirectory(dir);
             return folder;
@@ -84,29 +86,43 @@ namespace ValteTra.Tests.GuiPages
 
         public static void Click(Control control) => Call(control, "OnClick", EventArgs.Empty);
 
-        /// <summary>Runs the action and answers, in order, the modal windows that open meanwhile.</summary>
+        /// <summary>
+        /// Runs the action and answers, in order, the modal windows that open meanwhile. A window
+        /// past the last answer, or one its answer fails on, is closed (so nothing hangs) and fails the test.
+        /// </summary>
         public static List<string> Answering(Action action, params Func<Form, string>[] answers)
         {
             var seen = new List<string>();
             var done = new HashSet<Form>();
+            Exception failed = null;
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
                 var form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !done.Contains(f));
-                if (form == null || seen.Count >= answers.Length) return;
+                if (form == null) return;
                 done.Add(form);
-                seen.Add(answers[seen.Count](form));
+                try
+                {
+                    if (seen.Count >= answers.Length) throw new InvalidOperationException($"Unexpected window {form.GetType().Name} '{form.Text}'");
+                    seen.Add(answers[seen.Count](form));
+                }
+                catch (Exception ex)
+                {
+                    failed = failed ?? ex;
+                    form.Close();
+                }
             };
             timer.Start();
             try
             {
                 action();
-                PumpUntil(() => seen.Count >= answers.Length);
+                PumpUntil(() => seen.Count >= answers.Length || failed != null);
             }
             finally
             {
                 timer.Stop();
             }
+            if (failed != null) ExceptionDispatchInfo.Capture(failed).Throw();
             Assert.Equal(answers.Length, seen.Count);
             return seen;
         }

@@ -15,10 +15,9 @@ namespace ValteTra.Tests.Tools
             var exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ChangeConnectionString.exe");
             using (var process = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" \"{file}\" \"{database}\"") { UseShellExecute = false, RedirectStandardError = true }))
             {
-                var error = process.StandardError.ReadToEnd();
-                process.WaitForExit();
-                Assert.True(process.ExitCode == 0, error);
-                Assert.Equal(0, process.ExitCode);
+                var exited = process.WaitForExit(60000);
+                if (!exited) process.Kill();
+                Assert.True(exited && process.ExitCode == 0, process.StandardError.ReadToEnd());
             }
             var result = File.ReadAllText(file);
             File.Delete(file);

@@ -23,7 +23,7 @@ namespace Messenger.UserControls
             Text = title;
             flowLayoutPanel1.Controls.Clear();
 
-            SelectedOption = optionDictionary.Keys.FirstOrDefault();
+            SelectedOption = optionDictionary.Keys.First();
 
             foreach (var option in optionDictionary)
             {
@@ -48,8 +48,8 @@ namespace Messenger.UserControls
 
             Application.DoEvents();
 
-            var maxWidth = flowLayoutPanel1.Controls.OfType<SimpleButton>().Select(p => p.Width).DefaultIfEmpty(0).Max();
-            var maxHeight = flowLayoutPanel1.Controls.OfType<SimpleButton>().Select(p => p.Height).DefaultIfEmpty(0).Max();
+            var maxWidth = flowLayoutPanel1.Controls.OfType<SimpleButton>().Max(p => p.Width);
+            var maxHeight = flowLayoutPanel1.Controls.OfType<SimpleButton>().Max(p => p.Height);
             Width = maxWidth + 22;
 
             foreach (var btnOption in flowLayoutPanel1.Controls.OfType<SimpleButton>())

@@ -143,7 +143,7 @@ namespace Messenger.UserControls
         private void buttonEdit1_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
             var folderBrowser = new FolderSelectDialog();
-            if (folderBrowser.ShowDialog() != DialogResult.OK) return;
+            folderBrowser.ShowDialog();
             this.textEditPath.Text = folderBrowser.SelectedPath;
 
             // Refuses the Windows folder and the bare C: root and empties the field.

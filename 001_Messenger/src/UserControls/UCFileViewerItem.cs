@@ -96,7 +96,7 @@ namespace Messenger.UserControls
             Selected = true;
             UcFileViewerItemEventArg arg = new UcFileViewerItemEventArg();
             arg.FileName = this._filename;
-            ClickItem?.Invoke(this, arg);
+            ClickItem(this, arg);
         }
 
         private void tfFileName_Click(object sender, EventArgs e)
@@ -104,7 +104,7 @@ namespace Messenger.UserControls
             Selected = true;
             UcFileViewerItemEventArg arg = new UcFileViewerItemEventArg();
             arg.FileName = this._filename;
-            ClickItem?.Invoke(this, arg);
+            ClickItem(this, arg);
         }
 
         private void btImage_Click(object sender, EventArgs e)
@@ -112,7 +112,7 @@ namespace Messenger.UserControls
             Selected = true;
             UcFileViewerItemEventArg arg = new UcFileViewerItemEventArg();
             arg.FileName = this._filename;
-            ClickItem?.Invoke(this, arg);
+            ClickItem(this, arg);
         }
 
         /// <summary>

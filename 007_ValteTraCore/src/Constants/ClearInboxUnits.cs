@@ -7,7 +7,6 @@ namespace ValteTra.Core.Constants
         public enum Units
         {
             Days,
-            DAYS = Days,
             Weeks,
             Month
         }

@@ -28,8 +28,9 @@ namespace ValteTra.Core.Logging
             }
 
             // GlobalContext is process-wide, so the value stays until the next write and applies
-            // to later log calls on any thread.
-            GlobalContext.Properties["LogModule"] = $"{module}";
+            // to later log calls on any thread. It is stored under "module", a different key from
+            // the "LogModule" key set by Log4NetExtensions.
+            GlobalContext.Properties["module"] = module;
 
             // The declaring type marks the stack boundary, so location information in the output
             // names the caller of this method rather than this class.

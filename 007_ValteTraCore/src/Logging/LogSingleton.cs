@@ -31,7 +31,6 @@ namespace ValteTra.Core.Logging
                 return;
             }
 
-            Log4NetExtensions.SetContextProperties(modul, import, export);
             DefaultLogger.Info(msg);
         }
         
@@ -42,7 +41,6 @@ namespace ValteTra.Core.Logging
                 return;
             }
 
-            Log4NetExtensions.SetContextProperties(modul, import, export);
             DefaultLogger.Debug(msg);
         }
 
@@ -67,7 +65,6 @@ namespace ValteTra.Core.Logging
                 return;
             }
 
-            Log4NetExtensions.SetContextProperties(modul, import, export);
             DefaultLogger.Error(msg);
         }
         
@@ -93,7 +90,6 @@ namespace ValteTra.Core.Logging
                 return;
             }
 
-            Log4NetExtensions.SetContextProperties(modul, import, export);
             DefaultLogger.Debug(msg);
         }
 

@@ -6,7 +6,6 @@ namespace ValteTra.Core.PdfConverter
         /// PdfToXml is member zero, so an unset value reads as PdfToXml.
         /// </summary>
         PdfToXml,
-        PdfToText,
-        AnfoDataCollector = PdfToXml
+        PdfToText
     }
 }

@@ -16,9 +16,7 @@ namespace Aspose.BarCode.BarCodeRecognition
 
     public class QualitySettings
     {
-        public static QualitySettings HighPerformance => new QualitySettings { TryHarder = false };
         public static QualitySettings NormalQuality => new QualitySettings { TryHarder = true };
-        public static QualitySettings HighQuality => new QualitySettings { TryHarder = true };
 
         internal bool TryHarder { get; set; } = true;
     }
@@ -36,7 +34,6 @@ namespace Aspose.BarCode.BarCodeRecognition
     public class BarCodeResult
     {
         public SingleDecodeType CodeType { get; internal set; }
-        public string CodeTypeName => CodeType?.TypeName;
         public string CodeText { get; internal set; }
         public double ReadingQuality { get; internal set; }
         public BarCodeRegionParameters Region { get; internal set; }

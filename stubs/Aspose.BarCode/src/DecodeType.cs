@@ -20,7 +20,7 @@ namespace Aspose.BarCode.BarCodeRecognition
             Format = format;
         }
 
-        public string TypeName { get; }
+        internal string TypeName { get; }
         internal bool Is1D { get; }
         internal BarcodeFormat? Format { get; }
 
@@ -32,12 +32,12 @@ namespace Aspose.BarCode.BarCodeRecognition
 
     public sealed class MultiDecodeType : BaseDecodeType
     {
-        public MultiDecodeType(params SingleDecodeType[] types)
+        internal MultiDecodeType(params SingleDecodeType[] types)
         {
             Types = types;
         }
 
-        public SingleDecodeType[] Types { get; }
+        internal SingleDecodeType[] Types { get; }
 
         public override bool ContainsAny(params BaseDecodeType[] types)
         {
@@ -50,7 +50,7 @@ namespace Aspose.BarCode.BarCodeRecognition
         private static SingleDecodeType D1(string name, BarcodeFormat? format = null) => new SingleDecodeType(name, true, format);
         private static SingleDecodeType D2(string name, BarcodeFormat? format = null) => new SingleDecodeType(name, false, format);
 
-        public static readonly SingleDecodeType None = D1("None");
+        internal static readonly SingleDecodeType None = D1("None");
         public static readonly SingleDecodeType Codabar = D1("Codabar", BarcodeFormat.CODABAR);
         public static readonly SingleDecodeType Code11 = D1("Code11");
         public static readonly SingleDecodeType Code128 = D1("Code128", BarcodeFormat.CODE_128);
@@ -98,8 +98,7 @@ namespace Aspose.BarCode.BarCodeRecognition
         };
 
         public static readonly MultiDecodeType Types1D = new MultiDecodeType(All.Where(x => x.Is1D).ToArray());
-        public static readonly MultiDecodeType Types2D = new MultiDecodeType(All.Where(x => !x.Is1D).ToArray());
-        public static readonly MultiDecodeType AllSupportedTypes = new MultiDecodeType(All);
+        internal static readonly MultiDecodeType AllSupportedTypes = new MultiDecodeType(All);
 
         internal static SingleDecodeType FromFormat(BarcodeFormat format) => All.FirstOrDefault(x => x.Format == format) ?? None;
 

@@ -10,10 +10,5 @@ namespace Aspose.BarCode
         {
             throw new FileNotFoundException("Licence not accepted: this barcode library is a stand-in and loads no licence file.", licenseName);
         }
-
-        public void SetLicense(Stream stream)
-        {
-            throw new InvalidDataException("Licence not accepted: this barcode library is a stand-in and loads no licence.");
-        }
     }
 }

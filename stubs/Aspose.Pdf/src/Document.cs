@@ -11,20 +11,11 @@ namespace Aspose.Pdf
     public enum Permissions
     {
         PrintDocument = 1 << 2,
-        ModifyContent = 1 << 3,
-        ExtractContent = 1 << 4,
-        ModifyTextAnnotations = 1 << 5,
-        FillForm = 1 << 8,
-        ExtractContentWithDisabilities = 1 << 9,
-        AssembleDocument = 1 << 10,
         PrintingQuality = 1 << 11
     }
 
     public enum CryptoAlgorithm
     {
-        RC4x40,
-        RC4x128,
-        AESx128,
         AESx256
     }
 
@@ -78,24 +69,17 @@ namespace Aspose.Pdf
         public void Encrypt(string userPassword, string ownerPassword, Permissions permissions, CryptoAlgorithm cryptoAlgorithm)
         {
             var security = Pdf.SecuritySettings;
-            var handler = Pdf.SecurityHandler;
-            switch (cryptoAlgorithm)
-            {
-                case CryptoAlgorithm.RC4x40: handler.SetEncryptionToV2(40); break;
-                case CryptoAlgorithm.RC4x128: handler.SetEncryptionToV2With128Bits(); break;
-                case CryptoAlgorithm.AESx128: handler.SetEncryptionToV4UsingAES(true); break;
-                default: handler.SetEncryptionToV5(true); break;
-            }
+            Pdf.SecurityHandler.SetEncryptionToV5(true);
             security.UserPassword = userPassword;
             security.OwnerPassword = ownerPassword;
             _password = ownerPassword;
             security.PermitPrint = permissions.HasFlag(Permissions.PrintDocument);
             security.PermitFullQualityPrint = permissions.HasFlag(Permissions.PrintingQuality);
-            security.PermitModifyDocument = permissions.HasFlag(Permissions.ModifyContent);
-            security.PermitExtractContent = permissions.HasFlag(Permissions.ExtractContent);
-            security.PermitAnnotations = permissions.HasFlag(Permissions.ModifyTextAnnotations);
-            security.PermitFormsFill = permissions.HasFlag(Permissions.FillForm);
-            security.PermitAssembleDocument = permissions.HasFlag(Permissions.AssembleDocument);
+            security.PermitModifyDocument = false;
+            security.PermitExtractContent = false;
+            security.PermitAnnotations = false;
+            security.PermitFormsFill = false;
+            security.PermitAssembleDocument = false;
             Changed();
         }
 
@@ -103,19 +87,14 @@ namespace Aspose.Pdf
         {
             using (var stream = File.Create(outputFileName))
             {
-                Save(stream);
+                Save(stream, SaveFormat.Pdf);
             }
-        }
-
-        public void Save(Stream outputStream)
-        {
-            var bytes = ToBytes();
-            outputStream.Write(bytes, 0, bytes.Length);
         }
 
         public void Save(Stream outputStream, SaveFormat format)
         {
-            Save(outputStream);
+            var bytes = ToBytes();
+            outputStream.Write(bytes, 0, bytes.Length);
         }
 
         public void FreeMemory()
@@ -209,13 +188,6 @@ namespace Aspose.Pdf
             return new Page(_document, added);
         }
 
-        public Page Add()
-        {
-            var added = _document.Pdf.AddPage();
-            _document.Changed();
-            return new Page(_document, added);
-        }
-
         public void Delete(int number)
         {
             _document.Pdf.Pages.RemoveAt(number - 1);
@@ -250,7 +222,7 @@ namespace Aspose.Pdf
             }
         }
 
-        public int Number => Index + 1;
+        internal int Number => Index + 1;
 
         public Resources Resources => new Resources(this);
     }

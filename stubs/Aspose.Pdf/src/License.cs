@@ -10,10 +10,5 @@ namespace Aspose.Pdf
         {
             throw new FileNotFoundException("Licence not accepted: this PDF library is a stand-in and loads no licence file.", licenseName);
         }
-
-        public void SetLicense(Stream stream)
-        {
-            throw new InvalidDataException("Licence not accepted: this PDF library is a stand-in and loads no licence.");
-        }
     }
 }

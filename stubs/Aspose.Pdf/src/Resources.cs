@@ -66,10 +66,5 @@ namespace Aspose.Pdf
                 image.Save(stream, format);
             }
         }
-
-        public void Save(Stream stream)
-        {
-            stream.Write(_bytes, 0, _bytes.Length);
-        }
     }
 }

@@ -1,12 +1,12 @@
 // Stand-in for CefSharp (the Chromium browser engine): one browser with one main frame. No page
-// is fetched or rendered; the frame keeps the scripts and requests it is given.
-using System;
+// is fetched or rendered and no script runs; a navigation asks the handlers and raises the events
+// as the engine does.
 using System.Collections.Generic;
 using System.Collections.Specialized;
 
 namespace CefSharp
 {
-    public class Request : IRequest
+    internal class Request : IRequest
     {
         public string Url { get; set; }
         public string Method { get; set; } = "GET";
@@ -19,25 +19,25 @@ namespace CefSharp
         }
     }
 
-    public class PostData : IPostData
+    internal class PostData : IPostData
     {
-        public IList<IPostDataElement> Elements { get; } = new List<IPostDataElement>();
+        private readonly List<IPostDataElement> _elements = new List<IPostDataElement>();
+
         public IPostDataElement CreatePostDataElement() => new PostDataElement();
 
         public bool AddElement(IPostDataElement element)
         {
-            Elements.Add(element);
+            _elements.Add(element);
             return true;
         }
     }
 
-    public class PostDataElement : IPostDataElement
+    internal class PostDataElement : IPostDataElement
     {
         public byte[] Bytes { get; set; }
-        public string File { get; set; }
     }
 
-    public class Frame : IFrame
+    internal class Frame : IFrame
     {
         private readonly Browser _browser;
 
@@ -48,22 +48,12 @@ namespace CefSharp
             IsMain = isMain;
         }
 
-        public long Identifier { get; }
-        public string Name { get; set; } = "";
+        internal long Identifier { get; }
         public string Url { get; internal set; } = "";
         public bool IsMain { get; }
-        public bool IsValid => true;
-        public IBrowser Browser => _browser;
-
-        /// <summary>Every script given to the frame, oldest first.</summary>
-        public List<string> ExecutedScripts { get; } = new List<string>();
-
-        /// <summary>Every request the frame was asked to load, oldest first.</summary>
-        public List<IRequest> LoadedRequests { get; } = new List<IRequest>();
 
         public void ExecuteJavaScriptAsync(string code, string scriptUrl = "about:blank", int startLine = 1)
         {
-            ExecutedScripts.Add(code);
         }
 
         public IRequest CreateRequest(bool initializePostData = true)
@@ -75,33 +65,28 @@ namespace CefSharp
 
         public void LoadRequest(IRequest request)
         {
-            LoadedRequests.Add(request);
             _browser.Navigate(this, request);
         }
 
-        public void LoadUrl(string url)
+        internal void LoadUrl(string url)
         {
             _browser.Navigate(this, new Request { Url = url });
         }
     }
 
-    public class Browser : IBrowser
+    internal class Browser : IBrowser
     {
-        private static int _nextId;
-        private readonly IWebBrowser _owner;
+        private readonly WinForms.ChromiumWebBrowser _owner;
         private readonly Frame _mainFrame;
+        private bool _loadStopped;
 
-        internal Browser(IWebBrowser owner)
+        internal Browser(WinForms.ChromiumWebBrowser owner)
         {
             _owner = owner;
-            Identifier = ++_nextId;
             _mainFrame = new Frame(this, 1, true);
         }
 
-        public int Identifier { get; }
         public IFrame MainFrame => _mainFrame;
-        public bool IsLoading { get; private set; }
-        public bool LoadStopped { get; private set; }
 
         public int GetFrameCount() => 1;
         public List<long> GetFrameIdentifiers() => new List<long> { _mainFrame.Identifier };
@@ -109,8 +94,7 @@ namespace CefSharp
 
         public void StopLoad()
         {
-            LoadStopped = true;
-            IsLoading = false;
+            _loadStopped = true;
         }
 
         /// <summary>
@@ -119,16 +103,14 @@ namespace CefSharp
         /// </summary>
         internal void Navigate(Frame frame, IRequest request)
         {
-            LoadStopped = false;
+            _loadStopped = false;
             if (_owner.RequestHandler != null && _owner.RequestHandler.OnBeforeBrowse(_owner, this, frame, request, false, false))
                 return;
-            IsLoading = true;
             frame.Url = request.Url ?? "";
-            (_owner as WinForms.ChromiumWebBrowser)?.SetAddress(frame.Url);
+            _owner.SetAddress(frame.Url);
             _owner.RenderProcessMessageHandler?.OnContextCreated(_owner, this, frame);
-            IsLoading = false;
-            if (LoadStopped) return;
-            (_owner as WinForms.ChromiumWebBrowser)?.RaiseFrameLoadEnd(new FrameLoadEndEventArgs(this, frame, 200));
+            if (_loadStopped) return;
+            _owner.RaiseFrameLoadEnd(new FrameLoadEndEventArgs(this, frame, 200));
         }
     }
 
@@ -144,24 +126,16 @@ namespace CefSharp
             browser.GetMainFrame()?.ExecuteJavaScriptAsync(script);
         }
 
-        public static void ExecuteScriptAsync(this IFrame frame, string script)
-        {
-            frame.ExecuteJavaScriptAsync(script);
-        }
-
         public static void ShowDevTools(this IWebBrowser browser)
         {
-            if (browser is WinForms.ChromiumWebBrowser chromium) chromium.DevToolsShown = true;
         }
 
         public static void Find(this IWebBrowser browser, string searchText, bool forward, bool matchCase, bool findNext)
         {
-            if (browser is WinForms.ChromiumWebBrowser chromium) chromium.FindText = searchText;
         }
 
         public static void StopFinding(this IWebBrowser browser, bool clearSelection)
         {
-            if (browser is WinForms.ChromiumWebBrowser chromium) chromium.FindText = null;
         }
     }
 }

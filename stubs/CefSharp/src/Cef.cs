@@ -6,11 +6,8 @@ namespace CefSharp
 {
     public static class Cef
     {
-        public const string StandInVersion = "stand-in";
-
-        public static bool IsInitialized { get; private set; }
-
-        public static CefSettings Settings { get; private set; }
+        private const string StandInVersion = "stand-in";
+        private static bool _initialized;
 
         public static string ChromiumVersion => StandInVersion;
         public static string CefVersion => StandInVersion;
@@ -18,27 +15,19 @@ namespace CefSharp
 
         public static bool Initialize(CefSettings settings)
         {
-            if (IsInitialized) return false;
-            Settings = settings;
-            IsInitialized = true;
+            if (_initialized) return false;
+            _initialized = true;
             return true;
         }
 
         public static void EnableHighDPISupport()
         {
         }
-
-        public static void Shutdown()
-        {
-            IsInitialized = false;
-        }
     }
 
     public class CefSettings
     {
         public string BrowserSubprocessPath { get; set; }
-        public string CachePath { get; set; }
-        public string Locale { get; set; } = "en-US";
         public CommandLineArgDictionary CefCommandLineArgs { get; } = new CommandLineArgDictionary();
     }
 

@@ -1,14 +1,12 @@
 // Stand-in for CefSharp (the Chromium browser engine): the request handler base class. The
-// stand-in browser asks it before each navigation, as the engine does.
+// stand-in browser asks it before each navigation, as the engine does; no request is made, so
+// no certificate error is reported.
 namespace CefSharp.Handler
 {
     public class RequestHandler : IRequestHandler
     {
         bool IRequestHandler.OnBeforeBrowse(IWebBrowser chromiumWebBrowser, IBrowser browser, IFrame frame, IRequest request, bool userGesture, bool isRedirect)
             => OnBeforeBrowse(chromiumWebBrowser, browser, frame, request, userGesture, isRedirect);
-
-        bool IRequestHandler.OnCertificateError(IWebBrowser chromiumWebBrowser, IBrowser browser, CefErrorCode errorCode, string requestUrl, ISslInfo sslInfo, IRequestCallback callback)
-            => OnCertificateError(chromiumWebBrowser, browser, errorCode, requestUrl, sslInfo, callback);
 
         /// <summary>Return true to cancel the navigation.</summary>
         protected virtual bool OnBeforeBrowse(IWebBrowser chromiumWebBrowser, IBrowser browser, IFrame frame, IRequest request, bool userGesture, bool isRedirect)

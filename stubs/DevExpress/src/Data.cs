@@ -10,13 +10,12 @@ using System.Text.RegularExpressions;
 namespace DevExpress.Data
 {
     public enum ColumnSortOrder { None, Ascending, Descending }
-    public enum UnboundColumnType { Bound, Integer, Decimal, DateTime, String, Boolean, Object }
-    public enum SummaryItemType { Sum, Min, Max, Count, Average, Custom, None }
+    public enum UnboundColumnType { Bound, Object }
+    public enum SummaryItemType { Count }
 
     public class SelectionChangedEventArgs : EventArgs
     {
-        public SelectionChangedEventArgs(CollectionChangeAction action, int controllerRow) { Action = action; ControllerRow = controllerRow; }
-        public CollectionChangeAction Action { get; }
+        public SelectionChangedEventArgs(CollectionChangeAction action, int controllerRow) { ControllerRow = controllerRow; }
         /// <summary>Handle of the row whose selection changed (invalid for a whole-selection refresh).</summary>
         public int ControllerRow { get; }
     }

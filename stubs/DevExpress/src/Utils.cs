@@ -1,15 +1,14 @@
-// Stand-in for DevExpress WinForms (DevExpress.Utils, DevExpress.Mvvm.Native): written from the callers in this tree.
+// Stand-in for DevExpress WinForms (DevExpress.Utils): written from the callers in this tree.
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
 namespace DevExpress.Utils
 {
     public enum DefaultBoolean { True, False, Default }
-    public enum HorzAlignment { Default, Near, Center, Far }
-    public enum WordWrap { Default, Wrap, NoWrap }
-    public enum FormatType { None, Numeric, DateTime, Custom }
+    public enum HorzAlignment { Default, Center }
+    public enum WordWrap { Default, Wrap }
+    public enum FormatType { None, DateTime }
 
     /// <summary>Format settings: FormatString is applied as a .NET format when FormatType is not None.</summary>
     public class FormatInfo
@@ -17,7 +16,7 @@ namespace DevExpress.Utils
         public string FormatString { get; set; } = "";
         public FormatType FormatType { get; set; }
 
-        public string Format(object value)
+        internal string Format(object value)
         {
             if (value == null) return "";
             if (FormatType != FormatType.None && FormatString != "" && value is IFormattable f)
@@ -51,7 +50,7 @@ namespace DevExpress.Utils
     {
         private Color _backColor = Color.Empty, _foreColor = Color.Empty;
         private Font _font;
-        public event EventHandler Changed;
+        internal event EventHandler Changed;
 
         public AppearanceObject() { TextOptions.Changed += (s, e) => OnChanged(); }
 
@@ -72,22 +71,12 @@ namespace DevExpress.Utils
         }
 
         internal static ContentAlignment ToContent(HorzAlignment h) =>
-            h == HorzAlignment.Center ? ContentAlignment.MiddleCenter : h == HorzAlignment.Far ? ContentAlignment.MiddleRight : ContentAlignment.MiddleLeft;
-    }
-}
-
-namespace DevExpress.Mvvm.Native
-{
-    public static class EnumerableExtensions
-    {
-        public static void ForEach<T>(this IEnumerable<T> source, Action<T> action)
-        {
-            foreach (var item in source) action(item);
-        }
+            h == HorzAlignment.Center ? ContentAlignment.MiddleCenter : ContentAlignment.MiddleLeft;
     }
 }
 
 // Namespaces the tree imports without using any of their types.
+namespace DevExpress.Mvvm.Native { internal static class NamespaceMarker { } }
 namespace DevExpress.LookAndFeel { internal static class NamespaceMarker { } }
 namespace DevExpress.DataProcessing { internal static class NamespaceMarker { } }
 namespace DevExpress.XtraGauges.Core.Base { internal static class NamespaceMarker { } }

@@ -13,16 +13,15 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraBars
 {
-    public enum BarDockStyle { None, Left, Top, Right, Bottom, Standalone }
-    [Flags] public enum BarCanDockStyle { None = 0, Floating = 1, Left = 2, Top = 4, Right = 8, Bottom = 16, Standalone = 32, All = 63 }
+    public enum BarDockStyle { Top = 2, Bottom = 4 }
+    [Flags] public enum BarCanDockStyle { Left = 2, Top = 4, Right = 8, Bottom = 16 }
     public enum BarItemLinkAlignment { Default = 0, Left = 1, Right = 2 }
-    public enum BarItemCaptionAlignment { Top, Left, Right, Bottom }
+    public enum BarItemCaptionAlignment { Left = 1 }
     public enum BarItemPaintStyle { Standard, Caption, CaptionInMenu, CaptionGlyph }
 
     public class ItemClickEventArgs : EventArgs
     {
-        public ItemClickEventArgs(BarItem item) { Item = item; }
-        public BarItem Item { get; }
+        public ItemClickEventArgs(BarItem item) { }
     }
 
     public delegate void ItemClickEventHandler(object sender, ItemClickEventArgs e);
@@ -55,7 +54,6 @@ namespace DevExpress.XtraBars
 
     public class DefaultBarAndDockingController : Component
     {
-        public DefaultBarAndDockingController() { }
         public DefaultBarAndDockingController(IContainer container) { container?.Add(this); }
         public BarAndDockingController Controller { get; } = new BarAndDockingController();
     }
@@ -65,7 +63,7 @@ namespace DevExpress.XtraBars
     {
         private int _updating;
 
-        public BarManager()
+        private BarManager()
         {
             Bars.Changed += (s, e) => { foreach (var bar in Bars) bar.Manager = this; Update(); };
             Items.Changed += (s, e) => { foreach (var item in Items) item.Manager = this; };
@@ -96,12 +94,11 @@ namespace DevExpress.XtraBars
             foreach (var bar in Bars.OrderBy(b => b.DockRow))
             {
                 bar.Manager = this;
-                var dock = bar.DockStyle == BarDockStyle.Top ? DockStyle.Top : bar.DockStyle == BarDockStyle.Bottom ? DockStyle.Bottom
-                    : bar.DockStyle == BarDockStyle.Left ? DockStyle.Left : bar.DockStyle == BarDockStyle.Right ? DockStyle.Right : DockStyle.None;
+                var dock = bar.DockStyle == BarDockStyle.Bottom ? DockStyle.Bottom : DockStyle.Top;
                 Control host = DockControls.FirstOrDefault(d => d.Dock == dock) ?? Form;
                 if (host == null) continue;
                 var strip = bar.Build(bar == MainMenu ? new MenuStrip() : bar == StatusBar ? new StatusStrip { SizingGrip = false } : new ToolStrip());
-                strip.Dock = dock == DockStyle.None ? DockStyle.Top : dock;
+                strip.Dock = dock;
                 if (strip.Parent == host) continue;
                 host.Controls.Add(strip);
                 strip.BringToFront();
@@ -145,7 +142,7 @@ namespace DevExpress.XtraBars
         public int DockCol { get; set; }
         public int DockRow { get; set; }
         public BarDockStyle DockStyle { get; set; } = BarDockStyle.Top;
-        public BarCanDockStyle CanDockStyle { get; set; } = BarCanDockStyle.All;
+        public BarCanDockStyle CanDockStyle { get; set; } = BarCanDockStyle.Left | BarCanDockStyle.Top | BarCanDockStyle.Right | BarCanDockStyle.Bottom;
         public Point FloatLocation { get; set; }
         public ItemCollection<LinkPersistInfo> LinksPersistInfo { get; } = new ItemCollection<LinkPersistInfo>();
         public BarOptions OptionsBar { get; } = new BarOptions();
@@ -197,10 +194,8 @@ namespace DevExpress.XtraBars
     public class BarItemImageOptions
     {
         private readonly BarItem _owner;
-        private Image _image;
         private int _imageIndex = -1;
         internal BarItemImageOptions(BarItem owner) { _owner = owner; }
-        public Image Image { get => _image; set { _image = value; _owner.Refresh(); } }
         public int ImageIndex { get => _imageIndex; set { _imageIndex = value; _owner.Refresh(); } }
     }
 
@@ -237,9 +232,9 @@ namespace DevExpress.XtraBars
 
         public event ItemClickEventHandler ItemClick;
 
-        protected void OnClick() => ItemClick?.Invoke(this, new ItemClickEventArgs(this));
+        private protected void OnClick() => ItemClick?.Invoke(this, new ItemClickEventArgs(this));
 
-        protected virtual ToolStripItem CreateItem(bool inMenu) =>
+        private protected virtual ToolStripItem CreateItem(bool inMenu) =>
             inMenu ? new ToolStripMenuItem() : (ToolStripItem)new ToolStripButton();
 
         internal ToolStripItem CreateToolStripItem(bool inMenu)
@@ -254,11 +249,11 @@ namespace DevExpress.XtraBars
         /// <summary>Shows the current caption, image, alignment and state on every place the item is linked to.</summary>
         public void Refresh() { foreach (var item in _shown) Show(item); }
 
-        protected virtual void Show(ToolStripItem item)
+        private protected virtual void Show(ToolStripItem item)
         {
             item.Alignment = Alignment == BarItemLinkAlignment.Right ? ToolStripItemAlignment.Right : ToolStripItemAlignment.Left;
             if (item is ToolStripControlHost) return;
-            var image = Glyph ?? ImageOptions?.Image ?? FindManager()?.ImageAt(ImageOptions?.ImageIndex ?? -1);
+            var image = Glyph ?? FindManager()?.ImageAt(ImageOptions?.ImageIndex ?? -1);
             item.Text = Caption;
             item.Image = image;
             item.DisplayStyle = image == null || PaintStyle == BarItemPaintStyle.Caption ? ToolStripItemDisplayStyle.Text : ToolStripItemDisplayStyle.ImageAndText;
@@ -276,7 +271,7 @@ namespace DevExpress.XtraBars
 
     public class BarStaticItem : BarItem
     {
-        protected override ToolStripItem CreateItem(bool inMenu) => new ToolStripLabel();
+        private protected override ToolStripItem CreateItem(bool inMenu) => new ToolStripLabel();
     }
 
     /// <summary>A drop-down menu of further items.</summary>
@@ -294,7 +289,7 @@ namespace DevExpress.XtraBars
             foreach (var menu in _menus) menu.DropDownItems.Add(item.CreateToolStripItem(true));
         }
 
-        protected override ToolStripItem CreateItem(bool inMenu)
+        private protected override ToolStripItem CreateItem(bool inMenu)
         {
             var menu = inMenu ? new ToolStripMenuItem() : (ToolStripDropDownItem)new ToolStripDropDownButton();
             _menus.Add(menu);
@@ -336,7 +331,7 @@ namespace DevExpress.XtraBars
             }
         }
 
-        protected override ToolStripItem CreateItem(bool inMenu)
+        private protected override ToolStripItem CreateItem(bool inMenu)
         {
             if (Edit is RepositoryItemProgressBar progress)
                 _host = new ToolStripProgressBar();

@@ -16,13 +16,13 @@ using DevExpress.XtraEditors.Repository;
 namespace DevExpress.XtraEditors.Controls
 {
     [Flags]
-    public enum ButtonPredefines { Glyph = 0, Ellipsis = 1, Combo = 2, Delete = 4, OpenEdit = 8, Search = 16, Clear = 32 }
+    public enum ButtonPredefines { Ellipsis = 1, Combo = 2, Delete = 4, OpenEdit = 8, Search = 16, Clear = 32 }
 
     public class EditorButton
     {
         public EditorButton() : this(ButtonPredefines.Ellipsis) { }
         public EditorButton(ButtonPredefines kind) { Kind = kind; }
-        public ButtonPredefines Kind { get; set; }
+        internal ButtonPredefines Kind { get; }
     }
 
     public class EditorButtonCollection : Collection<EditorButton>
@@ -35,8 +35,7 @@ namespace DevExpress.XtraEditors.Controls
 
     public class ButtonPressedEventArgs : EventArgs
     {
-        public ButtonPressedEventArgs(EditorButton button) { Button = button; }
-        public EditorButton Button { get; }
+        public ButtonPressedEventArgs(EditorButton button) { }
     }
 
     public delegate void ButtonPressedEventHandler(object sender, ButtonPressedEventArgs e);
@@ -52,7 +51,7 @@ namespace DevExpress.XtraEditors.Repository
         public bool AutoHeight { get; set; } = true;
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public RepositoryItem() { Appearance.Changed += (s, e) => OnChanged(); }
-        protected void OnChanged() => Changed?.Invoke(this, EventArgs.Empty);
+        private protected void OnChanged() => Changed?.Invoke(this, EventArgs.Empty);
         public void BeginInit() { }
         public void EndInit() => OnChanged();
     }
@@ -131,8 +130,8 @@ namespace DevExpress.XtraEditors.DXErrorProvider
 
 namespace DevExpress.XtraEditors
 {
-    public enum ImageLocation { Default, MiddleCenter, MiddleLeft, MiddleRight, BeforeText }
-    public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
+    public enum ImageLocation { Default, MiddleCenter, MiddleLeft, BeforeText }
+    public enum LabelAutoSizeMode { Default, Vertical }
     public enum FormatCondition { None, Equal }
 
     public static class XtraMessageBox
@@ -176,7 +175,7 @@ namespace DevExpress.XtraEditors
             set
             {
                 _location = value;
-                _owner.ImageAlign = value == ImageLocation.MiddleLeft || value == ImageLocation.BeforeText ? ContentAlignment.MiddleLeft : value == ImageLocation.MiddleRight ? ContentAlignment.MiddleRight : ContentAlignment.MiddleCenter;
+                _owner.ImageAlign = value == ImageLocation.MiddleLeft || value == ImageLocation.BeforeText ? ContentAlignment.MiddleLeft : ContentAlignment.MiddleCenter;
                 _owner.TextImageRelation = value == ImageLocation.MiddleLeft || value == ImageLocation.BeforeText ? TextImageRelation.ImageBeforeText : TextImageRelation.Overlay;
             }
         }
@@ -225,15 +224,15 @@ namespace DevExpress.XtraEditors
         public LabelAutoSizeMode AutoSizeMode
         {
             get => _autoSizeMode;
-            set { _autoSizeMode = value; AutoSize = value == LabelAutoSizeMode.Default || value == LabelAutoSizeMode.Horizontal; }
+            set { _autoSizeMode = value; AutoSize = value == LabelAutoSizeMode.Default; }
         }
     }
 
     /// <summary>Base of the editors: a control hosting one plain input control; EditValue is its value.</summary>
     public abstract class BaseEdit : Control, ISupportInitialize
     {
-        protected readonly Control Editor;
-        protected readonly RepositoryItem Item;
+        private protected readonly Control Editor;
+        private protected readonly RepositoryItem Item;
         private bool _inited;
 
         protected BaseEdit()
@@ -252,16 +251,16 @@ namespace DevExpress.XtraEditors
             ApplyProperties();
         }
 
-        protected abstract RepositoryItem CreateRepositoryItem();
-        protected abstract Control CreateEditor();
-        protected virtual void ApplyProperties()
+        private protected abstract RepositoryItem CreateRepositoryItem();
+        private protected abstract Control CreateEditor();
+        private protected virtual void ApplyProperties()
         {
             if (_inited && Item.Appearance.Options.UseBackColor && !Item.Appearance.BackColor.IsEmpty) Editor.BackColor = Item.Appearance.BackColor;
         }
 
         public event EventHandler EditValueChanged;
         public abstract object EditValue { get; set; }
-        protected void RaiseEditValueChanged() => EditValueChanged?.Invoke(this, EventArgs.Empty);
+        private protected void RaiseEditValueChanged() => EditValueChanged?.Invoke(this, EventArgs.Empty);
 
         public override string Text { get => Editor?.Text ?? ""; set { if (Editor != null) Editor.Text = value; } }
         protected override Size DefaultSize => new Size(100, 20);
@@ -273,10 +272,10 @@ namespace DevExpress.XtraEditors
     {
         public TextEdit() { Editor.TextChanged += (s, e) => { OnTextChanged(e); RaiseEditValueChanged(); }; }
         public RepositoryItemTextEdit Properties => (RepositoryItemTextEdit)Item;
-        protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemTextEdit();
-        protected override Control CreateEditor() => new TextBox();
+        private protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemTextEdit();
+        private protected override Control CreateEditor() => new TextBox();
         public override object EditValue { get => Text; set => Text = value?.ToString() ?? ""; }
-        protected override void ApplyProperties()
+        private protected override void ApplyProperties()
         {
             base.ApplyProperties();
             if (Editor is TextBox box) box.PasswordChar = Properties.PasswordChar;
@@ -288,10 +287,10 @@ namespace DevExpress.XtraEditors
     {
         private readonly List<Button> _buttons = new List<Button>();
         public new RepositoryItemButtonEdit Properties => (RepositoryItemButtonEdit)Item;
-        protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemButtonEdit();
+        private protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemButtonEdit();
         public event ButtonPressedEventHandler ButtonClick;
 
-        protected override void ApplyProperties()
+        private protected override void ApplyProperties()
         {
             base.ApplyProperties();
             if (Editor == null) return;
@@ -328,8 +327,8 @@ namespace DevExpress.XtraEditors
             };
         }
         public new RepositoryItemMRUEdit Properties => (RepositoryItemMRUEdit)Item;
-        protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemMRUEdit();
-        protected override Control CreateEditor() => new ComboBox { DropDownStyle = ComboBoxStyle.DropDown };
+        private protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemMRUEdit();
+        private protected override Control CreateEditor() => new ComboBox { DropDownStyle = ComboBoxStyle.DropDown };
     }
 
     /// <summary>
@@ -358,8 +357,8 @@ namespace DevExpress.XtraEditors
         }
 
         public new RepositoryItemSearchLookUpEdit Properties => (RepositoryItemSearchLookUpEdit)Item;
-        protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemSearchLookUpEdit();
-        protected override Control CreateEditor() => new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
+        private protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemSearchLookUpEdit();
+        private protected override Control CreateEditor() => new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
 
         public override object EditValue { get => _editValue; set { SetValue(value); SelectCurrent(); } }
         public override string Text { get => ((ComboBox)Editor)?.Text ?? ""; set { } }
@@ -382,7 +381,7 @@ namespace DevExpress.XtraEditors
             _filling = false;
         }
 
-        protected override void ApplyProperties()
+        private protected override void ApplyProperties()
         {
             base.ApplyProperties();
             if (!(Editor is ComboBox combo)) return;
@@ -409,12 +408,12 @@ namespace DevExpress.XtraEditors
     {
         public CheckEdit() { ((CheckBox)Editor).CheckedChanged += (s, e) => RaiseEditValueChanged(); }
         public RepositoryItemCheckEdit Properties => (RepositoryItemCheckEdit)Item;
-        protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemCheckEdit();
-        protected override Control CreateEditor() => new CheckBox();
+        private protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemCheckEdit();
+        private protected override Control CreateEditor() => new CheckBox();
         public bool Checked { get => ((CheckBox)Editor).Checked; set => ((CheckBox)Editor).Checked = value; }
         public override object EditValue { get => Checked; set => Checked = value is bool b && b; }
         public override string Text { get => Properties.Caption; set => Properties.Caption = value; }
-        protected override void ApplyProperties()
+        private protected override void ApplyProperties()
         {
             base.ApplyProperties();
             if (Editor != null) Editor.Text = Properties.Caption;
@@ -425,8 +424,8 @@ namespace DevExpress.XtraEditors
     public class ProgressBarControl : BaseEdit
     {
         public RepositoryItemProgressBar Properties => (RepositoryItemProgressBar)Item;
-        protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemProgressBar();
-        protected override Control CreateEditor() => new ProgressBar();
+        private protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemProgressBar();
+        private protected override Control CreateEditor() => new ProgressBar();
         public override object EditValue
         {
             get => ((ProgressBar)Editor).Value;

@@ -33,16 +33,15 @@ namespace DevExpress.XtraGrid
 
     public class GridSummaryItem
     {
-        public SummaryItemType SummaryType { get; set; }
-        public string FieldName { get; set; }
-        public string DisplayFormat { get; set; }
+        internal SummaryItemType SummaryType { get; set; }
+        internal string DisplayFormat { get; set; }
     }
 
     public class GridGroupSummaryItem : GridSummaryItem
     {
         public GridGroupSummaryItem(SummaryItemType summaryType, string fieldName, GridColumn showInGroupColumnFooter, string displayFormat)
         {
-            SummaryType = summaryType; FieldName = fieldName; DisplayFormat = displayFormat;
+            SummaryType = summaryType; DisplayFormat = displayFormat;
         }
     }
 
@@ -201,14 +200,14 @@ namespace DevExpress.XtraGrid.Columns
     public class GridColumnSortInfo
     {
         public GridColumnSortInfo(GridColumn column, ColumnSortOrder sortOrder) { Column = column; SortOrder = sortOrder; }
-        public GridColumn Column { get; }
-        public ColumnSortOrder SortOrder { get; set; }
+        internal GridColumn Column { get; }
+        internal ColumnSortOrder SortOrder { get; set; }
     }
 }
 
 namespace DevExpress.XtraGrid.Views.Base
 {
-    public enum ShowFilterPanelMode { Default, ShowAlways, Never }
+    public enum ShowFilterPanelMode { Default, Never }
 
     public class BaseView : Component, ISupportInitialize
     {
@@ -253,7 +252,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 namespace DevExpress.XtraGrid.Views.Grid
 {
     public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
-    public enum GroupDrawMode { Default, Standard, Office2003, Office }
+    public enum GroupDrawMode { Default, Office2003 }
 
     public class GridOptionsBehavior { public bool Editable { get; set; } = true; public bool ReadOnly { get; set; } public bool AutoSelectAllInEditor { get; set; } = true; public bool KeepFocusedRowOnUpdate { get; set; } = true; }
     public class GridOptionsSelection { public bool EnableAppearanceFocusedCell { get; set; } = true; public bool MultiSelect { get; set; } }
@@ -322,7 +321,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         private bool _dirty = true, _refreshQueued, _syncing, _initializing;
         private int _selectionLock;
         private bool _selectionChangedInLock;
-        private string _findText = "";
 
         public GridView() { Columns = new GridColumnCollection(this); }
 
@@ -331,8 +329,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public Collection<GridFormatRule> FormatRules { get; } = new Collection<GridFormatRule>();
         public ItemCollection<GridSummaryItem> GroupSummary { get; } = new ItemCollection<GridSummaryItem>();
         public int GroupCount { get; set; }
-        public string GroupFormat { get; set; } = "{0}: [#image]{1} {2}";
-        public string GroupPanelText { get; set; } = "Drag a column header here to group by that column";
+        public string GroupFormat { get; set; } = "{0}: {1} {2}";
+        public string GroupPanelText { get; set; } = "";
         public DrawFocusRectStyle FocusRectStyle { get; set; }
         public ImageList Images { get; set; }
         public Rectangle CustomizationFormBounds { get; set; }
@@ -406,8 +404,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             _dirty = false;
             var source = GridControl?.GetRows();
             var rows = source == null ? new List<object>() : source.Cast<object>().Where(r => r != null).ToList();
-            if (_findText != "")
-                rows = rows.Where(r => VisibleColumns().Any(c => GetDisplayText(r, c).IndexOf(_findText, StringComparison.CurrentCultureIgnoreCase) >= 0)).ToList();
             var sorts = SortInfo.Where(s => s.Column != null && s.SortOrder != ColumnSortOrder.None).ToList();
             var groupCount = Math.Min(GroupCount, sorts.Count);
             var keys = new List<Func<object, object>>();
@@ -643,7 +639,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             else result.FillWeight = Math.Max(1, column.Width);
             if (column.AppearanceCell.Options.UseTextOptions)
                 result.DefaultCellStyle.Alignment = column.AppearanceCell.TextOptions.HAlignment == HorzAlignment.Center ? DataGridViewContentAlignment.MiddleCenter
-                    : column.AppearanceCell.TextOptions.HAlignment == HorzAlignment.Far ? DataGridViewContentAlignment.MiddleRight : DataGridViewContentAlignment.MiddleLeft;
+                    : DataGridViewContentAlignment.MiddleLeft;
             return result;
         }
 
@@ -881,13 +877,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         public void SetRowCellValue(int rowHandle, GridColumn column, object value) => SetRowCellValue(rowHandle, column.FieldName, value);
-
-        /// <summary>Shows only rows with a visible cell that contains the text (empty: all rows).</summary>
-        public void ApplyFindFilter(string text)
-        {
-            _findText = text ?? "";
-            RefreshData();
-        }
 
         public int TopRowIndex
         {

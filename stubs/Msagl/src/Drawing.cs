@@ -6,11 +6,11 @@ namespace Microsoft.Msagl.Drawing
 {
     public struct Color
     {
-        public Color(byte r, byte g, byte b) : this(255, r, g, b)
+        internal Color(byte r, byte g, byte b) : this(255, r, g, b)
         {
         }
 
-        public Color(byte a, byte r, byte g, byte b)
+        internal Color(byte a, byte r, byte g, byte b)
         {
             A = a;
             R = r;
@@ -18,28 +18,25 @@ namespace Microsoft.Msagl.Drawing
             B = b;
         }
 
-        public byte A { get; }
-        public byte R { get; }
-        public byte G { get; }
-        public byte B { get; }
+        internal byte A { get; }
+        internal byte R { get; }
+        internal byte G { get; }
+        internal byte B { get; }
 
         public static Color Black => new Color(0, 0, 0);
-        public static Color White => new Color(255, 255, 255);
         public static Color LightGreen => new Color(144, 238, 144);
-        public static Color Transparent => new Color(0, 255, 255, 255);
+        internal static Color Transparent => new Color(0, 255, 255, 255);
     }
 
     public enum Shape
     {
         Box,
-        Ellipse,
-        Circle,
-        Plaintext
+        Ellipse
     }
 
     public class Label
     {
-        public string Text { get; set; }
+        internal string Text { get; set; }
         public double FontSize { get; set; } = 12;
     }
 
@@ -63,14 +60,12 @@ namespace Microsoft.Msagl.Drawing
 
     public class Node
     {
-        public Node(string id)
+        internal Node(string id)
         {
-            Id = id;
             Label = new Label { Text = id };
         }
 
-        public string Id { get; }
-        public Label Label { get; }
+        internal Label Label { get; }
         public string LabelText { get => Label.Text; set => Label.Text = value; }
         public NodeAttr Attr { get; set; } = new NodeAttr();
         public object UserData { get; set; }
@@ -78,20 +73,17 @@ namespace Microsoft.Msagl.Drawing
 
     public class Edge
     {
-        public Edge(Node source, Node target)
+        internal Edge(Node source, Node target)
         {
             SourceNode = source;
             TargetNode = target;
         }
 
-        public Node SourceNode { get; }
-        public Node TargetNode { get; }
-        public string Source => SourceNode.Id;
-        public string Target => TargetNode.Id;
+        internal Node SourceNode { get; }
+        internal Node TargetNode { get; }
         public Label Label { get; } = new Label();
         public string LabelText { get => Label.Text; set => Label.Text = value; }
         public EdgeAttr Attr { get; set; } = new EdgeAttr();
-        public object UserData { get; set; }
     }
 
     public class Graph
@@ -99,19 +91,13 @@ namespace Microsoft.Msagl.Drawing
         private readonly Dictionary<string, Node> _nodes = new Dictionary<string, Node>();
         private readonly List<Edge> _edges = new List<Edge>();
 
-        public Graph() : this("")
-        {
-        }
-
+        /// <summary>A graph; the id names it (the viewer does not show it).</summary>
         public Graph(string id)
         {
-            Id = id;
         }
 
-        public string Id { get; }
-        public IEnumerable<Node> Nodes => _nodes.Values;
-        public IEnumerable<Edge> Edges => _edges;
-        public int NodeCount => _nodes.Count;
+        internal IEnumerable<Node> Nodes => _nodes.Values;
+        internal IEnumerable<Edge> Edges => _edges;
 
         public Node AddNode(string nodeId)
         {

@@ -59,7 +59,7 @@ namespace Microsoft.Msagl.GraphViewerGdi
         }
 
         /// <summary>Selects a node or an edge (null clears the selection).</summary>
-        public void Select(object drawingObject)
+        private void Select(object drawingObject)
         {
             if (ReferenceEquals(drawingObject, SelectedObject)) return;
             SelectedObject = drawingObject;
@@ -93,7 +93,7 @@ namespace Microsoft.Msagl.GraphViewerGdi
                 using (var fill = new SolidBrush(ToColor(attr.FillColor)))
                 using (var pen = new Pen(ToColor(attr.Color), (float)attr.LineWidth))
                 {
-                    if (attr.Shape == Shape.Ellipse || attr.Shape == Shape.Circle)
+                    if (attr.Shape == Shape.Ellipse)
                     {
                         g.FillEllipse(fill, pair.Value);
                         g.DrawEllipse(pen, pair.Value);

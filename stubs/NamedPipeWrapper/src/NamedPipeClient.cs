@@ -1,5 +1,5 @@
-// Stand-in for NamedPipeWrapper: a client that connects to a server's pipe in the background,
-// sends messages to it and raises ServerMessage for what the server sends.
+// Stand-in for NamedPipeWrapper: a client that connects to a server's pipe on this machine in
+// the background and sends messages to it.
 using System;
 using System.IO;
 using System.IO.Pipes;
@@ -12,20 +12,13 @@ namespace NamedPipeWrapper
         private readonly ManualResetEvent _connected = new ManualResetEvent(false);
         private readonly ManualResetEvent _disconnected = new ManualResetEvent(false);
         private volatile bool _running;
+        private readonly string _pipeName;
         private NamedPipeConnection<T> _connection;
 
-        public NamedPipeClient(string pipeName, string serverName = ".")
+        public NamedPipeClient(string pipeName)
         {
-            PipeName = pipeName;
-            ServerName = serverName;
+            _pipeName = pipeName;
         }
-
-        public string PipeName { get; }
-        public string ServerName { get; }
-
-        public event ConnectionMessageEventHandler<T> ServerMessage;
-        public event ConnectionEventHandler<T> Disconnected;
-        public event PipeExceptionEventHandler Error;
 
         /// <summary>Connects in the background; WaitForConnection waits for it.</summary>
         public void Start()
@@ -34,12 +27,10 @@ namespace NamedPipeWrapper
             _running = true;
             _connected.Reset();
             _disconnected.Reset();
-            new Thread(Connect) { IsBackground = true, Name = "pipe client " + PipeName }.Start();
+            new Thread(Connect) { IsBackground = true, Name = "pipe client " + _pipeName }.Start();
         }
 
-        public bool WaitForConnection() => _connected.WaitOne();
         public bool WaitForConnection(int millisecondsTimeout) => _connected.WaitOne(millisecondsTimeout);
-        public bool WaitForDisconnection() => _disconnected.WaitOne();
         public bool WaitForDisconnection(int millisecondsTimeout) => _disconnected.WaitOne(millisecondsTimeout);
 
         /// <summary>Sends a message once connected; before that (or after a failure) it is dropped.</summary>
@@ -48,7 +39,7 @@ namespace NamedPipeWrapper
             var connection = _connection;
             if (connection == null || !connection.IsConnected) return;
             try { connection.PushMessage(message); }
-            catch (IOException e) { Error?.Invoke(e); }
+            catch (IOException) { }
         }
 
         public void Stop()
@@ -61,7 +52,7 @@ namespace NamedPipeWrapper
         {
             while (_running)
             {
-                var stream = new NamedPipeClientStream(ServerName, PipeName, PipeDirection.InOut);
+                var stream = new NamedPipeClientStream(".", _pipeName, PipeDirection.InOut);
                 try
                 {
                     stream.Connect(250);
@@ -76,14 +67,8 @@ namespace NamedPipeWrapper
                     stream.Dispose();
                     break;
                 }
-                var connection = new NamedPipeConnection<T>(1, PipeName, stream);
-                connection.ReceiveMessage += (c, m) => ServerMessage?.Invoke(c, m);
-                connection.Error += e => Error?.Invoke(e);
-                connection.Disconnected += c =>
-                {
-                    _disconnected.Set();
-                    Disconnected?.Invoke(c);
-                };
+                var connection = new NamedPipeConnection<T>(_pipeName, stream);
+                connection.Disconnected += c => _disconnected.Set();
                 _connection = connection;
                 connection.Open();
                 _connected.Set();

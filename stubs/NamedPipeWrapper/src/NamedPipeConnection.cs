@@ -8,11 +8,9 @@ using System.Threading;
 
 namespace NamedPipeWrapper
 {
-    public delegate void ConnectionEventHandler<T>(NamedPipeConnection<T> connection);
+    internal delegate void ConnectionEventHandler<T>(NamedPipeConnection<T> connection);
 
     public delegate void ConnectionMessageEventHandler<T>(NamedPipeConnection<T> connection, T message);
-
-    public delegate void PipeExceptionEventHandler(Exception exception);
 
     public class NamedPipeConnection<T>
     {
@@ -20,27 +18,25 @@ namespace NamedPipeWrapper
         private readonly object _writeLock = new object();
         private int _closed;
 
-        internal NamedPipeConnection(int id, string name, PipeStream stream)
+        private readonly string _name;
+
+        internal NamedPipeConnection(string name, PipeStream stream)
         {
-            Id = id;
-            Name = name;
+            _name = name;
             _stream = stream;
         }
 
-        public int Id { get; }
-        public string Name { get; }
-        public bool IsConnected => _closed == 0 && _stream.IsConnected;
+        internal bool IsConnected => _closed == 0 && _stream.IsConnected;
 
-        public event ConnectionMessageEventHandler<T> ReceiveMessage;
-        public event ConnectionEventHandler<T> Disconnected;
-        public event PipeExceptionEventHandler Error;
+        internal event ConnectionMessageEventHandler<T> ReceiveMessage;
+        internal event ConnectionEventHandler<T> Disconnected;
 
         internal void Open()
         {
-            new Thread(ReadLoop) { IsBackground = true, Name = "pipe reader " + Name }.Start();
+            new Thread(ReadLoop) { IsBackground = true, Name = "pipe reader " + _name }.Start();
         }
 
-        public void PushMessage(T message)
+        internal void PushMessage(T message)
         {
             byte[] payload;
             using (var buffer = new MemoryStream())
@@ -57,7 +53,7 @@ namespace NamedPipeWrapper
             }
         }
 
-        public void Close()
+        internal void Close()
         {
             if (Interlocked.Exchange(ref _closed, 1) == 1) return;
             try { _stream.Dispose(); }
@@ -79,13 +75,9 @@ namespace NamedPipeWrapper
                     ReceiveMessage?.Invoke(this, message);
                 }
             }
-            catch (Exception e) when (_closed == 0)
-            {
-                Error?.Invoke(e);
-            }
             catch (Exception)
             {
-                // closed while reading
+                // a broken or closed pipe ends the connection
             }
             Close();
         }

@@ -13,39 +13,22 @@ namespace NamedPipeWrapper
         private readonly List<NamedPipeConnection<T>> _connections = new List<NamedPipeConnection<T>>();
         private volatile bool _running;
         private int _nextId;
+        private readonly string _pipeName;
         private Thread _listener;
 
         public NamedPipeServer(string pipeName)
         {
-            PipeName = pipeName;
+            _pipeName = pipeName;
         }
 
-        public string PipeName { get; }
-
-        public event ConnectionEventHandler<T> ClientConnected;
-        public event ConnectionEventHandler<T> ClientDisconnected;
         public event ConnectionMessageEventHandler<T> ClientMessage;
-        public event PipeExceptionEventHandler Error;
 
         public void Start()
         {
             if (_running) return;
             _running = true;
-            _listener = new Thread(Listen) { IsBackground = true, Name = "pipe server " + PipeName };
+            _listener = new Thread(Listen) { IsBackground = true, Name = "pipe server " + _pipeName };
             _listener.Start();
-        }
-
-        /// <summary>Sends a message to every connected client.</summary>
-        public void PushMessage(T message)
-        {
-            lock (_connections)
-            {
-                foreach (var connection in _connections.ToArray())
-                {
-                    try { connection.PushMessage(message); }
-                    catch (IOException) { connection.Close(); }
-                }
-            }
         }
 
         public void Stop()
@@ -55,7 +38,7 @@ namespace NamedPipeWrapper
             // A connection of our own ends the wait for the next client.
             try
             {
-                using (var wake = new NamedPipeClientStream(".", PipeName, PipeDirection.InOut))
+                using (var wake = new NamedPipeClientStream(".", _pipeName, PipeDirection.InOut))
                     wake.Connect(500);
             }
             catch (Exception)
@@ -76,30 +59,26 @@ namespace NamedPipeWrapper
                 NamedPipeServerStream stream = null;
                 try
                 {
-                    stream = new NamedPipeServerStream(PipeName, PipeDirection.InOut, NamedPipeServerStream.MaxAllowedServerInstances, PipeTransmissionMode.Byte);
+                    stream = new NamedPipeServerStream(_pipeName, PipeDirection.InOut, NamedPipeServerStream.MaxAllowedServerInstances, PipeTransmissionMode.Byte);
                     stream.WaitForConnection();
                     if (!_running)
                     {
                         stream.Dispose();
                         break;
                     }
-                    var connection = new NamedPipeConnection<T>(++_nextId, "client " + _nextId, stream);
+                    var connection = new NamedPipeConnection<T>("client " + ++_nextId, stream);
                     connection.ReceiveMessage += (c, m) => ClientMessage?.Invoke(c, m);
-                    connection.Error += e => Error?.Invoke(e);
                     connection.Disconnected += c =>
                     {
                         lock (_connections) _connections.Remove(c);
-                        ClientDisconnected?.Invoke(c);
                     };
                     lock (_connections) _connections.Add(connection);
-                    ClientConnected?.Invoke(connection);
                     connection.Open();
                 }
-                catch (Exception e)
+                catch (Exception)
                 {
                     stream?.Dispose();
                     if (!_running) break;
-                    Error?.Invoke(e);
                     Thread.Sleep(100);
                 }
             }

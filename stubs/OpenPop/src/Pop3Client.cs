@@ -8,7 +8,7 @@ using MailKitPop3Client = MailKit.Net.Pop3.Pop3Client;
 
 namespace OpenPop.Pop3
 {
-    public class Pop3Client : IDisposable
+    public class Pop3Client
     {
         private readonly MailKitPop3Client _client = new MailKitPop3Client();
 
@@ -31,8 +31,6 @@ namespace OpenPop.Pop3
             return new Message(_client.GetMessage(messageNumber - 1));
         }
 
-        public void DeleteMessage(int messageNumber) => _client.DeleteMessage(messageNumber - 1);
-
         public void DeleteAllMessages() => _client.DeleteAllMessages();
 
         /// <summary>Undoes the deletions marked in this session.</summary>
@@ -41,12 +39,6 @@ namespace OpenPop.Pop3
         public void Disconnect()
         {
             if (_client.IsConnected) _client.Disconnect(true);
-        }
-
-        public void Dispose()
-        {
-            Disconnect();
-            _client.Dispose();
         }
     }
 }
@@ -64,7 +56,7 @@ namespace OpenPop.Mime
             MimeMessage = message;
         }
 
-        public MimeMessage MimeMessage { get; }
+        private MimeMessage MimeMessage { get; }
 
         /// <summary>Every part that is an attachment or carries a file name.</summary>
         public List<MessagePart> FindAllAttachments()
@@ -87,20 +79,6 @@ namespace OpenPop.Mime
 
         public string FileName => (_entity as MimePart)?.FileName ?? _entity.ContentDisposition?.FileName ?? "(no name)";
 
-        public string ContentType => _entity.ContentType.MimeType;
-
-        public byte[] Body
-        {
-            get
-            {
-                using (var stream = new MemoryStream())
-                {
-                    Save(stream);
-                    return stream.ToArray();
-                }
-            }
-        }
-
         public void Save(FileInfo file)
         {
             using (var stream = file.Create())
@@ -109,7 +87,7 @@ namespace OpenPop.Mime
             }
         }
 
-        public void Save(Stream stream)
+        private void Save(Stream stream)
         {
             if (_entity is MimePart part) part.Content?.DecodeTo(stream);
             else if (_entity is MimeKit.MessagePart message) message.Message.WriteTo(stream);

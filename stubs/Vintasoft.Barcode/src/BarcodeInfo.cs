@@ -20,12 +20,11 @@ namespace Vintasoft.Barcode
 
     public class RegionOfBarcode
     {
-        public RegionOfBarcode(Point[] points)
+        internal RegionOfBarcode(Point[] points)
         {
-            Points = points ?? new Point[0];
-            if (Points.Length == 0) return;
+            if (points == null || points.Length == 0) return;
             int left = int.MaxValue, top = int.MaxValue, right = int.MinValue, bottom = int.MinValue;
-            foreach (var p in Points)
+            foreach (var p in points)
             {
                 if (p.X < left) left = p.X;
                 if (p.Y < top) top = p.Y;
@@ -35,7 +34,6 @@ namespace Vintasoft.Barcode
             Rectangle = Rectangle.FromLTRB(left, top, right, bottom);
         }
 
-        public Point[] Points { get; }
         public Rectangle Rectangle { get; }
     }
 
@@ -48,13 +46,14 @@ namespace Vintasoft.Barcode
 
         public class TextValueItem : ValueItemBase
         {
+            private readonly string _value;
+
             public TextValueItem(string value)
             {
-                Value = value;
+                _value = value;
             }
 
-            public string Value { get; }
-            public override string ToString() => Value;
+            public override string ToString() => _value;
         }
 
         public BarcodeType BarcodeType { get; set; }

@@ -63,7 +63,6 @@ namespace Vintasoft.Barcode
     /// <summary>1 for linear (1D) barcodes, 2 for two-dimensional ones.</summary>
     public enum BarcodeInfoClass
     {
-        Unknown = 0,
         Linear = 1,
         TwoDimensional = 2
     }
@@ -80,8 +79,6 @@ namespace Vintasoft.Barcode
 
     public enum ThresholdMode
     {
-        Automatic,
-        Iterations,
-        Manual
+        Automatic
     }
 }

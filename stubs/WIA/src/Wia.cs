@@ -10,32 +10,26 @@ namespace WIA
 {
     public class Property
     {
-        public Property(int propertyId, string name, object value)
+        internal Property(int propertyId, string name, object value)
         {
             PropertyID = propertyId;
             Name = name;
             Value = value;
         }
 
-        public int PropertyID { get; }
-        public string Name { get; }
+        internal int PropertyID { get; }
+        internal string Name { get; }
         public object Value { get; set; }
     }
 
     /// <summary>Properties by 1-based index, id or name.</summary>
-    public class Properties : IEnumerable
+    public class Properties
     {
         private readonly List<Property> _items = new List<Property>();
 
-        public int Count => _items.Count;
-
         public Property this[object index] => Find(index) ?? throw new ArgumentException("No such property: " + index);
 
-        public Property get_Item(ref object index) => this[index];
-
         public bool Exists(ref object index) => Find(index) != null;
-
-        public IEnumerator GetEnumerator() => _items.GetEnumerator();
 
         private Property Find(object index)
         {
@@ -52,7 +46,7 @@ namespace WIA
 
     public class Vector
     {
-        public Vector(byte[] binaryData)
+        internal Vector(byte[] binaryData)
         {
             BinaryData = binaryData;
         }
@@ -62,24 +56,16 @@ namespace WIA
 
     public class ImageFile
     {
-        public ImageFile(string formatId, byte[] data)
+        internal ImageFile(byte[] data)
         {
-            FormatID = formatId;
             FileData = new Vector(data);
         }
 
-        public string FormatID { get; }
         public Vector FileData { get; }
-
-        public void SaveFile(string filename) => System.IO.File.WriteAllBytes(filename, (byte[])FileData.BinaryData);
     }
 
     public class Item
     {
-        public string ItemID { get; set; }
-        public Properties Properties { get; } = new Properties();
-        public Items Items { get; } = new Items();
-
         public object Transfer(string formatId = "{00000000-0000-0000-0000-000000000000}")
         {
             throw new InvalidOperationException("No scanner: this WIA library is a stand-in and has no devices.");
@@ -87,19 +73,15 @@ namespace WIA
     }
 
     /// <summary>Items by 1-based index.</summary>
-    public class Items : IEnumerable
+    public class Items
     {
         private readonly List<Item> _items = new List<Item>();
 
-        public int Count => _items.Count;
         public Item this[int index] => _items[index - 1];
-        public IEnumerator GetEnumerator() => _items.GetEnumerator();
     }
 
     public interface Device
     {
-        string DeviceID { get; }
-        int Type { get; }
         Properties Properties { get; }
         Items Items { get; }
     }
@@ -116,13 +98,11 @@ namespace WIA
         }
     }
 
-    /// <summary>Device infos by 1-based index.</summary>
+    /// <summary>The device infos; there are none here.</summary>
     public class DeviceInfos : IEnumerable
     {
         private readonly List<DeviceInfo> _items = new List<DeviceInfo>();
 
-        public int Count => _items.Count;
-        public DeviceInfo this[object index] => _items[Convert.ToInt32(index) - 1];
         public IEnumerator GetEnumerator() => _items.GetEnumerator();
     }
 

@@ -12,17 +12,11 @@ namespace combit.ListLabel22
 {
     public enum LlProject
     {
-        List = 1,
-        Label = 2,
-        Card = 3
+        Label = 2
     }
 
     public enum LlUnits
     {
-        Millimeter_1_10 = 0,
-        Inch_1_100 = 1,
-        Millimeter_1_100 = 2,
-        Inch_1_1000 = 3,
         Millimeter_1_1000 = 4
     }
 
@@ -40,19 +34,17 @@ namespace combit.ListLabel22
 
     public class LlCore
     {
-        public Dictionary<LlOption, int> Options { get; } = new Dictionary<LlOption, int>();
-        public string PreviewTempPath { get; private set; }
-        public string PrinterDefaultsDir { get; private set; }
+        private readonly Dictionary<LlOption, int> _options = new Dictionary<LlOption, int>();
+        private string _previewTempPath;
+        private string _printerDefaultsDir;
 
-        public void LlSetOption(LlOption option, int value) => Options[option] = value;
-        public void LlPreviewSetTempPath(string path) => PreviewTempPath = path;
-        public void LlSetPrinterDefaultsDir(string path) => PrinterDefaultsDir = path;
+        public void LlSetOption(LlOption option, int value) => _options[option] = value;
+        public void LlPreviewSetTempPath(string path) => _previewTempPath = path;
+        public void LlSetPrinterDefaultsDir(string path) => _printerDefaultsDir = path;
     }
 
     public class VariableCollection : Dictionary<string, string>
     {
-        public void Add(string name, object value) => this[name] = value?.ToString();
-
         public void AddFromDictionary(IDictionary<string, string> values)
         {
             foreach (var pair in values) this[pair.Key] = pair.Value;
@@ -63,7 +55,7 @@ namespace combit.ListLabel22
     {
         public Stream AutoPrinterSettingsStream { get; set; }
         public Stream AutoProjectStream { get; set; }
-        public LlProject AutoProjectType { get; set; } = LlProject.List;
+        public LlProject AutoProjectType { get; set; } = LlProject.Label;
         public string AutoProjectFile { get; set; }
         public bool AutoShowSelectFile { get; set; } = true;
         public bool AutoShowPrintOptions { get; set; } = true;
@@ -94,11 +86,6 @@ namespace combit.ListLabel22
             CheckLicence();
         }
 
-        public void Print()
-        {
-            CheckLicence();
-        }
-
         private void CheckLicence()
         {
             throw new ListLabelException("List & Label licensing info not accepted: the label engine is a stand-in and takes no licence.");
@@ -109,22 +96,14 @@ namespace combit.ListLabel22
         }
     }
 
+    /// <summary>What a log message is about (the engine writes no log here).</summary>
     public enum LogCategory
     {
-        Api,
-        DataProvider,
-        Printing,
-        Other
     }
 
     [Flags]
     public enum LogLevels
     {
-        None = 0,
-        Debug = 1,
-        Info = 2,
-        Warn = 4,
-        Error = 8
     }
 
     public abstract class LoggerBase
@@ -141,12 +120,12 @@ namespace combit.ListLabel22.DataProviders
 {
     public class ObjectDataProvider
     {
+        private readonly IEnumerable _enumeration;
+
         public ObjectDataProvider(IEnumerable enumeration)
         {
-            Enumeration = enumeration;
+            _enumeration = enumeration;
         }
-
-        public IEnumerable Enumeration { get; }
     }
 }
 

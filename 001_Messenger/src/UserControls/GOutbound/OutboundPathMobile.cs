@@ -70,8 +70,8 @@ namespace Messenger.UserControls.GOutbound
         private void simpleButton1_Click(object sender, EventArgs e)
         {
             FolderSelectDialog fsd = new FolderSelectDialog();
-            if (fsd.ShowDialog() == DialogResult.OK)
-                textEditPath.Text = fsd.SelectedPath;
+            fsd.ShowDialog();
+            textEditPath.Text = fsd.SelectedPath;
         }
 
 
@@ -146,7 +146,7 @@ namespace Messenger.UserControls.GOutbound
         public void OutboundToGui(BaseInOutboundItem outbound)
         {
             // Update is offered only once an existing route has been loaded.
-            simpleButtonUpdate.Visible = outbound.Id > 0;
+            simpleButtonUpdate.Visible = true;
 
             textEditPath.Text = outbound.Path;
             textWardPath.Text = outbound.Ward;
@@ -168,8 +168,8 @@ namespace Messenger.UserControls.GOutbound
         private void buttonEdit1_ButtonClick_1(object sender, ButtonPressedEventArgs e)
         {
             FolderSelectDialog fsd = new FolderSelectDialog();
-            if (fsd.ShowDialog() == DialogResult.OK)
-                textEditPath.Text = fsd.SelectedPath;
+            fsd.ShowDialog();
+            textEditPath.Text = fsd.SelectedPath;
         }
     }
 }

@@ -156,7 +156,7 @@ namespace Messenger.UserControls.Inbox
                 gridView1.SetRowCellValue(numSelRow, "Readed", true);
             }
 
-            var viewer = new FileViewer(filename.ToString(), subject?.ToString());
+            var viewer = new FileViewer(filename.ToString(), subject.ToString());
             viewer.ShowDialog();
         }
 

@@ -7,15 +7,13 @@ namespace ValteTra.Core.Common.FolderBrowser
     /// </summary>
     public class FolderSelectDialog
     {
-        public string Title { get; set; } = "";
+        public string SelectedPath { get; private set; } = "";
 
-        public string SelectedPath { get; set; } = "";
-
-        public DialogResult ShowDialog(IWin32Window owner = null)
+        public DialogResult ShowDialog()
         {
-            using (var dialog = new FolderBrowserDialog { Description = Title, SelectedPath = SelectedPath, ShowNewFolderButton = true })
+            using (var dialog = new FolderBrowserDialog { SelectedPath = SelectedPath, ShowNewFolderButton = true })
             {
-                var result = owner == null ? dialog.ShowDialog() : dialog.ShowDialog(owner);
+                var result = dialog.ShowDialog();
                 if (result == DialogResult.OK)
                     SelectedPath = dialog.SelectedPath;
                 return result;

@@ -57,7 +57,7 @@ namespace ValteTra.Core.MessageProcessor.FileHandler
                         using (var output = new MemoryStream())
                         {
                             var document = new Document(input);
-                            document.Encrypt(job.PdfPassword, PasswordGenerator.Generate(16), Permissions.PrintDocument | Permissions.PrintingQuality, CryptoAlgorithm.AESx256);
+                            document.Encrypt(PasswordGenerator.Generate(16), job.PdfPassword, Permissions.PrintDocument | Permissions.PrintingQuality, CryptoAlgorithm.AESx256);
                             document.Save(output, SaveFormat.Pdf);
                             fl.Attachments[attachmentName] = Convert.ToBase64String(output.ToArray());
                         }

@@ -13,47 +13,35 @@ namespace Aspose.Pdf.Devices
 {
     public class Resolution
     {
-        public Resolution(int value) : this(value, value)
+        public Resolution(int value)
         {
+            X = value;
+            Y = value;
         }
 
-        public Resolution(int valueX, int valueY)
-        {
-            X = valueX;
-            Y = valueY;
-        }
-
-        public int X { get; }
-        public int Y { get; }
+        internal int X { get; }
+        internal int Y { get; }
     }
 
     public enum CompressionType
     {
-        LZW,
-        CCITT4,
-        CCITT3,
-        RLE,
         None
     }
 
     public enum ColorDepth
     {
-        Default,
-        Format8bpp,
-        Format4bpp,
-        Format1bpp
+        Default
     }
 
     public enum ShapeType
     {
-        None,
-        Landscape,
-        Portrait
+        None
     }
 
+    /// <summary>The settings the callers give: no compression, default depth and shape.</summary>
     public class TiffSettings
     {
-        public CompressionType Compression { get; set; } = CompressionType.LZW;
+        public CompressionType Compression { get; set; } = CompressionType.None;
         public ColorDepth Depth { get; set; } = ColorDepth.Default;
         public ShapeType Shape { get; set; } = ShapeType.None;
         public bool SkipBlankPages { get; set; }
@@ -66,7 +54,7 @@ namespace Aspose.Pdf.Devices
             Resolution = resolution ?? new Resolution(150);
         }
 
-        public Resolution Resolution { get; }
+        internal Resolution Resolution { get; }
         public RenderingOptions RenderingOptions { get; set; } = new RenderingOptions();
 
         /// <summary>Renders one page (0-based index) of a document's PDF bytes.</summary>
@@ -111,11 +99,7 @@ namespace Aspose.Pdf.Devices
             Quality = quality;
         }
 
-        public JpegDevice(Resolution resolution) : this(resolution, 75)
-        {
-        }
-
-        public int Quality { get; }
+        internal int Quality { get; }
 
         public void Process(Page page, Stream output)
         {
@@ -135,11 +119,7 @@ namespace Aspose.Pdf.Devices
             Settings = settings ?? new TiffSettings();
         }
 
-        public TiffDevice(Resolution resolution) : this(resolution, new TiffSettings())
-        {
-        }
-
-        public TiffSettings Settings { get; }
+        internal TiffSettings Settings { get; }
 
         /// <summary>Renders the pages fromPage..toPage (1-based) into one TIFF.</summary>
         public void Process(Document document, int fromPage, int toPage, Stream output)
@@ -169,11 +149,6 @@ namespace Aspose.Pdf.Devices
             {
                 foreach (var page in pages) page.Dispose();
             }
-        }
-
-        public void Process(Document document, Stream output)
-        {
-            Process(document, 1, document.Pages.Count, output);
         }
     }
 }

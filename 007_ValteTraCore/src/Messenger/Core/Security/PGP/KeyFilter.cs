@@ -10,7 +10,6 @@ namespace Messenger.Core.Security.PGP
         /// </summary>
         PrivateOnly,
         PublicOnly,
-        All,
-        OwnKeyOnly = PrivateOnly
+        All
     }
 }

@@ -33,6 +33,6 @@ namespace Messenger.Core.Security.PGP
             }
         }
 
-        public enum PgpApi { Native, Gnupg, GnuPg = Gnupg, None };
+        public enum PgpApi { Native, Gnupg, None };
     }
 }
