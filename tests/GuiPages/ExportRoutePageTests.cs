@@ -20,14 +20,6 @@ namespace ValteTra.Tests.GuiPages
     /// <summary>The export page (GAddOutbound) with its five route editors.</summary>
     public class ExportRoutePageTests
     {
-        private static void Add(InOutControlManager man, string way, string addButton, Action<Control> fill)
-        {
-            var entry = man.GetControlByName(way);
-            Click(entry.Button);
-            fill(entry.ViewControl);
-            Click(Get<Control>(entry.ViewControl, addButton));
-        }
-
         private static void Focus(GridView view, int id)
         {
             view.FocusedRowHandle = Handle(view, "Id", id);

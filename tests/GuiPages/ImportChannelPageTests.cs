@@ -14,14 +14,6 @@ namespace ValteTra.Tests.GuiPages
     /// <summary>The import page (GInbound) with its directory, POP3 and HTTP editors.</summary>
     public class ImportChannelPageTests
     {
-        private static void Add(InOutControlManager man, string way, string addButton, Action<Control> fill)
-        {
-            var entry = man.GetControlByName(way);
-            Click(entry.Button);
-            fill(entry.ViewControl);
-            Click(Get<Control>(entry.ViewControl, addButton));
-        }
-
         [Fact]
         public void AddsAndEditsImportsOfEveryWayAndRefusesATakenName()
         {

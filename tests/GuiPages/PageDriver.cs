@@ -62,6 +62,15 @@ namespace ValteTra.Tests.GuiPages
         public static int Handle(DevExpress.XtraGrid.Views.Grid.GridView view, string field, object value) =>
             Enumerable.Range(0, view.DataRowCount).First(h => Equals(view.GetRowCellValue(h, field), value));
 
+        /// <summary>Opens the editor of an import or export way, fills it and clicks its add button.</summary>
+        public static void Add(Messenger.Storages.InOutControlManager man, string way, string addButton, Action<Control> fill)
+        {
+            var entry = man.GetControlByName(way);
+            Click(entry.Button);
+            fill(entry.ViewControl);
+            Click(Get<Control>(entry.ViewControl, addButton));
+        }
+
         public static void Set(object target, string field, string text) => Get<Control>(target, field).Text = text;
 
         /// <summary>Calls a (private) method, such as an event handler, with the given arguments.</summary>
