@@ -16,11 +16,14 @@ namespace ValteTra.Tests.Core
     /// </summary>
     public class FileHandlerTests
     {
+        /// <summary>The lab's files come in the ANSI code page of a German Windows.</summary>
+        internal static readonly Encoding Latin9 = Encoding.GetEncoding("iso-8859-15");
+
         private static AbstractFileHandlerArgument Handle(string name, string content)
         {
             var dir = CoreTestDatabase.Create();
             var file = Path.Combine(dir, name);
-            File.WriteAllText(file, content, Encoding.Default);
+            File.WriteAllBytes(file, Latin9.GetBytes(content));
             // The program start creates <startup>/data, where the inbox keeps its messages.
             Directory.CreateDirectory(Path.Combine(StartupPathFromRegistry.StartupPath, "data"));
             var inbound = new InboundItem { Name = "labor", Way = "PATH", Path = dir, KeyRing = "", FillInbox = "True" };
@@ -44,11 +47,11 @@ namespace ValteTra.Tests.Core
         public void Ldt3ReportFillsTheInboxRowFromItsObjects()
         {
             var result = Handle("befund.ldt", Ldt("8000", "8205", "8002", "Obj_0022", "0203", "Praxis Dr. Test", "8003", "Obj_0022",
-                "8310", "A123", "8501", "N", "8002", "Obj_0045", "8002", "Obj_0047", "3101", "Mustermann", "3102", "Max",
+                "8310", "A123", "8501", "N", "8002", "Obj_0045", "8002", "Obj_0047", "3101", "Müller", "3102", "Jürgen",
                 "3103", "19800215", "8003", "Obj_0047", "8003", "Obj_0045", "8407", "1"));
 
             var inbox = result.InboxItem;
-            Assert.Equal("Max Mustermann", inbox.Name);
+            Assert.Equal("Jürgen Müller", inbox.Name);
             Assert.Equal("Praxis Dr. Test", inbox.Sender);
             Assert.Equal("A123", inbox.Ordernumber);
             // CRLF files: the values come without the line end, so the urgent flag shows.
@@ -56,7 +59,7 @@ namespace ValteTra.Tests.Core
             Assert.Equal("1", inbox.Sex);
             // LDT3 writes the birthday as JJJJMMTT.
             Assert.Equal(new DateTime(1980, 2, 15), inbox.Birthday);
-            Assert.Equal("A123 Max Mustermann - 1 Labor-Bericht", inbox.Subject);
+            Assert.Equal("A123 Jürgen Müller - 1 Labor-Bericht", inbox.Subject);
             Assert.Equal("labor", inbox.InboundName);
             Assert.True(File.Exists(inbox.FileName));
             Assert.Equal("befund.ldt", result.FileListItem.name);
@@ -65,11 +68,11 @@ namespace ValteTra.Tests.Core
         [Fact]
         public void Ldt2ReportCountsReportTypesAndReadsTheBirthdayAsDayFirst()
         {
-            var result = Handle("befund.LDT", Ldt("8000", "8201", "0203", "Labor Nord", "3101", "Musterfrau", "3102", "Erika",
+            var result = Handle("befund.LDT", Ldt("8000", "8201", "0203", "Labor Nord", "3101", "Weiß", "3102", "Erika",
                 "3103", "15021980", "8000", "8202"));
 
             var inbox = result.InboxItem;
-            Assert.Equal("Erika Musterfrau", inbox.Name);
+            Assert.Equal("Erika Weiß", inbox.Name);
             Assert.Equal("Labor Nord", inbox.Sender);
             Assert.Equal(new DateTime(1980, 2, 15), inbox.Birthday);
             Assert.Equal("1 Labor-Bericht, 1 LG-Bericht", inbox.Subject);
@@ -80,17 +83,17 @@ namespace ValteTra.Tests.Core
         {
             var result = Handle("befund.hl7", string.Join("\r",
                 "MSH|^~\\&|LAB|LABOR|DLM|PRAXIS|20260101120000||ORU^R01|1|P|2.3",
-                "PID|1||123||Mustermann^Max||19800215|M",
+                "PID|1||123||Größer^Max||19800215|M",
                 "PV1|1||STATION^^^^^^^^^^Praxis Test",
                 "ORC|RE|ORD1|EXT1||CM||^^^^^R",
                 "OBX|1|NM|GLU||5.5|mmol/l||H",
                 "OBX|2|ED|DOCUMENT||^^befund.pdf^^QUJD"));
 
             var inbox = result.InboxItem;
-            Assert.Equal("Mustermann,Max", inbox.Name);
+            Assert.Equal("Größer,Max", inbox.Name);
             Assert.Equal("M", inbox.Sex);
             Assert.Equal(new DateTime(1980, 2, 15), inbox.Birthday);
-            Assert.Equal("ORD1 Mustermann,Max", inbox.Subject);
+            Assert.Equal("ORD1 Größer,Max", inbox.Subject);
             Assert.Equal("EXT1", inbox.OrdernumberExtern);
             Assert.Equal("R", inbox.Priority);
             Assert.Equal("CM", inbox.Labfl);

@@ -12,6 +12,7 @@ using ValteTra.Core.Common;
 using ValteTra.Core.FileTypes;
 using ValteTra.Core.Processing;
 using ValteTra.Core.Storages;
+using ValteTra.Tests.Core;
 using Xunit;
 using static ValteTra.Tests.GuiPages.PageDriver;
 
@@ -20,14 +21,17 @@ namespace ValteTra.Tests.GuiPages
     /// <summary>The inbox page (GInbox): list, open, save, delete and export a message again.</summary>
     public class InboxPageTests
     {
-        /// <summary>A message as the import's file handler stores it: a .dls file and its inbox row.</summary>
+        /// <summary>
+        /// A message as the import's file handler stores it: the lab's Latin-9 bytes read through Encoding.Default
+        /// (FileHandle.ReadFile), a .dls file and its inbox row.
+        /// </summary>
         private static InboxItem Receive(string folder, string name, string content)
         {
             var dls = Path.Combine(folder, name + ".dls");
             Serializer.SerializeObject(dls, new FileList
             {
                 name = name,
-                content = content,
+                content = Encoding.Default.GetString(FileHandlerTests.Latin9.GetBytes(content)),
                 Attachments = new Hashtable { { "befund.pdf", Convert.ToBase64String(Encoding.ASCII.GetBytes("%PDF-1.4")) } }
             });
             var item = new InboxItem { FileName = dls, FileNameOrigin = name, InboundName = "LAB", Subject = "Befund " + name, InDate = DateTime.Now, Sender = "LAB", Priority = "", Attachments = true };
@@ -47,7 +51,7 @@ namespace ValteTra.Tests.GuiPages
         public void ListsOpensSavesDeletesAndExportsMessages()
         {
             var folder = NewDatabase();
-            var first = Receive(folder, "first.ldt", "8000 first result");
+            var first = Receive(folder, "first.ldt", "8000 Hämoglobin");
             var second = Receive(folder, "second.ldt", "8000 second result");
 
             var page = new GInbox();
@@ -62,14 +66,14 @@ namespace ValteTra.Tests.GuiPages
                 Select(view, first);
                 var shown = Answering(() => Call(page, "gridControlInbox_DoubleClick", page, EventArgs.Empty),
                     Close<FileViewer>(v => v.Text + "|" + Get<Control>(v, "textBoxContent").Text + "|" + Get<Control>(v, "flowLayoutPanelFiles").Controls.Count));
-                Assert.Equal("Befund first.ldt|8000 first result|2", shown[0]);
+                Assert.Equal("Befund first.ldt|8000 Hämoglobin|2", shown[0]);
                 Assert.True(TableInbox.SelectAll().Single(i => i.FileName == first.FileName).Readed);
 
                 // Save: the message text goes into the chosen folder.
                 var target = Directory.CreateDirectory(Path.Combine(folder, "saved")).FullName;
                 Answering(() => Call(page, "markierteNachrichtenSpeichernUnterToolStripMenuItem_Click", page, EventArgs.Empty),
                     PickFolder(target), Button("Yes"), Button("No"));
-                Assert.Equal("8000 first result", File.ReadAllText(Path.Combine(target, "first.ldt")));
+                Assert.Equal("8000 Hämoglobin", File.ReadAllText(Path.Combine(target, "first.ldt")));
 
                 // Export again: the menu offers the routes of the message's import and those for
                 // every import; the export itself stops at the licence check (no licence here).

@@ -9,6 +9,7 @@ using ValteTra.Core.FileTypes;
 using ValteTra.Core.Logging;
 using ValteTra.Core.Security.Native;
 using ValteTra.Core.Storages;
+using ValteTra.Tests.Core;
 using Xunit;
 
 namespace ValteTra.Tests.Pgp
@@ -60,12 +61,13 @@ namespace ValteTra.Tests.Pgp
             Assert.Contains("BEGIN PGP PRIVATE KEY BLOCK", user.PrivateKey);
 
             var file = Path.Combine(_dir, "befund.ldt");
-            File.WriteAllText(file, "01380008230\r\nÄrztin Müller\r\n", Encoding.Default);
+            var plain = FileHandlerTests.Latin9.GetBytes("01380008230\r\nÄrztin Müller\r\n");
+            File.WriteAllBytes(file, plain);
             Own.WriteFile("labor@example.org", file);
             Assert.StartsWith("-----BEGIN PGP MESSAGE-----", File.ReadAllText(file));
 
             Own.ReadFile("labor@example.org", file);
-            Assert.Equal("01380008230\r\nÄrztin Müller\r\n", File.ReadAllText(file, Encoding.Default));
+            Assert.Equal(plain, File.ReadAllBytes(file));
         }
 
         [Fact]
@@ -80,10 +82,10 @@ namespace ValteTra.Tests.Pgp
             Assert.Single(partner.GetKeys(KeyFilter.PublicOnly));
             Assert.Empty(partner.GetKeys(KeyFilter.PrivateOnly));
 
-            partner.WriteFile("praxis@example.org", new FileList { name = "auftrag.lst", content = "Auftrag 4711" }, _dir);
+            partner.WriteFile("praxis@example.org", new FileList { name = "auftrag.lst", content = "Auftrag 4711 Größe" }, _dir);
             var received = Path.Combine(_dir, "auftrag.lst");
             Own.ReadFile("praxis@example.org", received);
-            Assert.Equal("Auftrag 4711", File.ReadAllText(received, Encoding.Default));
+            Assert.Equal(FileHandlerTests.Latin9.GetBytes("Auftrag 4711 Größe"), File.ReadAllBytes(received));
         }
 
         [Fact]

@@ -105,7 +105,7 @@ namespace ValteTra.Core.Common
 
                 string tmpfile = filename + ".tmp";
 
-                var sw = new StreamWriter(tmpfile, false, Encoding.Default);
+                var sw = new StreamWriter(tmpfile, false, Encoding.Default) { NewLine = "\r\n" };
                 sw.WriteLine(content);
                 sw.Close();
 
