@@ -95,7 +95,7 @@ namespace Messenger.Forms
 				_watcher = new FileSystemWatcher
 				{
 					IncludeSubdirectories = false,
-					Path = MDirectories.TmpExportQue,
+					Path = Path.GetFullPath(MDirectories.TmpExportQue),
 					NotifyFilter = (NotifyFilters.LastAccess | NotifyFilters.FileName),
 					Filter = "*.dls",
 					EnableRaisingEvents = true
@@ -549,7 +549,8 @@ namespace Messenger.Forms
 		{
 			// Returns every file in the queue directory, not only "*.dls" files as the watcher
 			// sees.
-			return Directory.GetFiles(MDirectories.TmpExportQue);
+			// The full path, as the watcher reports it, so that a deleted file finds its node.
+			return Directory.GetFiles(Path.GetFullPath(MDirectories.TmpExportQue));
 		}
 
 		protected override void Dispose(bool disposing)

@@ -66,6 +66,10 @@ namespace Messenger.Forms
                 this._browserFile.DownloadedFileSize = downloadItem.DownloadedFileSize;
                 this._browserFile.TotalFileSize = downloadItem.TotalFileSize;
             }
+            // Mono's binding does not follow PropertyChanged, so the bound controls read the values again.
+            foreach (Control control in this.Controls)
+                foreach (Binding binding in control.DataBindings)
+                    binding.ReadValue();
         }
 
         private void SaveDownloadedFile() {

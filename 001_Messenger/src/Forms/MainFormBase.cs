@@ -215,7 +215,7 @@ namespace Messenger.Forms
       var mainConfiguration = DlAppConfig.Load(ApplicationParameter.Instance.WorkstationId);
 
       // Files under the upload subdirectory of the hotfolder are never treated as orders.
-      if (System.IO.Path.GetFullPath(e.FullPath).Contains(mainConfiguration.AnfoPath() + "\\" + MDirectories.OpenBridaniaUploadSubdir))
+      if (System.IO.Path.GetFullPath(e.FullPath).Contains(System.IO.Path.Combine(mainConfiguration.AnfoPath(), MDirectories.OpenBridaniaUploadSubdir)))
       {
         return;
       }
@@ -334,7 +334,7 @@ namespace Messenger.Forms
 
       var mainConfiguration = DlAppConfig.Load(ApplicationParameter.Instance.WorkstationId);
 
-      if (System.IO.Path.GetFullPath(e.FullPath).Contains(mainConfiguration.AnfoPath() + "\\" + MDirectories.OpenBridaniaUploadSubdir))
+      if (System.IO.Path.GetFullPath(e.FullPath).Contains(System.IO.Path.Combine(mainConfiguration.AnfoPath(), MDirectories.OpenBridaniaUploadSubdir)))
       {
         return;
       }

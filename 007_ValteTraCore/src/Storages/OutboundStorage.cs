@@ -71,6 +71,12 @@ namespace ValteTra.Core.Storages
 	    /// </summary>
 	    public void UpdateOutbound(BaseInOutboundItem ib)
 	    {
+            // The same default as AddInbound: an empty name becomes the Id.
+            if (ib.Name == null || ib.Name == "")
+            {
+                ib.Name = "" + ib.Id;
+            }
+
 	        TableOutbound.UpdateById(ib, ib.Id);
         }
     }

@@ -106,42 +106,36 @@ namespace ValteTra.Core.bridania
                             var bridaniaPath = mainCfg.AnfoPath();
                             var fileCommand = (OeFileCommand)command;
 
-                            var uploadDirectory = bridaniaPath + "\\" + MDirectories.OpenBridaniaUploadSubdir;
+                            // Joined with the system's separator, so that the upload command gets a path it can open.
+                            var uploadDirectory = Path.Combine(bridaniaPath, MDirectories.OpenBridaniaUploadSubdir);
                             var targetPath = fileCommand.Directory != string.Empty
-                                ? uploadDirectory + "\\" + fileCommand.Directory + "\\" + fileCommand.Filename
-                                : uploadDirectory + "\\" + fileCommand.Filename;
+                                ? Path.Combine(uploadDirectory, fileCommand.Directory, fileCommand.Filename)
+                                : Path.Combine(uploadDirectory, fileCommand.Filename);
                             if (!IsInsideDirectory(uploadDirectory, targetPath))
                             {
                                 Log.Error("file path '" + targetPath + "' is outside of the upload directory, file not stored", LogModule.OrderEntry);
                                 break;
                             }
 
-                            string filePath;
                             if (fileCommand.Directory != string.Empty)
                             {
-                                if (!Directory.Exists(bridaniaPath + "\\" + MDirectories.OpenBridaniaUploadSubdir))
+                                if (!Directory.Exists(uploadDirectory))
                                 {
-                                    Directory.CreateDirectory(bridaniaPath + "\\" + MDirectories.OpenBridaniaUploadSubdir);
+                                    Directory.CreateDirectory(uploadDirectory);
                                 }
 
-                                if (!Directory.Exists(bridaniaPath + "\\" + MDirectories.OpenBridaniaUploadSubdir + "\\" + fileCommand.Directory))
+                                if (!Directory.Exists(Path.Combine(uploadDirectory, fileCommand.Directory)))
                                 {
-                                    Directory.CreateDirectory(bridaniaPath + "\\" + MDirectories.OpenBridaniaUploadSubdir + "\\" + fileCommand.Directory);
+                                    Directory.CreateDirectory(Path.Combine(uploadDirectory, fileCommand.Directory));
                                 }
-
-                                filePath = bridaniaPath + "\\" + MDirectories.OpenBridaniaUploadSubdir + "\\" + fileCommand.Directory + "\\" + fileCommand.Filename;
-                            }
-                            else
-                            {
-                                filePath = bridaniaPath + "\\" + MDirectories.OpenBridaniaUploadSubdir + "\\" + fileCommand.Filename;
                             }
 
-                            File.WriteAllBytes(filePath, fileCommand.Data);
+                            File.WriteAllBytes(targetPath, fileCommand.Data);
 
                             // BridaniaAnfo FILEUPLOAD_COMMAND Handling
-                            if (mainCfg.ANFO_FILEUPLOAD_COMMAND != string.Empty && mainCfg.ANFO_FILEUPLOAD_COMMAND != "")
+                            if (!string.IsNullOrEmpty(mainCfg.ANFO_FILEUPLOAD_COMMAND))
                             {
-                                var r = fileCommand.ExecuteCommand(mainCfg.ANFO_FILEUPLOAD_COMMAND, mainCfg.ANFO_FILEUPLOAD_COMMAND_ARGUMENTS, filePath);
+                                var r = fileCommand.ExecuteCommand(mainCfg.ANFO_FILEUPLOAD_COMMAND, mainCfg.ANFO_FILEUPLOAD_COMMAND_ARGUMENTS, targetPath);
                                 Log.Debug("called: " + r.Command + " " + r.Arguments + "\r\nOutput: " +
                                                 r.Result + "\r\nError: " + r.Error, LogModule.OrderEntry);
                             }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using Fenronix.Desktop;
 using ValteTra.Core.Browser;
@@ -88,16 +89,17 @@ namespace Messenger.Modules.bridania
         /// </summary>
         private static void AttachDownloads(CefSharpBrowserForm form)
         {
-            DownloaderDialog dialog = null;
+            // One dialog per download, found again by the download's Id.
+            var dialogs = new Dictionary<int, DownloaderDialog>();
             form.OnBeforeDownloadFired += (sender, file) => form.BeginInvoke(new Action(() =>
             {
-                dialog = new DownloaderDialog();
+                var dialog = dialogs[file.Id] = new DownloaderDialog();
                 dialog.UpdateInfoForDownloadedItem(file);
                 dialog.Show(form);
             }));
             form.OnDownloadUpdatedFired += (sender, file) => form.BeginInvoke(new Action(() =>
             {
-                if (dialog != null && !dialog.IsDisposed)
+                if (dialogs.TryGetValue(file.Id, out var dialog) && !dialog.IsDisposed)
                 {
                     dialog.UpdateInfoForDownloadedItem(file);
                 }

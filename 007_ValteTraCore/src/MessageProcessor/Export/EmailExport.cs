@@ -76,13 +76,13 @@ namespace ValteTra.Core.MessageProcessor.Export
                     {
                         if (outboundItem.KeyRing.Length > 0)
                         {
-                            string buttonname = filelist.name;
-                            FileHandle.WriteFile(StartupPathFromRegistry.StartupPath + "\\tmp\\" + filelist.name, filelist.content, LogSingleton.Instance);
-                            _gp.WriteFile(outboundItem.KeyRing, StartupPathFromRegistry.StartupPath + "\\tmp\\" + filelist.name, true);
-                            data = FileHandle.ReadFile(StartupPathFromRegistry.StartupPath + "\\tmp\\" + filelist.name, LogSingleton.Instance);
-                            attachment = File.ReadAllBytes(StartupPathFromRegistry.StartupPath + "\\tmp\\" + filelist.name);
+                            string buttonname = Path.GetFileName(filelist.name);
+                            FileHandle.WriteFile(StartupPathFromRegistry.StartupPath + "\\tmp\\" + buttonname, filelist.content, LogSingleton.Instance);
+                            _gp.WriteFile(outboundItem.KeyRing, StartupPathFromRegistry.StartupPath + "\\tmp\\" + buttonname, true);
+                            data = FileHandle.ReadFile(StartupPathFromRegistry.StartupPath + "\\tmp\\" + buttonname, LogSingleton.Instance);
+                            attachment = File.ReadAllBytes(StartupPathFromRegistry.StartupPath + "\\tmp\\" + buttonname);
                             attachmentfile = buttonname + ".message.pgp";
-                            File.Delete(StartupPathFromRegistry.StartupPath + "\\tmp\\" + filelist.name);
+                            File.Delete(StartupPathFromRegistry.StartupPath + "\\tmp\\" + buttonname);
                         }
                     }
 

@@ -3,9 +3,12 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Net;
 using System.Runtime.InteropServices;
+using System.Text;
 using System.Web;
 using System.Windows.Forms;
+using ValteTra.Core.bridania.OrderEntry.Command;
 using ValteTra.Core.Common;
+using ValteTra.Core.FileTypes;
 using ValteTra.Core.Imaging.Barcode;
 using ValteTra.Core.Logging;
 using ValteTra.Core.Scanning;
@@ -171,13 +174,16 @@ namespace ValteTra.Core.bridania.OrderEntry
         [JsApiInvokable]
         public bool Messenger_PrintBarcode(string base64BarcodeContent)
         {
-            return true;
+            var barcode = Encoding.Default.GetString(Convert.FromBase64String(base64BarcodeContent));
+            return BridaniaPrinter.Print(DlAppConfig.Load(ApplicationParameter.Instance.WorkstationId),
+                new AoeCommand[] { new OeBarcodeCommand(new OeCommandContent(OeCommandType.Barcode, barcode, new string[] { })) });
         }
 
         [JsApiInvokable]
         public bool Messenger_PrintPDF(string a4OrA5, string base64PostScriptContent)
         {
-           return true;
+            return BridaniaPrinter.Print(DlAppConfig.Load(ApplicationParameter.Instance.WorkstationId),
+                new AoeCommand[] { new OePostScriptCommand(new OeCommandContent(OeCommandType.Postscript, base64PostScriptContent, new[] { a4OrA5 })) });
         }
 
         [JsApiInvokable]
