@@ -121,11 +121,11 @@ namespace ValteTra.Core.Http
             {
                 return null;
             }
-            var responseStream = response.GetResponseStream();
-
             byte[] buffer = new byte[32768];
 
             int bytesRead;
+            // Closing the response frees its connection: only two per server are open at a time.
+            using (var responseStream = response.GetResponseStream())
             using (MemoryStream ms = new MemoryStream())
             {
                 while ((bytesRead = responseStream.Read(buffer, 0, buffer.Length)) > 0)

@@ -5,6 +5,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Runtime.CompilerServices;
 using UglyToad.PdfPig;
 
 namespace GsBatchPrint
@@ -14,6 +15,13 @@ namespace GsBatchPrint
         private static readonly string[] Switches = { "/N", "/O", "/I", "/F", "/P" };
 
         public static int Main(string[] args)
+        {
+            BesideExe.LoadLibrariesFromHere();
+            return Run(args);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static int Run(string[] args)
         {
             var options = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
             var extra = new List<string>();

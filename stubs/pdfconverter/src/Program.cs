@@ -5,6 +5,7 @@
 using System;
 using System.Globalization;
 using System.IO;
+using System.Runtime.CompilerServices;
 using System.Linq;
 using System.Text;
 using System.Xml;
@@ -17,6 +18,13 @@ namespace PdfToXml
     public static class Program
     {
         public static int Main(string[] args)
+        {
+            BesideExe.LoadLibrariesFromHere();
+            return Run(args);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static int Run(string[] args)
         {
             var files = args.Where(a => !a.StartsWith("-")).ToArray();
             if (files.Length != 2)

@@ -66,7 +66,9 @@ namespace Aspose.Pdf.Devices
             {
                 var width = page.GetPageWidth();
                 var height = page.GetPageHeight();
-                var bgra = page.GetImage(RenderFlags.RenderAnnotations);
+                // Page content only: drawing annotations makes Docnet 2.6.0 set up PDFium's form environment with
+                // a marshalled copy of its settings that is gone when PDFium releases it, which crashes under Mono.
+                var bgra = page.GetImage();
                 using (var raw = new Bitmap(width, height, PixelFormat.Format32bppArgb))
                 {
                     var data = raw.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
