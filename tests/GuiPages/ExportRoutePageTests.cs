@@ -59,7 +59,8 @@ namespace ValteTra.Tests.GuiPages
                 Assert.Equal(6, view.DataRowCount);
 
                 // Edit: a double-click loads the route into its editor (password from the store, not
-                // the grid's mask); Update writes it back under the same Id.
+                // the grid's mask); Update writes it back under the same Id, and the route keeps a name
+                // (its Id, as when it was added), which the inbox's re-export menu shows.
                 var http = routes.Single(r => r.Way == "HTTP");
                 Focus(view, http.Id);
                 Call(page, "gridControlOutbound_DoubleClick", page, EventArgs.Empty);
@@ -67,7 +68,8 @@ namespace ValteTra.Tests.GuiPages
                 Assert.Equal("secret", Get<Control>(editor, "_tePassword").Text);
                 Set(editor, "TextEditHttpPostLink", "http://127.0.0.1:2/lab");
                 Click(Get<Control>(editor, "simpleButtonUpdate"));
-                Assert.Equal("http://127.0.0.1:2/lab", TableOutbound.SelectAll().Single(r => r.Id == http.Id).Server);
+                var edited = TableOutbound.SelectAll().Single(r => r.Id == http.Id);
+                Assert.Equal(("http://127.0.0.1:2/lab", "" + http.Id), (edited.Server, edited.Name));
 
                 // Splitting a changed route replaces it by the new ones.
                 Focus(view, http.Id);
