@@ -34,5 +34,9 @@ namespace ValteTra.Tests
 
         public static string Text(this MemoryAppender log) =>
             string.Join("\n", log.GetEvents().Select(e => e.RenderedMessage));
+
+        /// <summary>What gsbatchprintc.exe answered, as the callers log it ("output: printed ...").</summary>
+        public static string[] PrintedLines(MemoryAppender log) =>
+            log.Text().Split('\n').Where(l => l.StartsWith("output: printed ")).ToArray();
     }
 }

@@ -80,9 +80,6 @@ namespace ValteTra.Tests.Gui
             return Browser();
         }
 
-        private static string[] Printed(log4net.Appender.MemoryAppender log) =>
-            log.Text().Split('\n').Where(l => l.StartsWith("output: printed ")).ToArray();
-
         [Fact]
         public void HotFolderHandsBarcodesAndPdfTextToTheOrderEntryAndLeavesUploads()
         {
@@ -135,7 +132,7 @@ namespace ValteTra.Tests.Gui
                 // No upload command (a fresh configuration): the file is stored and the print still runs.
                 page.OnWinCmd(wincmd("erster.txt"));
                 Assert.Equal(content, File.ReadAllBytes(Path.Combine(hotFolder, "upload", "praxis", "erster.txt")));
-                Assert.Contains("on \"Kyocera\" A4", Assert.Single(Printed(log)));
+                Assert.Contains("on \"Kyocera\" A4", Assert.Single(InstallFolder.PrintedLines(log)));
 
                 // The upload command gets the stored file's path and can open it.
                 var copy = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".txt");
@@ -143,12 +140,12 @@ namespace ValteTra.Tests.Gui
                 browser.Argument.Config.ANFO_FILEUPLOAD_COMMAND_ARGUMENTS = "{FILE} " + copy;
                 page.OnWinCmd(wincmd("zweiter.txt"));
                 Assert.Equal(content, File.ReadAllBytes(copy));
-                Assert.Equal(2, Printed(log).Length);
+                Assert.Equal(2, InstallFolder.PrintedLines(log).Length);
 
                 // The page's own print call (window.external).
                 var bound = Get<Dictionary<string, object>>(Get<ChromiumWebBrowser>(browser, "_browser").JavascriptObjectRepository, "_objects");
                 Assert.True(((JsWindowExternalObject)bound["external"]).Messenger_PrintPDF("A5", pdf));
-                Assert.Contains("on \"Etiketten\" A5", Printed(log).Last());
+                Assert.Contains("on \"Etiketten\" A5", InstallFolder.PrintedLines(log).Last());
                 browser.Close();
                 main.Close();
             }

@@ -21,7 +21,7 @@ namespace ValteTra.Tests.GuiPages
     {
         /// <summary>
         /// dlm.db3 in a new folder, set up as Program and the splash do (connection, schema, the
-        /// export number pool), plus the folders the splash creates that the pages write to.
+        /// export number pool), plus the folders the splash creates.
         /// </summary>
         public static string NewDatabase()
         {
@@ -33,8 +33,8 @@ namespace ValteTra.Tests.GuiPages
             new UpdateNumberpool().DoUpdate();
             // The route Ids start at 100000 in every new database: no batch file of an earlier run may stay.
             if (Directory.Exists(MDirectories.BatchOutbound)) Directory.Delete(MDirectories.BatchOutbound, true);
-            foreach (var dir in new[] { MDirectories.Tmp, MDirectories.TmpExportQue, MDirectories.BatchOutbound, MDirectories.Data })
-                Directory.CreateDirectory(dir);
+            // The folders the splash creates after its licence step.
+            typeof(Messenger.Forms.SplashScreen).GetMethod("CreateDir", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
             return folder;
         }
 
