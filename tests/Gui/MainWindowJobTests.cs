@@ -186,7 +186,7 @@ namespace ValteTra.Tests.Gui
                 // "Warteschlange leeren" in the route's context menu (a right click selects the node).
                 var routeA = root.Nodes[a.ToString()];
                 Get<TreeView>(queue, "treeView1").SelectedNode = routeA;
-                var asked = Answering(() => Call(queue, "DocMenuOnItemClicked", routeA.ContextMenuStrip, new ToolStripItemClickedEventArgs(routeA.ContextMenuStrip.Items[0])), Button("Yes"));
+                var asked = Answering(() => routeA.ContextMenuStrip.Items[0].PerformClick(), Button("Yes"));
                 Assert.Contains(routeA.Text, asked[0]);
                 PumpUntil(() => Listed().Length == 3);
                 Assert.Equal(new[] { $"{b} b1.ldt", $"{b} b2.ldt", $"{c} c1.ldt" }, Listed());

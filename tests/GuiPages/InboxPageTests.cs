@@ -69,11 +69,11 @@ namespace ValteTra.Tests.GuiPages
                 Assert.Equal("Befund first.ldt|8000 Hämoglobin|2", shown[0]);
                 Assert.True(TableInbox.SelectAll().Single(i => i.FileName == first.FileName).Readed);
 
-                // Save: the message text goes into the chosen folder.
+                // Save: the message text goes into the chosen folder, in the lab's Latin-9 bytes.
                 var target = Directory.CreateDirectory(Path.Combine(folder, "saved")).FullName;
                 Answering(() => Call(page, "markierteNachrichtenSpeichernUnterToolStripMenuItem_Click", page, EventArgs.Empty),
                     PickFolder(target), Button("Yes"), Button("No"));
-                Assert.Equal("8000 Hämoglobin", File.ReadAllText(Path.Combine(target, "first.ldt")));
+                Assert.Equal(FileHandlerTests.Latin9.GetBytes("8000 Hämoglobin"), File.ReadAllBytes(Path.Combine(target, "first.ldt")));
 
                 // Export again: the menu offers the routes of the message's import and those for
                 // every import; the export itself stops at the licence check (no licence here).

@@ -155,7 +155,7 @@ namespace ValteTra.Tests.Service
             var encrypted = Path.Combine(_folder, "web.ldt");
             using (var file = File.Create(encrypted)) attachment.Content.DecodeTo(file);
             pgp.ReadFile(recipient, encrypted);
-            Assert.Equal(ldt.Concat(new[] { (byte)'\r', (byte)'\n' }), File.ReadAllBytes(encrypted));
+            Assert.Equal(ldt, File.ReadAllBytes(encrypted));
         }
 
         [Fact]

@@ -315,8 +315,8 @@ namespace Messenger.Forms
 					treeView1.SelectedNode = args.Node;
 				};
 				_docMenu = new ContextMenuStrip();
-				_docMenu.ItemClicked += DocMenuOnItemClicked;
 				ToolStripMenuItem item = new ToolStripMenuItem("Warteschlange leeren");
+				item.Click += DocMenuOnItemClicked;
 				_docMenu.Items.AddRange(new ToolStripItem[1]
 				{
 					item
@@ -400,7 +400,7 @@ namespace Messenger.Forms
 			}
 		}
 
-		private void DocMenuOnItemClicked(object sender, ToolStripItemClickedEventArgs e)
+		private void DocMenuOnItemClicked(object sender, EventArgs e)
 		{
 			// Does nothing when the destination no longer exists or the user does not confirm.
 			if (TableOutbound.SelectByOutboundId(int.Parse(treeView1.SelectedNode.Tag.ToString())).FirstOrDefault() == null || MessageBox.Show("Möchten Sie die Warteschlange für\r\n" + treeView1.SelectedNode.Text + "\r\nwirklich leeren?", "Bestätigen", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)

@@ -15,6 +15,7 @@ using System.IO;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Reflection;
+using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
 using ValteTra.Core.Imaging.Barcode;
@@ -574,7 +575,7 @@ namespace ValteTra.Core.FileTypes
             if (File.Exists(absoluteFileName) && !overwriteExisting)
                 throw new Exception("file '" + absoluteFileName + "' already exists");
 
-            File.WriteAllText(absoluteFileName, savingContent);
+            File.WriteAllText(absoluteFileName, savingContent, Encoding.Default);
         }
 
         public string GetUniqueHash()

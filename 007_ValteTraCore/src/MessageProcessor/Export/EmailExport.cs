@@ -77,7 +77,7 @@ namespace ValteTra.Core.MessageProcessor.Export
                         if (outboundItem.KeyRing.Length > 0)
                         {
                             string buttonname = Path.GetFileName(filelist.name);
-                            FileHandle.WriteFile(StartupPathFromRegistry.StartupPath + "\\tmp\\" + buttonname, filelist.content, LogSingleton.Instance);
+                            FileHandle.WriteFile(StartupPathFromRegistry.StartupPath + "\\tmp\\" + buttonname, filelist.content.Trim(), LogSingleton.Instance);
                             _gp.WriteFile(outboundItem.KeyRing, StartupPathFromRegistry.StartupPath + "\\tmp\\" + buttonname, true);
                             data = FileHandle.ReadFile(StartupPathFromRegistry.StartupPath + "\\tmp\\" + buttonname, LogSingleton.Instance);
                             attachment = File.ReadAllBytes(StartupPathFromRegistry.StartupPath + "\\tmp\\" + buttonname);
