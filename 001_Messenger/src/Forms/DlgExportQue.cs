@@ -122,6 +122,12 @@ namespace Messenger.Forms
 				{
 					"###"
 				}, StringSplitOptions.None);
+				if (treeView1.Nodes[0].ImageIndex == 4)
+				{
+					treeView1.Nodes[0].Text = "Warteschlange (" + MDirectories.TmpExportQue + ")";
+					treeView1.Nodes[0].ImageIndex = 2;
+					treeView1.Nodes[0].SelectedImageIndex = 2;
+				}
 				IEnumerable<OutboundItem> enumerable = TableOutbound.SelectByOutboundId(int.Parse(array[1]));
 				// Exactly one match counts as a known destination; zero or several are shown as a
 				// missing export with an alert icon.
@@ -349,7 +355,12 @@ namespace Messenger.Forms
 						{
 							"###"
 						}, StringSplitOptions.None);
-						List<OutboundItem> list2 = TableOutbound.SelectByOutboundId(int.Parse(array2[1])).ToList();
+						int outboundId;
+						if (array2.Length < 2 || !int.TryParse(array2[1], out outboundId))
+						{
+							continue;
+						}
+						List<OutboundItem> list2 = TableOutbound.SelectByOutboundId(outboundId).ToList();
 						if (list2.Count == 1)
 						{
 							BaseInOutboundItem baseInOutboundItem = list2.ElementAt(0);
@@ -421,7 +432,14 @@ namespace Messenger.Forms
 				{
 					// Each deletion raises the watcher's Deleted event, which removes the node
 					// from the tree.
-					File.Delete(path);
+					try
+					{
+						File.Delete(path);
+					}
+					catch (Exception ex)
+					{
+						LogSingleton.Instance.Error(ex.Message + "\r\n" + ex.StackTrace);
+					}
 				}
 			}
 		}
@@ -558,6 +576,11 @@ namespace Messenger.Forms
 			if (disposing && components != null)
 			{
 				components.Dispose();
+			}
+			if (disposing && _watcher != null)
+			{
+				_watcher.EnableRaisingEvents = false;
+				_watcher.Dispose();
 			}
 			base.Dispose(disposing);
 		}
