@@ -51,13 +51,13 @@ namespace Messenger.Forms
         }
 
         /// <summary>
-        /// A finished item is only logged; progress values are copied only while the item is in
-        /// progress.
+        /// A finished item is logged and marks the file as downloaded; progress values are copied
+        /// while the item is in progress or finished.
         /// </summary>
         public void UpdateInfoForDownloadedItem(MessengerBrowserFile downloadItem) {
             if (downloadItem.IsComplete)
                 DownloaderDialog.Log.Debug((object) string.Format("Downloaded file '{0}' for '{1}' sec.", (object) downloadItem.FullPathName, (object) ((DateTime?) downloadItem.EndTime - downloadItem.StartTime)?.TotalSeconds));
-            else if (downloadItem.IsInProgress)
+            if (downloadItem.IsComplete || downloadItem.IsInProgress)
             {
                 // An empty path in an update keeps the path already known.
                 if (!string.IsNullOrEmpty(downloadItem.FullPathName))
@@ -65,6 +65,8 @@ namespace Messenger.Forms
                 this._browserFile.DownloadProgressPercent = downloadItem.DownloadProgressPercent;
                 this._browserFile.DownloadedFileSize = downloadItem.DownloadedFileSize;
                 this._browserFile.TotalFileSize = downloadItem.TotalFileSize;
+                if (downloadItem.IsComplete)
+                    this._browserFile.IsComplete = true;
             }
             // Mono's binding does not follow PropertyChanged, so the bound controls read the values again.
             foreach (Control control in this.Controls)
