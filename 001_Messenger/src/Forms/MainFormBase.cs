@@ -112,11 +112,11 @@ namespace Messenger.Forms
       mainConfiguration = DlAppConfig.Load(ApplicationParameter.Instance.WorkstationId);
       // Without path, URL, user and password nothing is set up, and any watcher already running is
       // left unchanged.
-      if (mainConfiguration.AnfoPath() == string.Empty || mainConfiguration.AnfoPath().Trim() == string.Empty
-      || mainConfiguration.ANFO_URL == string.Empty || mainConfiguration.ANFO_URL.Trim() == string.Empty
+      if (string.IsNullOrWhiteSpace(mainConfiguration.AnfoPath())
+      || string.IsNullOrWhiteSpace(mainConfiguration.ANFO_URL)
 
-          || mainConfiguration.ANFO_USER == string.Empty || mainConfiguration.ANFO_USER.Trim() == string.Empty
-                || mainConfiguration.ANFO_PASS == string.Empty || mainConfiguration.ANFO_PASS.Trim() == string.Empty)
+          || string.IsNullOrWhiteSpace(mainConfiguration.ANFO_USER)
+                || string.IsNullOrWhiteSpace(mainConfiguration.ANFO_PASS))
       {
         return;
       }
