@@ -435,7 +435,11 @@ namespace Messenger.Forms
                 SetProgressbar(progressValue);
                 SetInformationText(action.Item1);
                 Console.WriteLine(action.Item1);
-                action.Item2();
+                if (!action.Item2())
+                {
+                    e.Result = 0;
+                    return;
+                }
                 Application.DoEvents();
 
                 progressValue += progressUpdate;
@@ -538,7 +542,13 @@ namespace Messenger.Forms
 
         private void bgwCheckInstallation_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            DialogResult = DialogResult.OK;
+            if (e.Error != null)
+            {
+                LogSingleton.Instance.Error(e.Error);
+                DialogResult = DialogResult.Cancel;
+                return;
+            }
+            DialogResult = Equals(e.Result, 1) ? DialogResult.OK : DialogResult.Cancel;
         }
 
         private void SplashScreen_Shown(object sender, EventArgs e)
