@@ -156,12 +156,12 @@ namespace Messenger
         }
 
         /// <summary>
-        /// The content must be read before the source is deleted. The result name has no directory,
-        /// so it is written into the current working directory.
+        /// The content must be read before the source is deleted. The result is written into the
+        /// temp directory.
         /// </summary>
         private static ReturnValue SendFilePdf2Xml(DlAppConfig mainCfg, FileSystemEventArgs e, Imedmode imedmode)
         {
-            var uniqueFilename = GetUniqueFilename(".xml");
+            var uniqueFilename = MDirectories.Tmp + "\\" + GetUniqueFilename(".xml");
             var content = PdfConverter.GetContent(EnumPdfConverter.PdfToXml, e.FullPath);
 
             try
