@@ -153,14 +153,14 @@ namespace Messenger.UpdateScripts
                                 {
                                     //Silently ignore errors resulting from query duplication
                                     string msg = e.Message.ToLowerInvariant();
-                                    // An error whose message contains either phrase is swallowed,
+                                    // An error whose message contains this phrase is swallowed,
                                     // and the migration is still recorded as applied. This lets
                                     // re-adding an existing column pass. On a new database,
                                     // InitialCreate already creates LOG.LOGGER, so
                                     // "AddLoggerToLogTable" fails with "duplicate column name:
                                     // LOGGER" and is recorded anyway. Any other error rolls back
                                     // the whole migration.
-                                    if (!new[] { "sql logic error", "duplicate column name" }.Any(x => msg.Contains(x)))
+                                    if (!new[] { "duplicate column name" }.Any(x => msg.Contains(x)))
                                     {
                                         throw;
                                     }
