@@ -49,7 +49,8 @@ namespace Messenger.UpdateScripts
                 TableConfiguration.Update(newValue, existingValue);
             }
 
-            TableConfiguration.Update(newUnits, existingUnits);
+            if (newUnits != null)
+                TableConfiguration.Update(newUnits, existingUnits);
             
             return true;
         }
