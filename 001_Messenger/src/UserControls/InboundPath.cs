@@ -133,8 +133,10 @@ namespace Messenger.UserControls
             this.checkEditExecuteManualy.Checked = inbound.OnlyManuallyBool;
             // The type is set last. When it differs from the current selection,
             // SelectedIndexChanged fires and replaces the extension loaded above with the type's
-            // default. For JOB it also unchecks encryption.
+            // default, so the stored extension is set again afterwards. For JOB it also unchecks
+            // encryption.
             this.comboBoxMessageTypeLocal.SelectedItem = inbound.MessageTyp;
+            this.textEditFileExtension.Text = inbound.Extesion;
 
             this.sbLPathAdd.Text = Resources.WORD_CHANGE;
             sbLPathAdd.ImageOptions.Image = Messenger.Properties.Resources.save_edit_16x16;
@@ -147,7 +149,7 @@ namespace Messenger.UserControls
             this.textEditPath.Text = folderBrowser.SelectedPath;
 
             // Refuses the Windows folder and the bare C: root and empties the field.
-            if (this.textEditPath.Text.StartsWith("C:\\WINDOWS") || this.textEditPath.Text == "C:\\")
+            if (this.textEditPath.Text.StartsWith("C:\\WINDOWS", StringComparison.OrdinalIgnoreCase) || this.textEditPath.Text == "C:\\")
             {                
                 XtraMessageBox.Show("Die Auswahl des Verzeichnisses " + this.textEditPath.Text + " ist nicht erlaubt", Resources.WORD_WARNING, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 this.textEditPath.Text = "";
