@@ -149,8 +149,10 @@ namespace Messenger.UserControls.UCExternalUsers
             progressWithInfo1.Visible = false;
             formExternalUsers1.btAdd.Enabled = true;
             formExternalUsers1.ClearInputFields();
+            if (e.Error != null)
+                XtraMessageBox.Show(e.Error.Message, Resources.Warning, MessageBoxButtons.OK, MessageBoxIcon.Error);
             // Null means the key already existed, as set in DoWork.
-            if (e.Result == null)
+            else if (e.Result == null)
                 XtraMessageBox.Show(Resources.KEY_ALREADY_EXISTS, "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             else
             {
@@ -202,7 +204,8 @@ namespace Messenger.UserControls.UCExternalUsers
                             if ((MessageBox.Show(string.Format(Resources.Q_USER_ALREADY_EXISTS_UPDATE, localeu.Email), Resources.Warning, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning) ==
                                 DialogResult.Yes))
                             {
-                                localeu.Passphrase = eu.Passphrase;
+                                if (!string.IsNullOrEmpty(eu.Passphrase))
+                                    localeu.Passphrase = eu.Passphrase;
                                 localeu.Name = eu.Name;
                                 localeu.Description = eu.Description;
 
