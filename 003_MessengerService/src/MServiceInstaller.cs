@@ -53,6 +53,7 @@ namespace Messenger.Service
         {
             if( Context.Parameters.ContainsKey( SiUsername ) )
             {
+                _serviceProcessInstaller.Account = ServiceAccount.User;
                 _serviceProcessInstaller.Username = Context.Parameters[SiUsername];
             }
 
