@@ -76,13 +76,13 @@ namespace LdtUserControls
                             {
                                 itemToRemove = (ToolStripMenuItem)item;
 
-                                if ( itemToRemove.Name.Substring ( 0, "ColumnsDisplay_".Length ) == "ColumnsDisplay_" )
+                                if ( itemToRemove.Name.StartsWith ( "ColumnsDisplay_", StringComparison.Ordinal ) )
                                     itemsToRemove.Add ( itemToRemove );
 
                             } else if ( item.GetType () == typeof ( ToolStripSeparator ) )
                             {
                                 ToolStripSeparator ts = (ToolStripSeparator)item;
-                                if ( ts.Name.Substring ( 0, "ColumnsDisplay_".Length ) == "ColumnsDisplay_" )
+                                if ( ts.Name.StartsWith ( "ColumnsDisplay_", StringComparison.Ordinal ) )
                                     itemsToRemove.Add ( ts );
                             }
 
@@ -90,7 +90,7 @@ namespace LdtUserControls
                         }
 
 
-                        foreach ( ToolStripMenuItem remoteItem in itemsToRemove )
+                        foreach ( ToolStripItem remoteItem in itemsToRemove )
                         {
                             contextMenuStrip.Items.Remove ( remoteItem );
                         }
@@ -109,6 +109,7 @@ namespace LdtUserControls
 
             if ( m_LdtRecord == null )
             {
+                dataGridViewLines.DataSource = null;
                 return;
             }
 
