@@ -69,6 +69,7 @@ namespace LdtUserControls
         public void Clear()
         {
             groupBoxRecordList.Text = string.Format("Enthaltene Datensätze: {0}", 0);
+            dataGridViewRecords.DataSource = null;
 
             if (m_bAllowUserToSelectColumns == true)
             {
@@ -94,7 +95,7 @@ namespace LdtUserControls
                                 // Every item this control adds is named with the "ColumnsDisplay_"
                                 // prefix: the header, the separator and one item per column. The
                                 // prefix is what sets them apart from the host's items.
-                                if (itemToRemove.Name.Substring(0, ("ColumnsDisplay_").Length) == "ColumnsDisplay_")
+                                if (itemToRemove.Name.StartsWith("ColumnsDisplay_", StringComparison.Ordinal))
                                 {
                                     listToRemove.Add(itemToRemove);
                                 }
@@ -102,14 +103,14 @@ namespace LdtUserControls
                             else if (myObject.GetType() == typeof(ToolStripSeparator))
                             {
                                 ToolStripSeparator itemToRemove = (ToolStripSeparator)myObject;
-                                if (itemToRemove.Name.Substring(0, ("ColumnsDisplay_").Length) == "ColumnsDisplay_")
+                                if (itemToRemove.Name.StartsWith("ColumnsDisplay_", StringComparison.Ordinal))
                                 {
                                     listToRemove.Add(itemToRemove);
                                 }
                             }
                         }
 
-                        foreach (ToolStripMenuItem itemToRemove in listToRemove)
+                        foreach (ToolStripItem itemToRemove in listToRemove)
                         {
                             contextMenuStrip.Items.Remove(itemToRemove);
                         }
