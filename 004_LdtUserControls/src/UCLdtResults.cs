@@ -88,7 +88,7 @@ namespace LdtUserControls
                                 ToolStripMenuItem itemToRemove = (ToolStripMenuItem)myObject;
                                 // Only items this control added carry the "ColumnsDisplay_"
                                 // prefix.
-                                if (itemToRemove.Name.Substring(0, ("ColumnsDisplay_").Length) == "ColumnsDisplay_")
+                                if (itemToRemove.Name.StartsWith("ColumnsDisplay_", StringComparison.Ordinal))
                                 {
                                     listToRemove.Add(itemToRemove);
                                 }
@@ -96,14 +96,14 @@ namespace LdtUserControls
                             else if (myObject.GetType() == typeof(ToolStripSeparator))
                             {
                                 ToolStripSeparator itemToRemove = (ToolStripSeparator)myObject;
-                                if (itemToRemove.Name.Substring(0, ("ColumnsDisplay_").Length) == "ColumnsDisplay_")
+                                if (itemToRemove.Name.StartsWith("ColumnsDisplay_", StringComparison.Ordinal))
                                 {
                                     listToRemove.Add(itemToRemove);
                                 }
                             }
                         }
 
-                        foreach (ToolStripMenuItem itemToRemove in listToRemove)
+                        foreach (ToolStripItem itemToRemove in listToRemove)
                         {
                             contextMenuStrip.Items.Remove(itemToRemove);
                         }
@@ -127,6 +127,7 @@ namespace LdtUserControls
 
             if (m_LdtRecord == null)
             {
+                dataGridViewResults.DataSource = null;
                 return;
             }
 
