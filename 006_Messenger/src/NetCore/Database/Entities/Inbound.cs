@@ -10,14 +10,13 @@ namespace Messenger.NetCore.Database.Entities
     public class Inbound : AbstractTrackableEntity
     {
         /// <summary>
-        /// Unlike the other entities, this is a plain auto-property. Setting Inboundid leaves the
-        /// inherited Id untouched.
+        /// Inboundid reads and writes the inherited Id, so both always hold the same key.
         /// </summary>
         [Key]
         [Column("INBOUNDID")]
         [DbPrimaryKey]
         [DbAutoIncrement]
-        public int Inboundid { get; set; }
+        public int Inboundid { get => Id; set => Id = value; }
 
         [Column("NAME")]
         public String Name { get; set; }
