@@ -43,7 +43,7 @@ namespace ValteTra.Core
                 foreach (var pluginAssembly in pluginAssemblies)
                 {
                     var assembly = Assembly.LoadFrom(pluginAssembly);
-                    var types = assembly.GetTypes().Where(p => pluginInterfaceType.IsAssignableFrom(p) && !p.IsInterface).ToList();
+                    var types = assembly.GetTypes().Where(p => pluginInterfaceType.IsAssignableFrom(p) && !p.IsInterface && !p.IsAbstract).ToList();
 
                     if (types.Any())
                     {
