@@ -15,6 +15,9 @@ namespace ValteTra.Core.Common
         private int _httpProxyPort;
         private string _httpProxyUsername = "";
         private string _httpProxyPassword = "";
+        private static readonly RemoteCertificateValidationCallback _serverCertificateValidation = delegate (object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors policyErrors) {
+            return policyErrors == SslPolicyErrors.None;
+        };
 
         public DlSecureWebClient()
         {
@@ -62,9 +65,8 @@ namespace ValteTra.Core.Common
 
         protected override WebRequest GetWebRequest(Uri address)
         {
-            ServicePointManager.ServerCertificateValidationCallback += delegate (object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors policyErrors) {
-                return policyErrors == SslPolicyErrors.None;
-            };
+            ServicePointManager.ServerCertificateValidationCallback -= _serverCertificateValidation;
+            ServicePointManager.ServerCertificateValidationCallback += _serverCertificateValidation;
             if (_clientCertificate != null)
             {
                 var request = (HttpWebRequest)base.GetWebRequest(address);
