@@ -51,11 +51,20 @@ namespace ValteTra.Core.Common
 
         public byte[] RequestAndResponseAsBytes(string url)
         {
-            ServicePointManager.ServerCertificateValidationCallback += delegate (object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors policyErrors) {
+            RemoteCertificateValidationCallback validator = delegate (object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors policyErrors) {
                 return policyErrors == SslPolicyErrors.None;
             };
+            ServicePointManager.ServerCertificateValidationCallback += validator;
 
-            var result = _webclient.DownloadData(url);
+            byte[] result;
+            try
+            {
+                result = _webclient.DownloadData(url);
+            }
+            finally
+            {
+                ServicePointManager.ServerCertificateValidationCallback -= validator;
+            }
             _webclient.Dispose();
 
             return result;
