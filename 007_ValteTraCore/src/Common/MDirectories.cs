@@ -161,7 +161,7 @@ namespace ValteTra.Core.Common
                 }
                 else
                 {
-                    if (fullPath == deniedPath)
+                    if (string.Equals(fullPath.Replace('/', '\\').WithEnding("\\"), deniedPath.Replace('/', '\\').WithEnding("\\"), StringComparison.OrdinalIgnoreCase))
                         return (fullPath, deniedPath, item.Item2, false);
                 }
 
