@@ -32,6 +32,7 @@ namespace ValteTra.Core.Common
             catch (Exception ex)
             {
                 Console.WriteLine(ex.StackTrace);
+                throw;
             }
         }
 
@@ -51,9 +52,8 @@ namespace ValteTra.Core.Common
             catch (Exception ex)
             {
                 Console.WriteLine(ex.StackTrace);
+                throw;
             }
-
-            return "";
         }
 
         public static object DeserializeBase64(string base64String)
