@@ -2,7 +2,6 @@ using ValteTra.Core.Common.FolderBrowser;
 using System;
 using System.IO;
 using System.Reflection;
-using System.Web;
 using System.Windows.Forms;
 
 // ReSharper disable ArrangeAccessorOwnerBody
@@ -43,7 +42,7 @@ namespace ValteTra.Core.Common
             // global unc namespace (file://server.domain.tdl/path/name.exe)
             var file = new FileInfo(assemblyUri.IsFile || assemblyUri.IsUnc
                                         // Path.GetDirectoryName() would return the physical path on the executing machine.
-                                        ? HttpUtility.UrlDecode(assemblyUri.AbsolutePath)
+                                        ? assemblyUri.LocalPath
 
                                         // CodeBase requested by http.
                                         // http://server.domain/path/name.app/name.exe
@@ -51,7 +50,7 @@ namespace ValteTra.Core.Common
                                         // e.g. http request.
                                         assemblyUri.AbsolutePath);
 
-            // AbsolutePath is percent-encoded, so for file and UNC URIs it is decoded first. A
+            // AbsolutePath is percent-encoded, so for file and UNC URIs the unescaped LocalPath is used. A
             // space arrives as "%20" and must become " " before FileInfo sees it.
             return file.Directory;
         }
