@@ -252,7 +252,7 @@ namespace ValteTra.Core.FileTypes
                         {
                             // The order name without its extension plus the embedded extension:
                             // "order.hl7" with "result.pdf" gives "order.pdf".
-                            var newFilename = orderFileName.Replace(ext2, "") + ext;
+                            var newFilename = (ext2 == "" ? orderFileName : orderFileName.Replace(ext2, "")) + ext;
                             File.WriteAllBytes(root + "\\" + newFilename, Convert.FromBase64String(hashtable[extractFilename].ToString()));   
                         }
                         else
@@ -392,7 +392,7 @@ namespace ValteTra.Core.FileTypes
                         // take extension from xml document contained in the hl7
                         if (extractWithSameName)
                         {
-                            var newFilename = orderFileName.Replace(ext2, "") + ext;
+                            var newFilename = (ext2 == "" ? orderFileName : orderFileName.Replace(ext2, "")) + ext;
                             File.WriteAllBytes(root + "\\" + newFilename, Convert.FromBase64String(hashtable[extractFilename].ToString()));
                         }
                         else
