@@ -19,16 +19,19 @@ namespace ValteTra.Core.Http
             return HttpPost(proxyConfig, uri, postDataParameters, Encoding.Default);
         }
 
+        private static bool ValidateServerCertificate(object sender, X509Certificate certificate, X509Chain chain,
+            SslPolicyErrors policyErrors)
+        {
+            return policyErrors == SslPolicyErrors.None;
+        }
+
         public static string HttpPost(DlAppConfig proxyConfig, string uri, PostDataParam[] postDataParameters,
             Encoding encoding)
         {
-            ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls |
-                                                   SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
 
-            ServicePointManager.ServerCertificateValidationCallback += (sender, certificate, chain, policyErrors) =>
-            {
-                return policyErrors == SslPolicyErrors.None;
-            };
+            ServicePointManager.ServerCertificateValidationCallback -= ValidateServerCertificate;
+            ServicePointManager.ServerCertificateValidationCallback += ValidateServerCertificate;
 
             var httpWebRequest = (HttpWebRequest) WebRequest.Create(uri);
             X509ClientCertificateHandler.LookupClientCertificateAndAdd(new Uri(uri), httpWebRequest, StoreLocation.CurrentUser);
@@ -88,13 +91,10 @@ namespace ValteTra.Core.Http
         public static byte[] HttpPostGetBytes(string uri, PostDataParam[] postDataParameters)
         {
             
-            ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls |
-                                                   SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
 
-            ServicePointManager.ServerCertificateValidationCallback += (sender, certificate, chain, policyErrors) =>
-            {
-                return policyErrors == SslPolicyErrors.None;
-            };
+            ServicePointManager.ServerCertificateValidationCallback -= ValidateServerCertificate;
+            ServicePointManager.ServerCertificateValidationCallback += ValidateServerCertificate;
 
             HttpWebRequest httpWebRequest = null;
             httpWebRequest = (HttpWebRequest)WebRequest.Create(uri);
@@ -144,13 +144,10 @@ namespace ValteTra.Core.Http
 
         public static TOut HttpPostJson<TIn,TOut>(DlAppConfig proxyConfig, string uri, TIn inputObject, NetworkCredential credentials)
         {
-            ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls |
-                                                   SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
 
-            ServicePointManager.ServerCertificateValidationCallback += (sender, certificate, chain, policyErrors) =>
-            {
-                return policyErrors == SslPolicyErrors.None;
-            };
+            ServicePointManager.ServerCertificateValidationCallback -= ValidateServerCertificate;
+            ServicePointManager.ServerCertificateValidationCallback += ValidateServerCertificate;
 
             var httpWebRequest = (HttpWebRequest) WebRequest.Create(uri);
             X509ClientCertificateHandler.LookupClientCertificateAndAdd(new Uri(uri), httpWebRequest, StoreLocation.CurrentUser);
@@ -205,13 +202,10 @@ namespace ValteTra.Core.Http
 
         public static TOut HttpGetJson<TOut>(DlAppConfig proxyConfig, string uri, NetworkCredential credentials)
         {
-            ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls |
-                                                   SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
 
-            ServicePointManager.ServerCertificateValidationCallback += (sender, certificate, chain, policyErrors) =>
-            {
-                return policyErrors == SslPolicyErrors.None;
-            };
+            ServicePointManager.ServerCertificateValidationCallback -= ValidateServerCertificate;
+            ServicePointManager.ServerCertificateValidationCallback += ValidateServerCertificate;
 
             HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(uri);
 
