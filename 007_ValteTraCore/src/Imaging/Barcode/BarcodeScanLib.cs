@@ -262,6 +262,7 @@ namespace ValteTra.Core.Imaging.Barcode
                             // Each embedded image is re-encoded as JPEG before scanning, so
                             // recognition runs on the recompressed pixels.
                             images[c].Save(imageStream, ImageFormat.Jpeg);
+                            imageStream.Position = 0;
                             using (var image = Image.FromStream(imageStream))
                             {
                                 foundBarcodes.AddRange(BarcodeScanResult.GetBarcodes(ReadBarcodeData(image, scanBarcodeTypes, scanInterval)));
@@ -547,8 +548,15 @@ namespace ValteTra.Core.Imaging.Barcode
                 var result = new List<BarcodeScanResult>();
                 foreach (var image2 in converted)
                 {
-                    var barcodeScanResults = ReadFromImage(image2, scanBarcodeTypes, scanInterval).ToList();
-                    result.AddRange(barcodeScanResults.Where(x => x.Barcodes.Any()));
+                    using (image2)
+                    {
+                        var barcodeScanResults = ReadFromImage(image2, scanBarcodeTypes, scanInterval).ToList();
+                        result.AddRange(barcodeScanResults.Where(x => x.Barcodes.Any()));
+                        foreach (var discarded in barcodeScanResults.Where(x => !x.Barcodes.Any()))
+                        {
+                            discarded.Image?.Dispose();
+                        }
+                    }
                 }
                 return result;
             }
