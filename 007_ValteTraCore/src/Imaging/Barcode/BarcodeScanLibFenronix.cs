@@ -19,7 +19,10 @@ namespace ValteTra.Core.Imaging.Barcode
 
             var pdf417Decoder = new Pdf417Decoder();
 
-            pdf417Decoder.Decode(new Bitmap(image));
+            using (var bitmap = new Bitmap(image))
+            {
+                pdf417Decoder.Decode(bitmap);
+            }
 
             var barcodeInfoInImage = pdf417Decoder.BarcodesInfo;
             if (barcodeInfoInImage == null) return new List<GenericBarcodeInfo>();
