@@ -111,6 +111,7 @@ namespace ValteTra.Core.LDTMerge
                     {
                         LogSingleton.Instance.Debug($"replace part result for order {filename} with endresult", LogModule.Ldtmerge);
                         availableFiles.Remove(partResult);
+                        File.Delete(partResult.name);
                     }
 
                     // if we already have a endresult and we've got a part result file for that order,
@@ -141,7 +142,7 @@ namespace ValteTra.Core.LDTMerge
 
                 case Mode.CombineFaAndLg:
                 default:
-                    return _fileListFa.Concat(_fileListLg).ToList();
+                    return _fileListFa.Concat(_fileListLg).Distinct().ToList();
             }
         }
 
@@ -234,7 +235,7 @@ namespace ValteTra.Core.LDTMerge
 
             if (cleanSingleFilesOnSuccess)
             {
-                CleanFiles(fileList);
+                CleanFiles(fileList.Where(f => !string.Equals(Path.GetFullPath(f.name), Path.GetFullPath(outputFilename), StringComparison.OrdinalIgnoreCase)));
             }
         }
 
