@@ -153,7 +153,7 @@ namespace ValteTra.Core.LDTMerge
             // is removed.
             if (cleanSingleFilesOnSuccess)
             {
-                CleanFiles(fileList);
+                CleanFiles(fileList.Where(f => !string.Equals(Path.GetFullPath(f.name), Path.GetFullPath(destinationFile), StringComparison.OrdinalIgnoreCase)));
             }
         }
 
