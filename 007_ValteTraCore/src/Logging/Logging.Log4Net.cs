@@ -215,7 +215,7 @@ namespace ValteTra.Core.Logging
 
 
         /// <summary>
-        /// Logs a warning message object with the <c>VERBOSE</c> level.
+        /// Logs a warning message object with the <c>WARN</c> level.
         /// </summary>
         /// <param name="message">The message object to log.</param>
         /// <param name="log">Instance of <see cref="ILog">ILog interface</see>.</param>
@@ -227,11 +227,11 @@ namespace ValteTra.Core.Logging
         {
             SetContextProperties(module, import, export);
 
-            log.Verbose(message);
+            log.Warn(message);
         }
 
         /// <summary>
-        /// Logs a warning message object with the <c>VERBOSE</c> level including
+        /// Logs a warning message object with the <c>WARN</c> level including
         /// the stack trace of the <see cref="Exception"/> passed
         /// as a parameter.
         /// </summary>
@@ -246,7 +246,7 @@ namespace ValteTra.Core.Logging
         {
             SetContextProperties(module, import, export);
 
-            log.Verbose(message, exception);
+            log.Warn(message, exception);
         }
 
         /// <summary>
