@@ -109,10 +109,10 @@ namespace ValteTra.Core.MessageProcessor
                 };
 
                 P.Start();
-                P.WaitForExit();
-
+                var errorTask = P.StandardError.ReadToEndAsync();
                 string output = P.StandardOutput.ReadToEnd();
-                string error = P.StandardError.ReadToEnd();
+                string error = errorTask.Result;
+                P.WaitForExit();
 
                 if (!string.IsNullOrEmpty(output.Trim()))
                 {
