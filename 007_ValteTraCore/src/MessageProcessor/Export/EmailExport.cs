@@ -70,6 +70,7 @@ namespace ValteTra.Core.MessageProcessor.Export
 
                     byte[] attachment = null;
                     string attachmentfile = "";
+                    var extraAttachments = new List<KeyValuePair<string, byte[]>>();
                     string data = "";
                     LogSingleton.Instance.Info("\t-> OUT: MAIL");
                     if ((filelist.MailTo == null || filelist.MailTo.Length <= 0))
@@ -91,6 +92,10 @@ namespace ValteTra.Core.MessageProcessor.Export
                         string exportedfilename = "";
                         foreach (DictionaryEntry attachmentItem in filelist.Attachments)
                         {
+                            if (attachment != null)
+                                extraAttachments.Add(new KeyValuePair<string, byte[]>(attachmentfile, attachment));
+                            if (!string.IsNullOrEmpty(exportedfilename))
+                                File.Delete(exportedfilename);
                             string name = Path.GetFileName(attachmentItem.Key.ToString());
                             string content = attachmentItem.Value.ToString();
                             Base64.Decoder(StartupPathFromRegistry.StartupPath + "\\tmp/" + name, content);
@@ -147,6 +152,13 @@ namespace ValteTra.Core.MessageProcessor.Export
                                 message.Subject = "ValteTra";
                             }
                             message.Body = "";
+                            foreach (var extra in extraAttachments)
+                            {
+                                File.WriteAllBytes(StartupPathFromRegistry.StartupPath + "/" + extra.Key, extra.Value);
+                                System.Net.Mail.Attachment extraMailAttachment = new System.Net.Mail.Attachment(StartupPathFromRegistry.StartupPath + "/" + extra.Key);
+                                extraMailAttachment.ContentDisposition.FileName = extra.Key;
+                                message.Attachments.Add(extraMailAttachment);
+                            }
                             if (attachment != null)
                             {
                                 File.WriteAllBytes(StartupPathFromRegistry.StartupPath + "/" + attachmentfile, attachment);
@@ -170,6 +182,11 @@ namespace ValteTra.Core.MessageProcessor.Export
                             if (attachmentfile.Trim() != "" && File.Exists(StartupPathFromRegistry.StartupPath + "/" + attachmentfile))
                             {
                                 File.Delete(StartupPathFromRegistry.StartupPath + "/" + attachmentfile);
+                            }
+                            foreach (var extra in extraAttachments)
+                            {
+                                if (File.Exists(StartupPathFromRegistry.StartupPath + "/" + extra.Key))
+                                    File.Delete(StartupPathFromRegistry.StartupPath + "/" + extra.Key);
                             }
 
                         }
