@@ -235,8 +235,8 @@ namespace ValteTra.Core.MessageProcessor.Export
             foreach (string key in filelist.Attachments.Keys)
             {
                 string value = aDecoder.EncryptToBase64(Convert.FromBase64String(filelist.Attachments[key] + ""));
-                string row = "\r\n\t\t<Name>" + key + "</Name>\r\n\t\t<ContentB64>" + WordWrap.Wrap(value, 80) + "</ContentB64>";
-                xml.AppendFormat("\t<Document type=\"{0}\" id=\"{2}\">{1}\r\n\t</Document>\r\n", Path.GetExtension(key).ToUpperInvariant().Replace(".", ""), row, Md5Helper.GetMd5(value));
+                string row = "\r\n\t\t<Name>" + System.Security.SecurityElement.Escape(key) + "</Name>\r\n\t\t<ContentB64>" + WordWrap.Wrap(value, 80) + "</ContentB64>";
+                xml.AppendFormat("\t<Document type=\"{0}\" id=\"{2}\">{1}\r\n\t</Document>\r\n", System.Security.SecurityElement.Escape(Path.GetExtension(key).ToUpperInvariant().Replace(".", "")), row, Md5Helper.GetMd5(value));
             }
             xml.Append("</Order>\r\n");
             File.WriteAllText(outputFile + "/" + name + ".xml", xml.ToString());
