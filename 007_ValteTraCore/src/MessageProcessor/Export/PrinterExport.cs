@@ -70,8 +70,9 @@ namespace ValteTra.Core.MessageProcessor.Export
                         process.StartInfo.Arguments = string.Format("{2} /F \"{0}\" /P \"{1}\"", pdfFile, (outboundItem.Printer ?? string.Empty).Replace("\"", string.Empty), arguments);
 
                         process.Start();
+                        var errTask = process.StandardError.ReadToEndAsync();
                         string output = process.StandardOutput.ReadToEnd();
-                        string outputErr = process.StandardError.ReadToEnd();
+                        string outputErr = errTask.Result;
                         process.WaitForExit();
                         process.Close();
                         LogSingleton.Instance.Info("invoke: " + process.StartInfo.FileName + " " + process.StartInfo.Arguments + "\r\noutput: " + output + "\r\nerror: " + outputErr, LogModule.MsgProc);
