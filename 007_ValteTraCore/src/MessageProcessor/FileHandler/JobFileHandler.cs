@@ -5,6 +5,7 @@ using ValteTra.Core.Security;
 using ValteTra.Core.Storages;
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Aspose.Pdf;
@@ -30,6 +31,7 @@ namespace ValteTra.Core.MessageProcessor.FileHandler
 
                 fl.content = File.ReadAllText(filename);
                 fl.Attachments = new Hashtable();
+                var filesToDelete = new List<string>();
 
                 foreach (var jobFile in job.Filenames)
                 {
@@ -39,14 +41,12 @@ namespace ValteTra.Core.MessageProcessor.FileHandler
                     if (!jobFile.Contains('\\') && File.Exists(fileInInboundPath))
                     {
                         fl.Attachments.Add(attachmentName, Convert.ToBase64String(File.ReadAllBytes(fileInInboundPath)));
-                        LogSingleton.Instance.Info("delete file " + fileInInboundPath, LogModule.MsgProc);
-                        File.Delete(fileInInboundPath);
+                        filesToDelete.Add(fileInInboundPath);
                     }
                     else
                     {
                         fl.Attachments.Add(attachmentName, Convert.ToBase64String(File.ReadAllBytes(jobFile)));
-                        LogSingleton.Instance.Info("delete file " + jobFile, LogModule.MsgProc);
-                        File.Delete(jobFile);
+                        filesToDelete.Add(jobFile);
                     }
 
                     if (!string.IsNullOrWhiteSpace(job.PdfPassword))
@@ -70,6 +70,12 @@ namespace ValteTra.Core.MessageProcessor.FileHandler
                 fl.MailTo = job.Mailto.FirstOrDefault();
                 fl.Subject = job.Subject;
                 fl.MailFrom = job.Mailfrom;
+
+                foreach (var fileToDelete in filesToDelete)
+                {
+                    LogSingleton.Instance.Info("delete file " + fileToDelete, LogModule.MsgProc);
+                    File.Delete(fileToDelete);
+                }
 
                 return new AbstractFileHandlerArgument
                 {
