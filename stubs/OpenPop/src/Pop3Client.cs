@@ -33,6 +33,8 @@ namespace OpenPop.Pop3
 
         public void DeleteAllMessages() => _client.DeleteAllMessages();
 
+        public void DeleteMessage(int messageNumber) => _client.DeleteMessage(messageNumber - 1);
+
         /// <summary>Undoes the deletions marked in this session.</summary>
         public void Reset() => _client.Reset();
 

@@ -25,6 +25,7 @@ namespace ValteTra.Core.MessageProcessor.Import
                 pop3Client.Authenticate(item.User, item.Password);
 
                 int messageCount = pop3Client.GetMessageCount();
+                var failedMessages = new System.Collections.Generic.List<int>();
 
                 for (int i = 1; i <= messageCount; i++)
                 {
@@ -56,6 +57,7 @@ namespace ValteTra.Core.MessageProcessor.Import
                         catch (Exception e)
                         {
                             LogSingleton.Instance.Error("error with attachment..." + e.Message, LogModule.MsgProc);
+                            if (!failedMessages.Contains(i)) failedMessages.Add(i);
                         }
 
                     }
@@ -64,7 +66,17 @@ namespace ValteTra.Core.MessageProcessor.Import
 
                 if (messageCount > 0)
                 {
-                    pop3Client.DeleteAllMessages();
+                    if (failedMessages.Count == 0)
+                    {
+                        pop3Client.DeleteAllMessages();
+                    }
+                    else
+                    {
+                        for (int i = 1; i <= messageCount; i++)
+                        {
+                            if (!failedMessages.Contains(i)) pop3Client.DeleteMessage(i);
+                        }
+                    }
 
                 }
                 pop3Client.Disconnect();
