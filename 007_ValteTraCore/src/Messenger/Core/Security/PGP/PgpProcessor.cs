@@ -139,13 +139,16 @@ namespace Messenger.Core.Security.PGP
 					UseShellExecute        = false,
 					RedirectStandardOutput = true,
 					RedirectStandardError  = true,
+					RedirectStandardInput  = true,
 					WorkingDirectory       = _gpgWorkingDirectory,
 					FileName               = _gpgWorkingDirectory + "\\gpg.exe",
 					Arguments              =
-						string.Format("{2} --passphrase {0} --batch --yes --sign-key {1}", QuoteArgument(userid.Passphrase.Trim()), QuoteArgument(userid.Email), ArgHomeDir)
+						string.Format("{1} --passphrase-fd 0 --batch --yes --sign-key {0}", QuoteArgument(userid.Email), ArgHomeDir)
 				}
 			};
 			proc.Start();
+			proc.StandardInput.Write(userid.Passphrase.Trim() + "\n");
+			proc.StandardInput.Close();
 			proc.StandardOutput.ReadToEnd();
 			proc.StandardError.ReadToEnd();
 			proc.WaitForExit();
@@ -161,12 +164,15 @@ namespace Messenger.Core.Security.PGP
 			proc.StartInfo.UseShellExecute        = false;
 			proc.StartInfo.RedirectStandardOutput = true;
 			proc.StartInfo.RedirectStandardError  = true;
+			proc.StartInfo.RedirectStandardInput  = true;
 			proc.StartInfo.WorkingDirectory       = _gpgWorkingDirectory;
 			proc.StartInfo.FileName               = _gpgWorkingDirectory + "\\gpg.exe";
 			proc.StartInfo.Arguments =
-				string.Format("{3} -u {0} --passphrase {1} --batch --yes --sign-key {2}", QuoteArgument(userIdToSignWith.Email),
-					QuoteArgument(userIdToSignWith.Passphrase.Trim()), QuoteArgument(userIdToSign.Email), ArgHomeDir);
+				string.Format("{2} -u {0} --passphrase-fd 0 --batch --yes --sign-key {1}", QuoteArgument(userIdToSignWith.Email),
+					QuoteArgument(userIdToSign.Email), ArgHomeDir);
 			proc.Start();
+			proc.StandardInput.Write(userIdToSignWith.Passphrase.Trim() + "\n");
+			proc.StandardInput.Close();
 			proc.StandardOutput.ReadToEnd();
 			proc.StandardError.ReadToEnd();
 			proc.WaitForExit();
@@ -231,16 +237,19 @@ namespace Messenger.Core.Security.PGP
 				proc.StartInfo.UseShellExecute        = false;
 				proc.StartInfo.RedirectStandardOutput = true;
 				proc.StartInfo.RedirectStandardError  = true;
+				proc.StartInfo.RedirectStandardInput  = true;
 				proc.StartInfo.WorkingDirectory       = _gpgWorkingDirectory;
 				proc.StartInfo.FileName               = _gpgWorkingDirectory + "\\gpg.exe";
 
 				proc.StartInfo.Arguments =
-					string.Format("{3} --batch --yes --decrypt -o \"{0}\" --passphrase {1} \"{2}\"", outputFilename,
-						QuoteArgument(userid.Passphrase), inputFilename, ArgHomeDir);
+					string.Format("{2} --batch --yes --decrypt -o \"{0}\" --passphrase-fd 0 \"{1}\"", outputFilename,
+						inputFilename, ArgHomeDir);
 				var message = string.Format("{2} --batch --yes --decrypt -o \"{0}\" --passphrase *** \"{1}\"", outputFilename,
 					inputFilename, ArgHomeDir);
 
 				proc.Start();
+				proc.StandardInput.Write(userid.Passphrase + "\n");
+				proc.StandardInput.Close();
 				var stdOut = proc.StandardOutput.ReadToEnd();
 				var stdErr = proc.StandardError.ReadToEnd();
 
