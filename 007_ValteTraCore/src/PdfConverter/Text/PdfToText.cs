@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 
 namespace ValteTra.Core.PdfConverter.Text
@@ -40,11 +41,14 @@ namespace ValteTra.Core.PdfConverter.Text
                         if (value.Length > 4 && value.Substring(0, 4).ToUpperInvariant() == "FEFF")
                         {
                             string convert = "";
-                            for (int i = 0; i < value.Length; i += 4)
+                            for (int i = 0; i + 4 <= value.Length; i += 4)
                             {
                                 string s = value.Substring(i, 4);
 
-                                convert += Convert.ToChar(Convert.ToUInt32(s, 16));
+                                uint code;
+                                if (!uint.TryParse(s, NumberStyles.AllowHexSpecifier, CultureInfo.InvariantCulture, out code))
+                                    break;
+                                convert += Convert.ToChar(code);
                             }
                             value = convert;
                         }
