@@ -55,8 +55,9 @@ namespace ValteTra.Core.Printer
             proc.Start();
             // Output is read before WaitForExit, so the redirected stdout is drained while the
             // process runs.
+            var errorTask = proc.StandardError.ReadToEndAsync();
             string output = proc.StandardOutput.ReadToEnd();
-            string error = proc.StandardError.ReadToEnd();
+            string error = errorTask.Result;
             proc.WaitForExit();
             proc.Close();
             // A failed print is never thrown; output and error text appear only in this log entry.
