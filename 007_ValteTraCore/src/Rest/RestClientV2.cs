@@ -91,7 +91,8 @@ namespace ValteTra.Core.Rest
             HttpClient httpClient = GetHttpClient(credentials);
             var content = new StringContent(JsonConvert.SerializeObject(input), System.Text.Encoding.UTF8,
                 "application/json");
-            var httpResponse = await httpClient.DeleteAsync(endpoint);
+            var httpResponse = await httpClient.SendAsync(
+                new HttpRequestMessage(HttpMethod.Delete, endpoint) { Content = content });
             var contentStream = await httpResponse.Content.ReadAsStringAsync();
             return JsonConvert.DeserializeObject<TOut>(contentStream);
         }
