@@ -25,12 +25,12 @@ namespace ValteTra.Core.Security.PGP
 			_filename = filename;
 			UserIdList = new UserId[] { };
 
-			// Any load failure, including a missing file, saves the empty list over the file.
+			// A missing file is created holding the empty list; other load failures are passed on.
 			try
 			{
 				Load();
 			}
-			catch (Exception)
+			catch (Exception) when (!System.IO.File.Exists(_filename))
 			{
 				Save();
 			}
