@@ -51,7 +51,7 @@ namespace ValteTra.Core.bridania
 
                 var client = new DlSecureWebClient();
                 client.LookupClientCertificateAndAdd(url, System.Security.Cryptography.X509Certificates.StoreLocation.CurrentUser);
-                ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
 
                 Log.Verbose($"download list from '{url}'", LogModule.OrderEntry);
 
@@ -189,8 +189,9 @@ namespace ValteTra.Core.bridania
                                 p.StartInfo.Arguments = $"{batchArguments} /F \"{tmpFilePath}\" /P \"{mainCfg.ANFO_PRINTER_BEGLEITSCHREIBEN}\"";
 
                                 p.Start();
+                                var errorTask = p.StandardError.ReadToEndAsync();
                                 var output = p.StandardOutput.ReadToEnd();
-                                var error = p.StandardError.ReadToEnd();
+                                var error = errorTask.Result;
                                 p.WaitForExit();
                                 p.Close();
 
@@ -238,8 +239,9 @@ namespace ValteTra.Core.bridania
                                 p.StartInfo.Arguments = $"{batchArguments} /F \"{tmpFilePath}\" /P \"{mainCfg.ANFO_PRINTER_BEGLEITSCHREIBEN_A5}\"";
 
                                 p.Start();
+                                var errorTask = p.StandardError.ReadToEndAsync();
                                 var output = p.StandardOutput.ReadToEnd();
-                                var error = p.StandardError.ReadToEnd();
+                                var error = errorTask.Result;
                                 p.WaitForExit();
                                 p.Close();
 
