@@ -133,7 +133,7 @@ namespace ValteTra.Core.bridania.OrderEntry.Command
                 }
                 catch (Exception e)
                 {
-                    Log.Verbose(e.Message, e);
+                    Log.Error(e.Message, e);
                 }
             }
 
