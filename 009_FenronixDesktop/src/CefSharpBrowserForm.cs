@@ -120,9 +120,6 @@ namespace Fenronix.Desktop
                     CefSharpBrowserSubProcessExe)
             };
 
-            settings.CefCommandLineArgs.Add("allow-universal-access-from-files");
-            settings.CefCommandLineArgs.Add("disable-web-security");
-
             if (_isCefInitialized)
                 return;
 
