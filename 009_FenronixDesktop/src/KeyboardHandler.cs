@@ -14,7 +14,7 @@ namespace Fenronix.Desktop
         public bool OnPreKeyEvent(IWebBrowser chromiumWebBrowser, IBrowser browser, KeyType type, int windowsKeyCode, int nativeKeyCode, CefEventFlags modifiers, bool isSystemKey, ref bool isKeyboardShortcut)
         {
             // Ctrl-F
-            if (modifiers == CefEventFlags.ControlDown && windowsKeyCode == 70)
+            if (type == KeyType.RawKeyDown && modifiers == CefEventFlags.ControlDown && windowsKeyCode == 70)
             {
                 browserForm.ToggleSearchBar();
                 return true;
