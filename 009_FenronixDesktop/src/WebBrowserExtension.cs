@@ -8,7 +8,7 @@ namespace Fenronix.Desktop
 {
     public static class WebBrowserExtension
     {
-        public static void NavigateWithPost(this IWebBrowser browser, Uri url, string contentType = "Content-Type: application/x-www-form-urlencoded")
+        public static void NavigateWithPost(this IWebBrowser browser, Uri url, string contentType = "application/x-www-form-urlencoded")
         {
             if (url.Scheme == "file")
                 return;
