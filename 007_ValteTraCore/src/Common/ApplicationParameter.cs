@@ -406,7 +406,7 @@ namespace ValteTra.Core.Common
 
         public void SetupServiceEndpointManager()
         {
-            ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
 
             ServicePointManager.ServerCertificateValidationCallback += (sender, certificate, chain, policyErrors) => { return policyErrors == SslPolicyErrors.None; };
 
