@@ -86,8 +86,9 @@ namespace ValteTra.Core.bridania.OrderEntry.Command
             result.Arguments = proc.StartInfo.Arguments;
 
             proc.Start();
+            var errorTask = proc.StandardError.ReadToEndAsync();
             var stdOutput = proc.StandardOutput.ReadToEnd();
-            var stdError = proc.StandardError.ReadToEnd();
+            var stdError = errorTask.Result;
             proc.WaitForExit();
             proc.Close();
 
