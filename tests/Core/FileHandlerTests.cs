@@ -103,5 +103,34 @@ namespace ValteTra.Tests.Core
             Assert.True(inbox.Attachments);
             Assert.Equal("QUJD", result.FileListItem.Attachments["befund.pdf"]);
         }
+
+        /// <summary>The HL7-To-PDF route writes the message and then takes its documents out under the message's name.</summary>
+        [Fact]
+        public void Hl7WithoutExtensionGivesItsDocumentTheMessageName()
+        {
+            var dir = CoreTestDatabase.Create();
+            var message = Path.Combine(dir, "ORU00123");
+            File.WriteAllText(message, "MSH|^~\\&|LAB|LABOR|DLM|PRAXIS|20260101120000||ORU^R01|1|P|2.3\rOBX|1|ED|DOCUMENT||^^befund.pdf^^QUJD\r");
+
+            Hl7Lib.Extract(message, true, 0, false, false, true);
+
+            Assert.Equal("ABC", File.ReadAllText(message + ".pdf"));
+        }
+
+        /// <summary>A job whose second file is missing fails as a whole and leaves the first file where it was.</summary>
+        [Fact]
+        public void JobThatFailsKeepsTheFilesItNames()
+        {
+            var dir = CoreTestDatabase.Create();
+            File.WriteAllText(Path.Combine(dir, "a.pdf"), "A");
+            var job = Path.Combine(dir, "versand.job");
+            File.WriteAllText(job, "DLMJOB-V2.1\r\nFILENAME=a.pdf\r\nFILENAME=fehlt.pdf\r\nSUBJECT=Befund\r\nMAILTO=praxis@test.example\r\n");
+            var inbound = new InboundItem { Name = "labor", Way = "PATH", Path = dir, KeyRing = "", FillInbox = "True" };
+
+            var result = FileHandlerFactory.Create(job).Execute(new DlLizenz(), new DlAppConfig(), job, inbound);
+
+            Assert.Null(result.FileListItem);
+            Assert.True(File.Exists(Path.Combine(dir, "a.pdf")));
+        }
     }
 }

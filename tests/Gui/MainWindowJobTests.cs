@@ -91,7 +91,7 @@ namespace ValteTra.Tests.Gui
         }
 
         /// <summary>
-        /// A plugin dll in a folder under Plugins/ puts its item into the menu bar's "Plugins" menu, and
+        /// A plugin dll in a folder under Plugins/ (here with its own abstract base class) puts its item into the menu bar's "Plugins" menu, and
         /// a click on the item reaches the plugin.
         /// </summary>
         [Fact]
@@ -100,9 +100,13 @@ namespace ValteTra.Tests.Gui
             var folder = NewDatabase();
             var marker = Path.Combine(folder, "clicked.txt");
             var source = @"
-                public class MarkerPlugin : Messenger.Api.Interfaces.IMessengerPlugin
+                public abstract class PluginBase : Messenger.Api.Interfaces.IMessengerPlugin
                 {
-                    public void ApplicationStartup(Messenger.Api.Interfaces.IMenuBarManager menu)
+                    public abstract void ApplicationStartup(Messenger.Api.Interfaces.IMenuBarManager menu);
+                }
+                public class MarkerPlugin : PluginBase
+                {
+                    public override void ApplicationStartup(Messenger.Api.Interfaces.IMenuBarManager menu)
                     {
                         menu.MenuBar.AddButtonItem(""Befund holen"", null, (item, e) => System.IO.File.WriteAllText(@""" + marker + @""", item.Caption));
                     }

@@ -187,6 +187,10 @@ namespace ValteTra.Tests.Gui
                 Assert.Equal(FileHandle.FormatFileSize(1024) + " / " + FileHandle.FormatFileSize(2048), Get<LabelControl>(first, "labelControlDownloadedBytes").Text);
                 Assert.Equal(50, Convert.ToInt32(Get<ProgressBarControl>(first, "progressBarControlDownload").EditValue));
                 Assert.False(Get<SimpleButton>(first, "simpleButtonOpen").Enabled);
+                // The engine's last report of a download says complete, no longer in progress.
+                web.DownloadHandler.OnDownloadUpdated(web, web.GetBrowser(), new DownloadItem { Id = 1, FullPath = files[0], ReceivedBytes = 2048, TotalBytes = 2048, PercentComplete = 100, IsComplete = true }, null);
+                PumpUntil(() => Get<SimpleButton>(first, "simpleButtonOpen").Enabled);
+                Assert.Equal(100, Convert.ToInt32(Get<ProgressBarControl>(first, "progressBarControlDownload").EditValue));
                 var second = dialog("etikett.txt");
                 Assert.Equal(100, Convert.ToInt32(Get<ProgressBarControl>(second, "progressBarControlDownload").EditValue));
                 Assert.True(Get<SimpleButton>(second, "simpleButtonSave").Enabled);

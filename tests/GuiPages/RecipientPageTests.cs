@@ -43,6 +43,12 @@ namespace ValteTra.Tests.GuiPages
                 Answering(() => Call(page, "button1_Click", page, EventArgs.Empty), PickFile(pubkey));
                 Assert.True(File.Exists(pubkey));
 
+                // Imported again over the same recipient: the file carries no passphrase, so his stays.
+                var passphrase = TableExternalUser.GetExternalUserByEmail(email).Passphrase;
+                Assert.NotEmpty(passphrase);
+                Answering(() => Call(page, "btImport_Click", page, EventArgs.Empty), PickFile(pubkey), Button("Yes"), Button("OK"));
+                Assert.Equal(passphrase, TableExternalUser.GetExternalUserByEmail(email).Passphrase);
+
                 // Delete: row and key go.
                 view.FocusedRowHandle = 0;
                 Answering(() => Call(page, "btDelete_Click", page, EventArgs.Empty), Button("Yes"));

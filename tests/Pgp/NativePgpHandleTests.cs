@@ -111,6 +111,12 @@ namespace ValteTra.Tests.Pgp
             Assert.True(Own.DeleteKey("labor@example.org"));
             Assert.False(Own.DeleteKey("labor@example.org"));
             Assert.Equal("", Own.GetPrivateKey("labor@example.org"));
+
+            // The old key store's user list, read by the move to native keys: unreadable, it stays for the next start.
+            var list = Path.Combine(_dir, "storage.xml");
+            File.WriteAllText(list, "kein Schlüssel");
+            Assert.ThrowsAny<Exception>(() => new ValteTra.Core.Security.PGP.Storage(list));
+            Assert.Equal("kein Schlüssel", File.ReadAllText(list));
         }
     }
 }
