@@ -1,6 +1,6 @@
 // Stand-in for the Windows Image Acquisition automation library (WIA 2.0, a COM library): the
 // device manager finds no scanner on this system, so no device can be connected. The types
-// that 007 declares itself (ICommonDialog, IItem, WiaDeviceType) are not repeated here.
+// that ValteTra.Core declares itself (ICommonDialog, IItem, WiaDeviceType) are not repeated here.
 using System;
 using System.Collections;
 using System.Collections.Generic;
