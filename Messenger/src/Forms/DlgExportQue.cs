@@ -118,52 +118,49 @@ namespace Messenger.Forms
 		{
 			try
 			{
-				string[] array = filename.Split(new string[1]
-				{
-					"###"
-				}, StringSplitOptions.None);
-				if (treeView1.Nodes[0].ImageIndex == 4)
+				string[] parts = filename.Split(new[] { "###" }, StringSplitOptions.None);
+				if (treeView1.Nodes[0].ImageIndex == (int)ImageId.Info)
 				{
 					treeView1.Nodes[0].Text = "Warteschlange (" + MDirectories.TmpExportQue + ")";
-					treeView1.Nodes[0].ImageIndex = 2;
-					treeView1.Nodes[0].SelectedImageIndex = 2;
+					treeView1.Nodes[0].ImageIndex = (int)ImageId.FolderOpen;
+					treeView1.Nodes[0].SelectedImageIndex = (int)ImageId.FolderOpen;
 				}
-				IEnumerable<OutboundItem> enumerable = TableOutbound.SelectByOutboundId(int.Parse(array[1]));
+				IEnumerable<OutboundItem> outbounds = TableOutbound.SelectByOutboundId(int.Parse(parts[1]));
 				// Exactly one match counts as a known destination; zero or several are shown as a
 				// missing export with an alert icon.
-				if (enumerable.Count() == 1)
+				if (outbounds.Count() == 1)
 				{
 					// Looks for an existing group node by id before creating one, so a new file
 					// joins its destination.
-					TreeNode[] array2 = treeView1.Nodes.Find(array[1], searchAllChildren: true);
-					if (array2.Length == 0)
+					TreeNode[] groupNodes = treeView1.Nodes.Find(parts[1], searchAllChildren: true);
+					if (groupNodes.Length == 0)
 					{
-						BaseInOutboundItem baseInOutboundItem = enumerable.ElementAt(0);
-						string text = baseInOutboundItem.InboundName + " (id='" + array[1] + "') -> " + ((baseInOutboundItem.Institute.Trim() == "") ? "*" : ("institute='" + baseInOutboundItem.Institute + "'")) + " -> " + baseInOutboundItem.Path;
-						_currentNode = treeView1.Nodes[0].Nodes.Add(array[1], text);
+						BaseInOutboundItem baseInOutboundItem = outbounds.ElementAt(0);
+						string groupText = baseInOutboundItem.InboundName + " (id='" + parts[1] + "') -> " + ((baseInOutboundItem.Institute.Trim() == "") ? "*" : ("institute='" + baseInOutboundItem.Institute + "'")) + " -> " + baseInOutboundItem.Path;
+						_currentNode = treeView1.Nodes[0].Nodes.Add(parts[1], groupText);
 						_currentNode.BackColor = Color.LightGray;
-						_currentNode.ImageIndex = 1;
-						_currentNode.SelectedImageIndex = 1;
+						_currentNode.ImageIndex = (int)ImageId.ArrowLeft;
+						_currentNode.SelectedImageIndex = (int)ImageId.ArrowLeft;
 						AddToNode(_currentNode, filename, ImageId.Heart);
 					}
 					else
 					{
-						AddToNode(array2[0], filename, ImageId.Heart);
+						AddToNode(groupNodes[0], filename, ImageId.Heart);
 					}
 				}
 				else
 				{
-					TreeNode[] array3 = treeView1.Nodes.Find(array[1], searchAllChildren: true);
-					if (array3.Length == 0)
+					TreeNode[] groupNodes = treeView1.Nodes.Find(parts[1], searchAllChildren: true);
+					if (groupNodes.Length == 0)
 					{
-						TreeNode treeNode = treeView1.Nodes[0].Nodes.Add(array[1], "Export " + array[1] + " konnte nicht gefunden werden. (Dateien werden nichtmehr abgearbeitet)");
-						treeNode.ImageIndex = 2;
-						treeNode.SelectedImageIndex = 2;
+						TreeNode treeNode = treeView1.Nodes[0].Nodes.Add(parts[1], "Export " + parts[1] + " konnte nicht gefunden werden. (Dateien werden nichtmehr abgearbeitet)");
+						treeNode.ImageIndex = (int)ImageId.FolderOpen;
+						treeNode.SelectedImageIndex = (int)ImageId.FolderOpen;
 						AddToNode(treeNode, filename, ImageId.Alert);
 					}
 					else
 					{
-						AddToNode(array3[0], filename, ImageId.Alert);
+						AddToNode(groupNodes[0], filename, ImageId.Alert);
 					}
 				}
 				treeView1.Update();
@@ -216,31 +213,26 @@ namespace Messenger.Forms
 					{
 						AddNode(e.FullPath);
 					}
-					catch (Exception ex2)
+					catch (Exception ex)
 					{
-						Console.WriteLine(ex2.Message + "\r\n" + ex2.StackTrace);
+						Console.WriteLine(ex.Message + "\r\n" + ex.StackTrace);
 					}
 					break;
 				case WatcherChangeTypes.Deleted:
 				{
 					// File nodes are keyed by their full path in AddToNode, so the deleted path
 					// finds its node.
-					TreeNode[] array = treeView1.Nodes.Find(e.FullPath, searchAllChildren: true);
-					if (array.Length != 0)
+					foreach (TreeNode node in treeView1.Nodes.Find(e.FullPath, searchAllChildren: true))
 					{
-						TreeNode[] array2 = array;
-						foreach (TreeNode node in array2)
-						{
-							DeleteNode(node);
-						}
+						DeleteNode(node);
 					}
 					break;
 				}
 				}
 			}
-			catch (Exception ex3)
+			catch (Exception ex)
 			{
-				LogSingleton.Instance.Error(ex3.Message + "\r\n" + ex3.StackTrace);
+				LogSingleton.Instance.Error(ex.Message + "\r\n" + ex.StackTrace);
 			}
 		}
 
@@ -323,14 +315,11 @@ namespace Messenger.Forms
 				_docMenu = new ContextMenuStrip();
 				ToolStripMenuItem item = new ToolStripMenuItem("Warteschlange leeren");
 				item.Click += DocMenuOnItemClicked;
-				_docMenu.Items.AddRange(new ToolStripItem[1]
-				{
-					item
-				});
+				_docMenu.Items.Add(item);
 				_docMenu.Items[0].Image = imageList2.Images[0];
 				treeView1.Nodes.Clear();
 				treeView1.ExpandAll();
-				List<string> list = new List<string>();
+				List<string> shownGroups = new List<string>();
 				string[] tmpExportQueFiles = GetTmpExportQueFiles();
 				// The else branches below add to _currentNode, so the sort must put all files of
 				// one destination next to each other.
@@ -338,68 +327,64 @@ namespace Messenger.Forms
 				if (tmpExportQueFiles.Length == 0)
 				{
 					_currentNode = treeView1.Nodes.Add("Es befinden sich keine Dateien in der Warteschlange");
-					_currentNode.ImageIndex = 4;
-					_currentNode.SelectedImageIndex = 4;
+					_currentNode.ImageIndex = (int)ImageId.Info;
+					_currentNode.SelectedImageIndex = (int)ImageId.Info;
 				}
 				else
 				{
 					TreeNode treeNode = treeView1.Nodes.Add("Warteschlange (" + MDirectories.TmpExportQue + ")");
-					treeNode.SelectedImageIndex = 2;
-					treeNode.ImageIndex = 2;
-					string[] array = tmpExportQueFiles;
-					foreach (string text in array)
+					treeNode.SelectedImageIndex = (int)ImageId.FolderOpen;
+					treeNode.ImageIndex = (int)ImageId.FolderOpen;
+					foreach (string queueFile in tmpExportQueFiles)
 					{
 						// Queue file names are split on "###": part 1 is the outbound id and part
 						// 2 the creation ticks, so "a###42###<ticks>" belongs to destination 42.
-						string[] array2 = text.Split(new string[1]
-						{
-							"###"
-						}, StringSplitOptions.None);
+						string[] parts = queueFile.Split(new[] { "###" }, StringSplitOptions.None);
 						int outboundId;
-						if (array2.Length < 2 || !int.TryParse(array2[1], out outboundId))
+						if (parts.Length < 2 || !int.TryParse(parts[1], out outboundId))
 						{
 							continue;
 						}
-						List<OutboundItem> list2 = TableOutbound.SelectByOutboundId(outboundId).ToList();
-						if (list2.Count == 1)
+						List<OutboundItem> outbounds = TableOutbound.SelectByOutboundId(outboundId).ToList();
+						if (outbounds.Count == 1)
 						{
-							BaseInOutboundItem baseInOutboundItem = list2.ElementAt(0);
-							string text2 = baseInOutboundItem.InboundName + " (id='" + array2[1] + "') -> " + ((baseInOutboundItem.Institute.Trim() == "") ? "*" : ("institute='" + baseInOutboundItem.Institute + "'")) + " -> " + baseInOutboundItem.Path;
+							BaseInOutboundItem baseInOutboundItem = outbounds.ElementAt(0);
+							string groupText = baseInOutboundItem.InboundName + " (id='" + parts[1] + "') -> " + ((baseInOutboundItem.Institute.Trim() == "") ? "*" : ("institute='" + baseInOutboundItem.Institute + "'")) + " -> " + baseInOutboundItem.Path;
 							// Known destinations are de-duplicated by their label text, missing
 							// ones by the id alone.
-							if (!list.Contains(text2))
+							if (!shownGroups.Contains(groupText))
 							{
-								list.Add(text2);
+								shownGroups.Add(groupText);
 								// Group nodes are keyed by the outbound id, which lets
 								// AddNodeCallback find them with Nodes.Find.
-								_currentNode = treeNode.Nodes.Add(array2[1], text2);
+								_currentNode = treeNode.Nodes.Add(parts[1], groupText);
 								_currentNode.BackColor = Color.LightGray;
-								_currentNode.ImageIndex = 1;
-								_currentNode.SelectedImageIndex = 1;
+								_currentNode.ImageIndex = (int)ImageId.ArrowLeft;
+								_currentNode.SelectedImageIndex = (int)ImageId.ArrowLeft;
 								// The id in Tag is read back by DocMenuOnItemClicked to pick which
 								// files to delete.
-								_currentNode.Tag = array2[1];
+								_currentNode.Tag = parts[1];
 								_currentNode.ContextMenuStrip = _docMenu;
-								AddToNode(_currentNode, text, ImageId.Heart);
+								AddToNode(_currentNode, queueFile, ImageId.Heart);
 							}
 							else
 							{
-								AddToNode(_currentNode, text, ImageId.Heart);
+								AddToNode(_currentNode, queueFile, ImageId.Heart);
 							}
 						}
-						else if (!list.Contains(array2[1]))
+						else if (!shownGroups.Contains(parts[1]))
 						{
-							list.Add(array2[1]);
-							_currentNode = treeNode.Nodes.Add("Export " + array2[1] + " konnte nicht gefunden werden. (Dateien werden nicht mehr abgearbeitet)");
-							_currentNode.ImageIndex = 2;
-							_currentNode.SelectedImageIndex = 2;
-							_currentNode.Tag = array2[1];
+							shownGroups.Add(parts[1]);
+							_currentNode = treeNode.Nodes.Add("Export " + parts[1] + " konnte nicht gefunden werden. (Dateien werden nicht mehr abgearbeitet)");
+							_currentNode.ImageIndex = (int)ImageId.FolderOpen;
+							_currentNode.SelectedImageIndex = (int)ImageId.FolderOpen;
+							_currentNode.Tag = parts[1];
 							_currentNode.ContextMenuStrip = _docMenu;
-							AddToNode(_currentNode, text, ImageId.Alert);
+							AddToNode(_currentNode, queueFile, ImageId.Alert);
 						}
 						else
 						{
-							AddToNode(_currentNode, text, ImageId.Alert);
+							AddToNode(_currentNode, queueFile, ImageId.Alert);
 						}
 					}
 					treeView1.ExpandAll();
@@ -420,15 +405,11 @@ namespace Messenger.Forms
 			}
 			string[] tmpExportQueFiles = GetTmpExportQueFiles();
 			Array.Sort(tmpExportQueFiles);
-			string[] array = tmpExportQueFiles;
-			foreach (string path in array)
+			foreach (string path in tmpExportQueFiles)
 			{
-				string[] array2 = path.Split(new string[1]
-				{
-					"###"
-				}, StringSplitOptions.None);
+				string[] parts = path.Split(new[] { "###" }, StringSplitOptions.None);
 				// The length check skips file names without a "###" part.
-				if (array2.Length > 1 && (string)treeView1.SelectedNode.Tag == array2[1])
+				if (parts.Length > 1 && (string)treeView1.SelectedNode.Tag == parts[1])
 				{
 					// Each deletion raises the watcher's Deleted event, which removes the node
 					// from the tree.
@@ -492,15 +473,12 @@ namespace Messenger.Forms
 		{
 			try
 			{
-				string[] array = absFileName.Split(new string[1]
-				{
-					"###"
-				}, StringSplitOptions.None);
+				string[] parts = absFileName.Split(new[] { "###" }, StringSplitOptions.None);
 				FileList fileInfo = GetFileInfo(absFileName);
 				// The label is built from the ticks in part 2 of the name and the name stored in
 				// the file; if either cannot be read, the exception is logged and null is
 				// returned.
-				TreeNode treeNode = node.Nodes.Add(absFileName, $"{new DateTime(long.Parse(array[2]))} | {Path.GetFileName(fileInfo.name)}", (int)icon, (int)icon);
+				TreeNode treeNode = node.Nodes.Add(absFileName, $"{new DateTime(long.Parse(parts[2]))} | {Path.GetFileName(fileInfo.name)}", (int)icon, (int)icon);
 				treeNode.ToolTipText = Path.GetFileName(absFileName);
 				// The full path is also kept as the key, which the watcher's Deleted branch
 				// searches for.
@@ -539,18 +517,14 @@ namespace Messenger.Forms
 				timerRefreshList.Stop();
 				string[] tmpExportQueFiles = GetTmpExportQueFiles();
 				Array.Sort(tmpExportQueFiles);
-				string[] array = tmpExportQueFiles;
-				foreach (string text in array)
+				foreach (string queueFile in tmpExportQueFiles)
 				{
-					IEnumerable<OutboundItem> source = TableOutbound.SelectByOutboundId(int.Parse(text.Split(new string[1]
-					{
-						"###"
-					}, StringSplitOptions.None)[1]));
+					IEnumerable<OutboundItem> source = TableOutbound.SelectByOutboundId(int.Parse(queueFile.Split(new[] { "###" }, StringSplitOptions.None)[1]));
 					// Only files whose outbound id has no row are deleted; ids with several rows
 					// are kept.
 					if (!source.Any())
 					{
-						File.Delete(text);
+						File.Delete(queueFile);
 					}
 				}
 				// Ticks right after restarting so the count reflects the deletions at once.
