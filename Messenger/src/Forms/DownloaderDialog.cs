@@ -30,24 +30,24 @@ namespace Messenger.Forms
             // The bindings below point at this instance, so later updates copy values into it
             // instead of replacing it; a new object would leave the controls bound to the old one.
             this._browserFile = new MessengerBrowserFile();
-            this.simpleButtonOpen.Click += (EventHandler) ((sender, e) => this.OpenDownloadedFile());
-            this.simpleButtonSave.Click += (EventHandler) ((sender, e) =>
+            this.simpleButtonOpen.Click += (sender, e) => this.OpenDownloadedFile();
+            this.simpleButtonSave.Click += (sender, e) =>
             {
                 this.SaveDownloadedFile();
                 // Closing deletes the downloaded file, so the copy in SaveDownloadedFile must
                 // finish before Close is called.
                 this.Close();
-            });
+            };
             // Open does not close the dialog, so the file opened in another program is deleted
             // only when the dialog closes.
-            this.FormClosed += (FormClosedEventHandler) ((sender, e) => this.DeleteDownloadedFile());
-            this.progressBarControlDownload.DataBindings.Add("EditValue", (object) this._browserFile, "DownloadProgressPercent");
-            this.labelControlDownloadedBytes.DataBindings.Add("Text", (object) this._browserFile, "CurrentFileSizeInfo");
-            this.labelControlFileName.DataBindings.Add("Text", (object) this._browserFile, "FileName");
-            this.labelControlFileName.DataBindings.Add("ToolTip", (object) this._browserFile, "FileName");
+            this.FormClosed += (sender, e) => this.DeleteDownloadedFile();
+            this.progressBarControlDownload.DataBindings.Add("EditValue", this._browserFile, "DownloadProgressPercent");
+            this.labelControlDownloadedBytes.DataBindings.Add("Text", this._browserFile, "CurrentFileSizeInfo");
+            this.labelControlFileName.DataBindings.Add("Text", this._browserFile, "FileName");
+            this.labelControlFileName.DataBindings.Add("ToolTip", this._browserFile, "FileName");
             // Open and Save stay disabled until the bound file reports FileDownloaded.
-            this.simpleButtonOpen.DataBindings.Add("Enabled", (object) this._browserFile, "FileDownloaded");
-            this.simpleButtonSave.DataBindings.Add("Enabled", (object) this._browserFile, "FileDownloaded");
+            this.simpleButtonOpen.DataBindings.Add("Enabled", this._browserFile, "FileDownloaded");
+            this.simpleButtonSave.DataBindings.Add("Enabled", this._browserFile, "FileDownloaded");
         }
 
         /// <summary>
@@ -56,7 +56,7 @@ namespace Messenger.Forms
         /// </summary>
         public void UpdateInfoForDownloadedItem(MessengerBrowserFile downloadItem) {
             if (downloadItem.IsComplete)
-                DownloaderDialog.Log.Debug((object) string.Format("Downloaded file '{0}' for '{1}' sec.", (object) downloadItem.FullPathName, (object) ((DateTime?) downloadItem.EndTime - downloadItem.StartTime)?.TotalSeconds));
+                Log.Debug(string.Format("Downloaded file '{0}' for '{1}' sec.", downloadItem.FullPathName, (downloadItem.EndTime - downloadItem.StartTime)?.TotalSeconds));
             if (downloadItem.IsComplete || downloadItem.IsInProgress)
             {
                 // An empty path in an update keeps the path already known.
@@ -108,7 +108,7 @@ namespace Messenger.Forms
             }
             catch (IOException ex)
             {
-                DownloaderDialog.Log.Error((object) ex.Message);
+                Log.Error(ex.Message);
             }
         }
 
