@@ -25,11 +25,11 @@ namespace ValteTra.Core.Imaging.Barcode
 
             // These are the flags that the Aspose mapping pairs with the PDF417 and QR families.
             // The decoding runs once, here.
-            _gliValue = decode || (long)baseItem.BarcodeType == 131072L
-                               || (long)baseItem.BarcodeType == 262144L
-                               || (long)baseItem.BarcodeType == 274877906944L
-                               || (long)baseItem.BarcodeType == 33554432L
-                               || (long)baseItem.BarcodeType == 34359738368L
+            _gliValue = decode || baseItem.BarcodeType == BarcodeType.PDF417
+                               || baseItem.BarcodeType == BarcodeType.PDF417Compact
+                               || baseItem.BarcodeType == BarcodeType.MicroPDF417
+                               || baseItem.BarcodeType == BarcodeType.QR
+                               || baseItem.BarcodeType == BarcodeType.MicroQR
                                ? BarcodeScanLib.DecodeGli(_baseItem.Value)
                                : _baseItem.Value;
         }

@@ -335,7 +335,7 @@ namespace ValteTra.Core.Imaging.Barcode
             // Flags are OR-combined, e.g. "QR;Code128" gives both types, case-insensitive. An
             // empty or all-semicolon input gives 0, and an unknown name makes Enum.Parse throw
             // ArgumentException.
-            var result = (BarcodeType)0;
+            var result = BarcodeType.None;
             var parts = input.Split(new[] { ";" }, StringSplitOptions.RemoveEmptyEntries);
             foreach (var part in parts)
             {

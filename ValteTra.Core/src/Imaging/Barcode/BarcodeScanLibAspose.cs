@@ -14,56 +14,57 @@ namespace ValteTra.Core.Imaging.Barcode
         static BarcodeScanLibAspose()
         {
             // Several keys map to the same decode type, so one flag set can yield duplicates. For
-            // example, 524288 together with 4194304 gives EAN13 twice.
+            // example, BarcodeType.EAN13 together with BarcodeType.Plus2 gives DecodeType.EAN13
+            // twice.
             _barcodeTypeMapping = new Dictionary<BarcodeType, SingleDecodeType> {
-                { (BarcodeType)1L, DecodeType.Codabar },
-                { (BarcodeType)2L, DecodeType.Code11 },
-                { (BarcodeType)4L, DecodeType.Code128 },
-                { (BarcodeType)8L, DecodeType.Standard2of5 },
-                { (BarcodeType)16L, DecodeType.Interleaved2of5 },
-                { (BarcodeType)32L, DecodeType.Code39Standard },
-                { (BarcodeType)64L, DecodeType.Code93Standard },
-                { (BarcodeType)128L, DecodeType.DatabarStackedOmniDirectional },
-                { (BarcodeType)256L, DecodeType.DatabarExpandedStacked},
-                { (BarcodeType)512L, DecodeType.UPCE},
-                { (BarcodeType)4096L, DecodeType.Postnet},
-                { (BarcodeType)8192L, DecodeType.Planet},
-                { (BarcodeType)16384L, DecodeType.RM4SCC},
-                { (BarcodeType)32768L, DecodeType.AustraliaPost},
-                { (BarcodeType)65536L, DecodeType.PatchCode},
-                { (BarcodeType)131072L, DecodeType.Pdf417},
-                { (BarcodeType)262144L, DecodeType.CompactPdf417},
-                { (BarcodeType)524288L, DecodeType.EAN13},
-                { (BarcodeType)1048576L, DecodeType.EAN8},
-                { (BarcodeType)2097152L, DecodeType.UPCA},
-                { (BarcodeType)4194304L, DecodeType.EAN13},
-                { (BarcodeType)4194816L, DecodeType.EAN13},
-                { (BarcodeType)4718592L, DecodeType.EAN13},
-                { (BarcodeType)5242880L, DecodeType.EAN8},
-                { (BarcodeType)6291456L, DecodeType.EAN8},
-                { (BarcodeType)8388608L, DecodeType.UPCE},
-                { (BarcodeType)8389120L, DecodeType.UPCE},
-                { (BarcodeType)8912896L, DecodeType.EAN13},
-                { (BarcodeType)9437184L, DecodeType.EAN8},
-                { (BarcodeType)10485760L, DecodeType.UPCA},
-                { (BarcodeType)16777216L, DecodeType.DataMatrix},
-                { (BarcodeType)33554432L, DecodeType.QR},
-                { (BarcodeType)268435456L, DecodeType.DatabarOmniDirectional},
-                { (BarcodeType)536870912L, DecodeType.DatabarLimited},
-                { (BarcodeType)1073741824L, DecodeType.DatabarExpanded},
-                { (BarcodeType)2147483648L, DecodeType.Aztec},
-                { (BarcodeType)4294967296L, DecodeType.Pharmacode},
-                { (BarcodeType)8589934592L, DecodeType.MSI},
-                { (BarcodeType)34359738368L, DecodeType.MicroQR},
-                { (BarcodeType)68719476736L, DecodeType.MaxiCode},
-                { (BarcodeType)137438953472L, DecodeType.DutchKIX},
-                { (BarcodeType)274877906944L, DecodeType.MicroPdf417},
-                { (BarcodeType)549755813888L, DecodeType.Code32},
-                { (BarcodeType)1099511627776L, DecodeType.RM4SCC},
-                { (BarcodeType)2199023255552L, DecodeType.RM4SCC},
-                { (BarcodeType)4398046511104L, DecodeType.IATA2of5},
-                { (BarcodeType)8796093022208L, DecodeType.Matrix2of5},
-                { (BarcodeType)17592186044416L, DecodeType.Code16K}
+                { BarcodeType.Codabar, DecodeType.Codabar },
+                { BarcodeType.Code11, DecodeType.Code11 },
+                { BarcodeType.Code128, DecodeType.Code128 },
+                { BarcodeType.Standard2of5, DecodeType.Standard2of5 },
+                { BarcodeType.Interleaved2of5, DecodeType.Interleaved2of5 },
+                { BarcodeType.Code39, DecodeType.Code39Standard },
+                { BarcodeType.Code93, DecodeType.Code93Standard },
+                { BarcodeType.DataBarStacked, DecodeType.DatabarStackedOmniDirectional },
+                { BarcodeType.DataBarExpandedStacked, DecodeType.DatabarExpandedStacked},
+                { BarcodeType.UPCE, DecodeType.UPCE},
+                { BarcodeType.Postnet, DecodeType.Postnet},
+                { BarcodeType.Planet, DecodeType.Planet},
+                { BarcodeType.RM4SCC, DecodeType.RM4SCC},
+                { BarcodeType.AustraliaPost, DecodeType.AustraliaPost},
+                { BarcodeType.PatchCode, DecodeType.PatchCode},
+                { BarcodeType.PDF417, DecodeType.Pdf417},
+                { BarcodeType.PDF417Compact, DecodeType.CompactPdf417},
+                { BarcodeType.EAN13, DecodeType.EAN13},
+                { BarcodeType.EAN8, DecodeType.EAN8},
+                { BarcodeType.UPCA, DecodeType.UPCA},
+                { BarcodeType.Plus2, DecodeType.EAN13},
+                { BarcodeType.UPCEPlus2, DecodeType.EAN13},
+                { BarcodeType.EAN13Plus2, DecodeType.EAN13},
+                { BarcodeType.EAN8Plus2, DecodeType.EAN8},
+                { BarcodeType.UPCAPlus2, DecodeType.EAN8},
+                { BarcodeType.Plus5, DecodeType.UPCE},
+                { BarcodeType.UPCEPlus5, DecodeType.UPCE},
+                { BarcodeType.EAN13Plus5, DecodeType.EAN13},
+                { BarcodeType.EAN8Plus5, DecodeType.EAN8},
+                { BarcodeType.UPCAPlus5, DecodeType.UPCA},
+                { BarcodeType.DataMatrix, DecodeType.DataMatrix},
+                { BarcodeType.QR, DecodeType.QR},
+                { BarcodeType.DataBar, DecodeType.DatabarOmniDirectional},
+                { BarcodeType.DataBarLimited, DecodeType.DatabarLimited},
+                { BarcodeType.DataBarExpanded, DecodeType.DatabarExpanded},
+                { BarcodeType.Aztec, DecodeType.Aztec},
+                { BarcodeType.Pharmacode, DecodeType.Pharmacode},
+                { BarcodeType.MSI, DecodeType.MSI},
+                { BarcodeType.MicroQR, DecodeType.MicroQR},
+                { BarcodeType.MaxiCode, DecodeType.MaxiCode},
+                { BarcodeType.DutchKIX, DecodeType.DutchKIX},
+                { BarcodeType.MicroPDF417, DecodeType.MicroPdf417},
+                { BarcodeType.Code32, DecodeType.Code32},
+                { BarcodeType.Mailmark4StateC, DecodeType.RM4SCC},
+                { BarcodeType.Mailmark4StateL, DecodeType.RM4SCC},
+                { BarcodeType.IATA2of5, DecodeType.IATA2of5},
+                { BarcodeType.Matrix2of5, DecodeType.Matrix2of5},
+                { BarcodeType.Code16K, DecodeType.Code16K}
             };
 
             // These are process-wide settings for every BarCodeReader, applied once before this
@@ -81,9 +82,9 @@ namespace ValteTra.Core.Imaging.Barcode
             {
                 // Only the two keys paired with Pdf417 and CompactPdf417 are skipped. MicroPdf417
                 // remains.
-                if (!ignorePdf417 || ((long)item.Key != 131072L && (long)item.Key != 262144L))
+                if (!ignorePdf417 || (item.Key != BarcodeType.PDF417 && item.Key != BarcodeType.PDF417Compact))
                 {
-                    // Composite keys such as 4194816 match only when every bit they contain is
+                    // Composite keys such as UPCEPlus2 match only when every bit they contain is
                     // set.
                     if (barcodeTypes.HasFlag(item.Key))
                     {
@@ -96,17 +97,17 @@ namespace ValteTra.Core.Imaging.Barcode
 
         public static BarcodeType FromSingleDecodeTypes(IEnumerable<SingleDecodeType> barcodeTypes)
         {
-            // An empty input yields 0.
-            return barcodeTypes.Aggregate((BarcodeType)0, (current, item) => current | FromSingleDecodeType(item));
+            // An empty input yields None.
+            return barcodeTypes.Aggregate(BarcodeType.None, (current, item) => current | FromSingleDecodeType(item));
         }
 
         public static BarcodeType FromSingleDecodeType(SingleDecodeType barcodeDecodeType)
         {
             // For a type listed under several keys, the first matching entry enumerated wins.
-            // Unmapped types give 0.
+            // Unmapped types give None.
             var searchResult = _barcodeTypeMapping.FirstOrDefault(x => x.Value.Equals(barcodeDecodeType));
             if (searchResult.Value == null)
-                return (BarcodeType)0;
+                return BarcodeType.None;
             return searchResult.Key;
         }
 

@@ -11,8 +11,8 @@ namespace ValteTra.Core.Imaging.Barcode
         public static IEnumerable<IDlBarcodeInfo> ReadBarcodeData(Image image, BarcodeType barcodeTypes,
             int scanInterval)
         {
-            if (!barcodeTypes.HasFlag((BarcodeType)131072L) && !barcodeTypes.HasFlag((BarcodeType)262144L)
-                                                          && !barcodeTypes.HasFlag((BarcodeType)274877906944L))
+            if (!barcodeTypes.HasFlag(BarcodeType.PDF417) && !barcodeTypes.HasFlag(BarcodeType.PDF417Compact)
+                                                          && !barcodeTypes.HasFlag(BarcodeType.MicroPDF417))
             {
                 return new List<IDlBarcodeInfo>();
             }

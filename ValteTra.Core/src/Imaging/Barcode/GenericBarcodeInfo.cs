@@ -17,13 +17,13 @@ namespace ValteTra.Core.Imaging.Barcode
         public GenericBarcodeInfo(Pdf417.Pdf417Decoder decoder, Pdf417.BarcodeInfo barcodeInfo, long durationInMilliseconds)
         {
             Engine = BarcodeScanEngine.Fenronix;
-            BarcodeType = (BarcodeType)131072L;
-            BarcodeInfoClass = (BarcodeInfoClass)2;
+            BarcodeType = BarcodeType.PDF417;
+            BarcodeInfoClass = BarcodeInfoClass.TwoDimensional;
             Confidence = 100;
             // ReadingQuality is Confidence scaled to 0..1 and is computed only once, so 100 gives
             // 1.0. Setting Confidence later leaves it unchanged.
             ReadingQuality = Confidence * 0.01;
-            Direction = (ScanDirection)0;
+            Direction = ScanDirection.None;
             ShowNonDataFlagsInValue = barcodeInfo.GliUserDefined > 0;
             Threshold = 50;
             Value = decoder.BinaryDataToString(0);
@@ -42,11 +42,11 @@ namespace ValteTra.Core.Imaging.Barcode
         {
             Engine = BarcodeScanEngine.Aspose;
             BarcodeType = BarcodeScanLibAspose.FromSingleDecodeType(result.CodeType);
-            // Class 1 for any type in Types1D, otherwise class 2.
-            BarcodeInfoClass = DecodeType.Types1D.ContainsAny(result.CodeType) ? (BarcodeInfoClass)1 : (BarcodeInfoClass)2;
+            // Linear for any type in Types1D, otherwise TwoDimensional.
+            BarcodeInfoClass = DecodeType.Types1D.ContainsAny(result.CodeType) ? BarcodeInfoClass.Linear : BarcodeInfoClass.TwoDimensional;
             Confidence = result.ReadingQuality;
             ReadingQuality = Confidence * 0.01;
-            Direction = (ScanDirection)0;
+            Direction = ScanDirection.None;
             ShowNonDataFlagsInValue = !reader.StripFNC;
             Threshold = 50;
             Value = result.CodeText;
@@ -69,10 +69,10 @@ namespace ValteTra.Core.Imaging.Barcode
         {
             Engine = BarcodeScanEngine.Aspose;
             BarcodeType = BarcodeScanLibAspose.FromSingleDecodeType(reader.GetCodeType());
-            BarcodeInfoClass = DecodeType.Types1D.ContainsAny(reader.GetCodeType()) ? (BarcodeInfoClass)1 : (BarcodeInfoClass)2;
+            BarcodeInfoClass = DecodeType.Types1D.ContainsAny(reader.GetCodeType()) ? BarcodeInfoClass.Linear : BarcodeInfoClass.TwoDimensional;
             Confidence = reader.GetRecognitionQuality();
             ReadingQuality = Confidence * 0.01;
-            Direction = (ScanDirection)0;
+            Direction = ScanDirection.None;
             ShowNonDataFlagsInValue = !reader.StripFNC;
             Threshold = 50;
             Value = reader.GetCodeText();
