@@ -128,11 +128,11 @@ namespace ValteTra.Core.Graphx
 
         private void SetSelectionChangedEventHandler()
         {
-            this.GViewer.SelectionChanged += new EventHandler((s, ex) =>
+            this.GViewer.SelectionChanged += (s, e) =>
             {
                 if (SelectionChanged != null)
                 {
-                    SelectionChanged(s, ex);
+                    SelectionChanged(s, e);
                 }
 
                 var viewer = s as Microsoft.Msagl.GraphViewerGdi.GViewer;
@@ -168,7 +168,7 @@ namespace ValteTra.Core.Graphx
                 }
 
                 viewer.Invalidate();
-            });
+            };
         }
     }
 }

@@ -56,7 +56,7 @@ namespace ValteTra.Core.MessageProcessor
             }
             catch (Exception)
             {
-                return (BatchInbound)null;
+                return null;
             }
         }
     }

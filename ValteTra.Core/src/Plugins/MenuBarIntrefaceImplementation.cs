@@ -25,7 +25,7 @@ namespace ValteTra.Core.Plugins
             var barItem = new T { Caption = caption, Glyph = glyph};
             // AddSubBarItem casts the result to ISubBarItem, which needs the SubBarItem wrapper
             // for BarSubItem. Other item types get the plain BarItem proxy.
-            IBarItem barItemApiProxy = typeof(T) == typeof(BarSubItem) ? (IBarItem)new SubBarItem(barItem as BarSubItem) : new BarItem(barItem);
+            IBarItem barItemApiProxy = typeof(T) == typeof(BarSubItem) ? new SubBarItem(barItem as BarSubItem) : new BarItem(barItem);
             barItemApiProxy.Alignment = alignment;
 
             if (itemClick != null)

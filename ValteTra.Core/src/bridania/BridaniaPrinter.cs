@@ -46,7 +46,7 @@ namespace ValteTra.Core.bridania
                 {
                     ssl = true;
                     Log.Warn((downloadUrl, ssl, url, downloadLink), LogModule.Dlmp);
-                    url = new Uri(downloadUrl.ToString().Substring(7));
+                    url = new Uri(downloadUrl.Substring(7));
                 }
 
                 var client = new DlSecureWebClient();
