@@ -1,4 +1,5 @@
 using CefSharp;
+using System.Windows.Forms;
 
 namespace Fenronix.Desktop
 {
@@ -14,7 +15,7 @@ namespace Fenronix.Desktop
         public bool OnPreKeyEvent(IWebBrowser chromiumWebBrowser, IBrowser browser, KeyType type, int windowsKeyCode, int nativeKeyCode, CefEventFlags modifiers, bool isSystemKey, ref bool isKeyboardShortcut)
         {
             // Ctrl-F
-            if (type == KeyType.RawKeyDown && modifiers == CefEventFlags.ControlDown && windowsKeyCode == 70)
+            if (type == KeyType.RawKeyDown && modifiers == CefEventFlags.ControlDown && windowsKeyCode == (int)Keys.F)
             {
                 browserForm.ToggleSearchBar();
                 return true;
