@@ -50,8 +50,7 @@ namespace ValteTra.Core.BusinessLayer
         {
             using (var context = DbFluentModelFactory.Create(DbmsBackendType.SQLite, ""))
             {
-                var row = context.Logs.Select(item => item).Max(x => (int?)x.Logid) ?? 0;
-                return row;
+                return context.Logs.Select(item => item).Max(x => (int?)x.Logid) ?? 0;
             }
         }
         
@@ -59,8 +58,7 @@ namespace ValteTra.Core.BusinessLayer
         {
             using (var context = DbFluentModelFactory.Create(DbmsBackendType.SQLite, ""))
             {
-                var row = context.Logs.Select(item => item).Count();
-                return row;
+                return context.Logs.Select(item => item).Count();
             }
         }
 

@@ -152,8 +152,8 @@ namespace ValteTra.Core.Common
         {
             foreach (var item in System.Linq.Enumerable.Where(DeniedFolders, x => x.Item1 != ""))
             {
-                var fullPath = Path.Combine(new[] { path });
-                var deniedPath = Path.Combine(new[] { item.Item1 });
+                var fullPath = Path.Combine(path);
+                var deniedPath = Path.Combine(item.Item1);
                 if (item.Item2) // if base
                 {
                     if (fullPath.IsSubPathOf(deniedPath))

@@ -364,15 +364,12 @@ namespace ValteTra.Core.FileTypes
             }
 
             var documentCurrentIndex = 1;
-            foreach (string extractFilenameRaw in extractedHL7File)
+            foreach (string extractFilename in extractedHL7File)
             {
-                if (extractFilenameRaw == null)
+                if (extractFilename == null)
                 {
                     continue;
                 }
-
-                string extractFilename = extractFilenameRaw;
-
 
                 //3. Save all Files extracted from Order-File
                 if (documentExcludeIndex > 0)

@@ -73,7 +73,7 @@ namespace ValteTra.Core.MessageProcessor
 
         protected string EnsureSubFolder(BaseInOutboundItem item)
         {
-            string destDir= Path.Combine(new[] { CreateValidDirectoryName(item) });
+            string destDir= Path.Combine(CreateValidDirectoryName(item));
             string errdir = Path.Combine(destDir, MDirectories.NameForErrorFolder);
             // Creating the error subfolder also creates the channel folder above it.
             if (!Directory.Exists(errdir))

@@ -61,16 +61,15 @@ namespace ValteTra.Core.MessageProcessor.Export
 
         protected IFileList EncryptFileListItem(string keyname, IFileList item)
         {
-            IFileList file = item;
             if (string.IsNullOrEmpty(keyname))
-                return file;
-            string path = MDirectories.TmpCrypt + "/" + Path.GetFileName(file.name);
+                return item;
+            string path = MDirectories.TmpCrypt + "/" + Path.GetFileName(item.name);
             AGpgHandle gp = PgpHandleFactory.Create(PgpHandleFactory.PgpApi.Native, false, LogSingleton.Instance);
-            File.WriteAllText(path, file.content, Encoding.Default);
+            File.WriteAllText(path, item.content, Encoding.Default);
             gp.WriteFile(keyname, path);
-            file.cryptedContent = File.ReadAllText(path, Encoding.Default);
+            item.cryptedContent = File.ReadAllText(path, Encoding.Default);
             File.Delete(path);
-            return file;
+            return item;
         }
     }
 }

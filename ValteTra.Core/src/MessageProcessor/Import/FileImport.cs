@@ -29,11 +29,10 @@ namespace ValteTra.Core.MessageProcessor.Import
 
                 LogSingleton.Instance.Verbose($"found {files.Length} file{(files.Length != 1 ? "s" : "")} in {item.Path} with SearchPattern = '{item.Extension}'", LogModule.MsgProc);
 
-                foreach (var x in files)
+                foreach (var file in files)
                 {
                     try
                     {
-                        var file = x;
                         var name = Path.GetFileName(file);
                         LogSingleton.Instance.Info("get file:" + name, LogModule.MsgProc);
 

@@ -113,15 +113,13 @@ namespace ValteTra.Core.bridania.OrderEntry.Command
                             var jsonData = client.DownloadString(uri);
 
                             var attr = node.Attributes.ToDictionary();
-                            var type = OeCommandType.ListLabel;
-                            var json = jsonData;
                             var args = new string[3];
                             args[0] = attr.TryGetValue("template", out var remoteTemplateUrl) ? remoteTemplateUrl : "";
                             args[1] = attr.TryGetValue("checksum", out var remoteTemplateChecksum)
                                 ? remoteTemplateChecksum
                                 : "";
                             args[2] = printUri != null ? printUri.ToString() : "";
-                            command = new OeListLabelBarcodeCommand(new OeCommandContent(type, json, args));
+                            command = new OeListLabelBarcodeCommand(new OeCommandContent(OeCommandType.ListLabel, jsonData, args));
                             break;
                         default:
                             // ignore invalid commands

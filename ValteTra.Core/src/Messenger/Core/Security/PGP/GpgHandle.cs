@@ -73,8 +73,7 @@ namespace Messenger.Core.Security.PGP
             userid.Email = email;
             // The last key with an exactly matching email wins. With no match, a UserId carrying
             // only the email is used.
-            KeyPair[] test = gpg.GetKeys(gpgstore);
-            foreach (KeyPair mkeys in test)
+            foreach (KeyPair mkeys in gpg.GetKeys(gpgstore))
             {
                 if (mkeys.Userid.Email == email)
                 {
@@ -105,8 +104,7 @@ namespace Messenger.Core.Security.PGP
 
             UserId userid = new UserId();
             userid.Email = email;
-            KeyPair[] test = gpg.GetKeys(gpgstore);
-            foreach (KeyPair mkeys in test)
+            foreach (KeyPair mkeys in gpg.GetKeys(gpgstore))
             {
                 if (mkeys.Userid.Email == email)
                 {
