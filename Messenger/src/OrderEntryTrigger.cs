@@ -183,8 +183,8 @@ namespace Messenger
             var result = new StringBuilder();
             var uniqueFilename = MDirectories.Tmp + "\\" + GetUniqueFilename(Path.GetExtension(e.FullPath));
 
-            var scanbox = BarcodeScanLib.ReadBarcodeData(e.FullPath, mainCfg.GetBarcodeTypeByConfig(), scanInterval);
-            var barcodeResults = BarcodeScanResult.GetBarcodes(scanbox).ToList();
+            var scanResults = BarcodeScanLib.ReadBarcodeData(e.FullPath, mainCfg.GetBarcodeTypeByConfig(), scanInterval);
+            var barcodeResults = BarcodeScanResult.GetBarcodes(scanResults).ToList();
 
             // Returning before the delete keeps the source for a fallback.
             if (!barcodeResults.Any())

@@ -336,12 +336,12 @@ namespace Messenger
         {
             LogSingleton.Instance.Debug("multiple instance: already running, checking action", LogModule.Process);
 
-            var pcs = ProcessHelper.GetProcessListInSameSession(ApplicationParameter.Instance.ProcessInformation).ToList().FirstOrDefault();
-            var valteTraProcess = pcs?.MainWindowHandle;
+            var runningProcess = ProcessHelper.GetProcessListInSameSession(ApplicationParameter.Instance.ProcessInformation).ToList().FirstOrDefault();
+            var mainWindowHandle = runningProcess?.MainWindowHandle;
 
             // MainWindowHandle is never null, so this is null only when no process was found. A
             // zero handle still gets through.
-            if (!valteTraProcess.HasValue) return;
+            if (!mainWindowHandle.HasValue) return;
 
             var msg = "SetForeGround";
 
@@ -351,10 +351,10 @@ namespace Messenger
             }
             else
             {
-                MessageHelper.SetForegroundWindow(valteTraProcess.Value);
+                MessageHelper.SetForegroundWindow(mainWindowHandle.Value);
             }
 
-            LogSingleton.Instance.Debug(string.Format("send msg: '{0}' [{1}].wnd({2})", msg, pcs.Id, pcs.MainWindowHandle), LogModule.Process);
+            LogSingleton.Instance.Debug(string.Format("send msg: '{0}' [{1}].wnd({2})", msg, runningProcess.Id, runningProcess.MainWindowHandle), LogModule.Process);
 
             StartClient(msg);
         }
@@ -365,8 +365,8 @@ namespace Messenger
         /// </summary>
         private static MutexSettings InitMutexSettings()
         {
-            var attributes = (GuidAttribute)System.Reflection.Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(GuidAttribute), false).GetValue(0);
-            var guid = attributes.Value;
+            var guidAttribute = (GuidAttribute)System.Reflection.Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(GuidAttribute), false).GetValue(0);
+            var guid = guidAttribute.Value;
             var mutexAccessRule = new MutexAccessRule(new SecurityIdentifier(WellKnownSidType.WorldSid, null), MutexRights.FullControl, AccessControlType.Allow);
             var mutexSecurity = new MutexSecurity();
             mutexSecurity.AddAccessRule(mutexAccessRule);

@@ -238,8 +238,8 @@ namespace Messenger.Forms
                 if (dlUserFound) return true;
                 var userId = DlInternalUser.UserId;
 
-                bool kg = gpg.CreateNewKey(userId);
-                if (!kg) return true;
+                bool keyCreated = gpg.CreateNewKey(userId);
+                if (!keyCreated) return true;
                 try
                 {
                     TableExternalUser.AddExternalUser(new ExternalUsers() { Description = userId.Comment, Email = userId.Email, Passphrase = userId.Passphrase, Name = userId.Name, Own = false });
@@ -466,13 +466,13 @@ namespace Messenger.Forms
             {
                 if (Path.GetFileName(fileOB) == "example.xml") continue;
                 if (Path.GetFileName(fileOB) == "directory.xml") continue;
-                var uci = -1;
+                var outboundId = -1;
                 try
                 {
-                    uci = int.Parse(Path.GetFileName(fileOB).Replace("_batch.xml", ""));
+                    outboundId = int.Parse(Path.GetFileName(fileOB).Replace("_batch.xml", ""));
                 }
                 catch (Exception) { }
-                if (TableOutbound.SelectByOutboundId(uci).Any())
+                if (TableOutbound.SelectByOutboundId(outboundId).Any())
                 {
                     continue;
                 }
@@ -487,10 +487,10 @@ namespace Messenger.Forms
                 string name = Path.GetFileName(fileIB).Replace("_batch.xml", "");
 
                 bool inboundServiceContainsBatch = false;
-                var batchFiles = TableInbound.SelectAll();
-                foreach(var batchFile in batchFiles)
+                var inbounds = TableInbound.SelectAll();
+                foreach(var inbound in inbounds)
                 {
-                    if (name == batchFile.Name)
+                    if (name == inbound.Name)
                     {
                         inboundServiceContainsBatch = true;
                     }

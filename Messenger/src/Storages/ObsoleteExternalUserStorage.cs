@@ -18,7 +18,7 @@ namespace Messenger.Storages
     {
         private static ObsoleteExternalUserStorage _instance;
 
-        private System.Collections.Generic.IEnumerable<ExternalUsers> _iBArray;
+        private System.Collections.Generic.IEnumerable<ExternalUsers> _externalUsers;
         private readonly bool _inDbMode;
 
         private readonly string _storagefile = MDirectories.Data + "\\extusers.dlx";
@@ -30,12 +30,12 @@ namespace Messenger.Storages
 
         private void LoadData()
         {
-            // A missing file leaves _iBArray as it was, which is null if the file was never read,
-            // so EuEnumerable can return null.
+            // A missing file leaves _externalUsers as it was, which is null if the file was never
+            // read, so EuEnumerable can return null.
             if (!File.Exists(_storagefile))
                 return;
 
-            _iBArray = CompatibilityToPre170.FromExternalUsersArrayList((ArrayList) Serializer.DeSerializeObject(_storagefile));
+            _externalUsers = CompatibilityToPre170.FromExternalUsersArrayList((ArrayList) Serializer.DeSerializeObject(_storagefile));
         }
 
         private void StoreData()
@@ -43,14 +43,14 @@ namespace Messenger.Storages
             if (_inDbMode)
                 return;
 
-            Serializer.SerializeObject(_storagefile, CompatibilityToPre170.ToExternalUsersArrayList(_iBArray));
+            Serializer.SerializeObject(_storagefile, CompatibilityToPre170.ToExternalUsersArrayList(_externalUsers));
         }
 
-        private void AddItem(ExternalUsers ib)
+        private void AddItem(ExternalUsers user)
         {
             if (_inDbMode)
             {
-                TableExternalUser.AddExternalUser(ib);
+                TableExternalUser.AddExternalUser(user);
                 return;
             }
 
@@ -76,11 +76,11 @@ namespace Messenger.Storages
             return owngpgUser;
         }
 
-        private void RemoveItem(ExternalUsers ib)
+        private void RemoveItem(ExternalUsers user)
         {
             if (_inDbMode)
             {
-                TableExternalUser.Delete(ib);
+                TableExternalUser.Delete(user);
                 return;
             }
 
@@ -101,7 +101,7 @@ namespace Messenger.Storages
                 // Every read deserializes the file again, so changes on disk are seen at the cost
                 // of a full load each time.
                 LoadData();
-                return _iBArray;
+                return _externalUsers;
             }
         }
         #region IStorageItem Members

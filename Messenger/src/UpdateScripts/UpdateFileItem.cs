@@ -17,17 +17,17 @@ namespace Messenger.UpdateScripts
             {
                 if (File.Exists(inboxItem.FileName))
                 {
-                    FileList tmpItem = FileList.Load(inboxItem.FileName);
+                    FileList fileList = FileList.Load(inboxItem.FileName);
 
-                    if (tmpItem.content != null && tmpItem.content.Trim() != "")
+                    if (fileList.content != null && fileList.content.Trim() != "")
                     {
-                        WriteUpdateLog("convert FileList.content to FileList.byte[] (filename='" + inboxItem.FileName + "', name='" + tmpItem.name + "')");
+                        WriteUpdateLog("convert FileList.content to FileList.byte[] (filename='" + inboxItem.FileName + "', name='" + fileList.name + "')");
                         // On .NET Framework, Encoding.Default is the machine's ANSI code page, so
                         // the stored bytes depend on the system locale.
-                        tmpItem.ByteContent = Encoding.Default.GetBytes(tmpItem.content);
-                        tmpItem.content = "";
+                        fileList.ByteContent = Encoding.Default.GetBytes(fileList.content);
+                        fileList.content = "";
 
-                        FileList.Save(inboxItem.FileName, tmpItem);
+                        FileList.Save(inboxItem.FileName, fileList);
                     }
                 }
                 else

@@ -22,12 +22,12 @@ namespace Messenger.UpdateScripts
             var data = (ArrayList) Serializer.DeSerializeObject(_storagefile);
             // outbound.dlx is read with the same converter as the inbound file, and its items are
             // written to TableOutbound.
-            var inbItems = CompatibilityToPre170.FromInboundArrayList(data);
+            var outboundItems = CompatibilityToPre170.FromInboundArrayList(data);
 
-            foreach (var inboundItem in inbItems)
+            foreach (var outboundItem in outboundItems)
             {
-                WriteUpdateLog("insert inbound item with name " + inboundItem.Name + " to table OUTBOUND");
-                TableOutbound.Insert(inboundItem);
+                WriteUpdateLog("insert inbound item with name " + outboundItem.Name + " to table OUTBOUND");
+                TableOutbound.Insert(outboundItem);
             }
             WriteUpdateLog("Move the inbound storage file (" + _storagefile + ")");
             // The rename keeps UpdateConditions false afterwards. A tick-stamped name avoids

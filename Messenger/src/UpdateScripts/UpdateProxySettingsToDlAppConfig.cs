@@ -30,9 +30,9 @@ namespace Messenger.UpdateScripts
             // The settings file next to the executable must exist, or Load throws.
             doc.Load(Application.ExecutablePath + ".config");
 
-            var enumerable = doc.GetElementsByTagName("setting");
+            var settingNodes = doc.GetElementsByTagName("setting");
 
-            foreach (XmlNode node in enumerable)
+            foreach (XmlNode node in settingNodes)
             {
                 // The null check only covers nodes without attributes. A setting without a name
                 // attribute still throws.

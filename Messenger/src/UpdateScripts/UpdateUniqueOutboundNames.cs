@@ -36,13 +36,13 @@ namespace Messenger.UpdateScripts
 
             // The script runs only if at least two rows share a Name. The Hashtable serves as a
             // seen-set, and a null Name makes it throw.
-            var names = TableOutbound.SelectAll();
-            var table = new Hashtable();
-            foreach (var outbound in names)
+            var outbounds = TableOutbound.SelectAll();
+            var seenNames = new Hashtable();
+            foreach (var outbound in outbounds)
             {
-                if (!table.ContainsKey(outbound.Name))
+                if (!seenNames.ContainsKey(outbound.Name))
                 {
-                    table.Add(outbound.Name, "1");
+                    seenNames.Add(outbound.Name, "1");
                 }
                 else
                 {

@@ -241,11 +241,11 @@ namespace Messenger.UserControls
             message.AppendLine("Verknüpfter Import: \"" + curRow.InboundName + "\"");
 
             var que = new MpExportQue();
-            var c = que.GetFileCount(curRow);
-            if (c > 0)
+            var fileCount = que.GetFileCount(curRow);
+            if (fileCount > 0)
             {
                 message.AppendLine();
-                message.AppendLine(string.Format("Vorsicht: Es {0} sich noch {1} {2} in der Warteschlange", ValteTra.Core.Extensions.Pluralize("befinde", "t", "n", c), c, ValteTra.Core.Extensions.Pluralize("Datei", "en", c)));
+                message.AppendLine(string.Format("Vorsicht: Es {0} sich noch {1} {2} in der Warteschlange", ValteTra.Core.Extensions.Pluralize("befinde", "t", "n", fileCount), fileCount, ValteTra.Core.Extensions.Pluralize("Datei", "en", fileCount)));
             }
 
             if (XtraMessageBox.Show(message.ToString(), "Warnung", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
@@ -320,11 +320,11 @@ namespace Messenger.UserControls
 
             //Select the right user control
             var way = inbound.Way == "PATH" && inbound.MessageTyp == "DL-Webserver-Mobile" ? "MOBILE" : inbound.Way;
-            var c = (InOutboundControl)_man.GetControlByName(way);
-            if (c != null)
+            var wayControl = (InOutboundControl)_man.GetControlByName(way);
+            if (wayControl != null)
             {
                 //Show the right User Control
-                _man.pInOut_Click(c.Button, null);
+                _man.pInOut_Click(wayControl.Button, null);
 
                 //And push the array to gui
                 IOutboundToGui outboundGui = null;
@@ -333,19 +333,19 @@ namespace Messenger.UserControls
                 switch (way.ToUpperInvariant())
                 {
                     case "HTTP":
-                        outboundGui = (OutboundHttp)c.ViewControl;
+                        outboundGui = (OutboundHttp)wayControl.ViewControl;
                         break;
                     case "PATH":
-                        outboundGui = (OutboundPath)c.ViewControl;
+                        outboundGui = (OutboundPath)wayControl.ViewControl;
                         break;
                     case "MOBILE":
-                        outboundGui = (OutboundPathMobile)c.ViewControl;
+                        outboundGui = (OutboundPathMobile)wayControl.ViewControl;
                         break;
                     case "EMAIL":
-                        outboundGui = (OutboundEmail)c.ViewControl;
+                        outboundGui = (OutboundEmail)wayControl.ViewControl;
                         break;
                     case "PRINTER":
-                        outboundGui = (OutboundPrinter)c.ViewControl;
+                        outboundGui = (OutboundPrinter)wayControl.ViewControl;
                         break;
                 }
                 outboundGui?.OutboundToGui(inbound);

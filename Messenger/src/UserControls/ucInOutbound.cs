@@ -112,10 +112,10 @@ namespace Messenger.UserControls
                     TreeListNode exportNode = treeListLog.AppendNode(new object[] { filename, datestr }, inboundNode.Id, 4, 4);
                     // Exports show the first outbound stored for the inbound. With none stored,
                     // the export has no child.
-                    BaseInOutboundItem o = (BaseInOutboundItem) _htOutbound[inbound.Name];
-                    if (o != null)
+                    BaseInOutboundItem firstOutbound = (BaseInOutboundItem) _htOutbound[inbound.Name];
+                    if (firstOutbound != null)
                     {
-                        treeListLog.AppendNode(new object[] { o.MessageTyp + " -> ( Einsender = '" + o.Institute + "' ) " + o.Path, "" }, exportNode.Id, GetImageByWay(o.Way), GetImageByWay(o.Way));
+                        treeListLog.AppendNode(new object[] { firstOutbound.MessageTyp + " -> ( Einsender = '" + firstOutbound.Institute + "' ) " + firstOutbound.Path, "" }, exportNode.Id, GetImageByWay(firstOutbound.Way), GetImageByWay(firstOutbound.Way));
                     }
                 }
             }

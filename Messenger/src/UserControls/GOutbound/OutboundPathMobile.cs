@@ -96,8 +96,8 @@ namespace Messenger.UserControls.GOutbound
         {
             // The exact item "File" leaves only the folder editable; any other item enables every
             // field.
-            var comboBoxEdit = (string)((ComboBox)sender).SelectedItem;
-            if (comboBoxEdit == "File")
+            var selectedType = (string)((ComboBox)sender).SelectedItem;
+            if (selectedType == "File")
             {
                 textSenderPath.Enabled = false;
                 textWardPath.Enabled = false;

@@ -118,20 +118,20 @@ namespace Messenger.UserControls.Inbox
         {
             var selectedRows = gridView1.GetSelectedRows();
             var builder = new StringBuilder();
-            var numSelRow = -1;
-            foreach (var sRow in selectedRows)
+            var lastSelectedRow = -1;
+            foreach (var rowHandle in selectedRows)
             {
-                builder.Append(sRow);
-                numSelRow = sRow;
+                builder.Append(rowHandle);
+                lastSelectedRow = rowHandle;
             }
 
-            // numSelRow ends as the last handle returned by GetSelectedRows. It stays -1 when
+            // lastSelectedRow ends as the last handle returned by GetSelectedRows. It stays -1 when
             // nothing is selected.
-            if (numSelRow < 0) return;
+            if (lastSelectedRow < 0) return;
 
             // fileName,subject
-            var filename = gridView1.GetRowCellValue(numSelRow, "FileName");
-            var subject = gridView1.GetRowCellValue(numSelRow, "Subject");
+            var filename = gridView1.GetRowCellValue(lastSelectedRow, "FileName");
+            var subject = gridView1.GetRowCellValue(lastSelectedRow, "Subject");
 
             if (filename == null || filename.ToString() == "") return;
 
@@ -151,9 +151,9 @@ namespace Messenger.UserControls.Inbox
 
                 TableInbox.UpdateReaded(messageInbox.Readed, messageInbox.FileName);
 
-                gridView1.SetRowCellValue(numSelRow, "Image", Resources.mail_open);
+                gridView1.SetRowCellValue(lastSelectedRow, "Image", Resources.mail_open);
 
-                gridView1.SetRowCellValue(numSelRow, "Readed", true);
+                gridView1.SetRowCellValue(lastSelectedRow, "Readed", true);
             }
 
             var viewer = new FileViewer(filename.ToString(), subject.ToString());
@@ -509,12 +509,12 @@ namespace Messenger.UserControls.Inbox
 
         private void gridView1_RowCellClick(object sender, RowCellClickEventArgs e)
         {
-            var bit = e.CellValue as Bitmap;
-            if (bit == null) return;
-            var pixe = bit.GetPixel(3, 3);
+            var bitmap = e.CellValue as Bitmap;
+            if (bitmap == null) return;
+            var pixel = bitmap.GetPixel(3, 3);
             // Only a bitmap whose pixel at (3,3) is exactly RGB 189/18/32 triggers the extract.
             // Clicks on other image cells return here.
-            if (pixe.R != 189 || pixe.G != 18 || pixe.B != 32) return;
+            if (pixel.R != 189 || pixel.G != 18 || pixel.B != 32) return;
 
             var filename = gridView1.GetRowCellValue(e.RowHandle, "FileName").ToString();
             var fileList = FileList.Load(filename);
