@@ -10,19 +10,19 @@ namespace ChangeConnectionString
             // args[0] is the path of the app.config file to modify.
             // args[1] is the path to the SQLite database to use instead.
             var configText = File.ReadAllText(args[0]);
-            var configLines = configText.Split(new[] { "<connectionStrings>", "</connectionStrings>" }, System.StringSplitOptions.None);
+            var configParts = configText.Split(new[] { "<connectionStrings>", "</connectionStrings>" }, System.StringSplitOptions.None);
             var linesToWrite = new List<string>();
             // Exactly one connectionStrings block yields three pieces; otherwise the file is left
             // untouched.
-            if (configLines.Length == 3)
+            if (configParts.Length == 3)
             {
                 // Existing entries between the tags are dropped; only the surrounding text is
                 // kept, trimmed at the join.
-                linesToWrite.Add(configLines[0].TrimEnd());
+                linesToWrite.Add(configParts[0].TrimEnd());
                 linesToWrite.Add("<connectionStrings>");
                 linesToWrite.Add("<add name=\"dlmConnectionString\" connectionString=\"data source=" + args[1] + "\" providerName=\"System.Data.SQLite\"/>");
                 linesToWrite.Add("</connectionStrings>");
-                linesToWrite.Add(configLines[2].TrimStart());
+                linesToWrite.Add(configParts[2].TrimStart());
                 File.WriteAllLines(args[0], linesToWrite.ToArray());
             }
         }

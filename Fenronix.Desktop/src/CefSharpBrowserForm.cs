@@ -251,8 +251,8 @@ namespace Fenronix.Desktop
                     var javascriptObjectRepository = args.ObjectRepository;
                     if (args.ObjectName == "boundAsync")
                     {
-                        var bindingOptions2 = new BindingOptions();
-                        javascriptObjectRepository.Register("boundAsync", new JsWindowExternalObject(_plugins), true, bindingOptions2);
+                        var defaultBindingOptions = new BindingOptions();
+                        javascriptObjectRepository.Register("boundAsync", new JsWindowExternalObject(_plugins), true, defaultBindingOptions);
                     }
                 };
 

@@ -171,23 +171,23 @@ namespace LdtClasses
                 return null;
             }
 
-            foreach (XmlNode xmlNode_2 in xmlNodeDataField.ChildNodes)
+            foreach (XmlNode annotationNode in xmlNodeDataField.ChildNodes)
             {
-                if (xmlNode_2.Name != @"xsd:annotation")
+                if (annotationNode.Name != @"xsd:annotation")
                 {
                     continue;
                 }
 
-                foreach (XmlNode xmlNode_3 in xmlNode_2.ChildNodes)
+                foreach (XmlNode appinfoNode in annotationNode.ChildNodes)
                 {
-                    if (xmlNode_3.Name != @"xsd:appinfo")
+                    if (appinfoNode.Name != @"xsd:appinfo")
                     {
                         continue;
                     }
 
                     // Returns the first xsd:appinfo under any xsd:annotation. An element without
                     // one yields null.
-                    return xmlNode_3.InnerText;
+                    return appinfoNode.InnerText;
                 }
             }
 

@@ -72,20 +72,20 @@ namespace LdtClasses
             // reader encoding finds it.
             TextReader tr = new StreamReader(strFilePath);
 
-            string text;
+            string line;
             Encoding LdtEncoding = Encoding.Default;
 
 
             // determine encoding
             bool hasCharset = false;
-            while ((text = tr.ReadLine()) != null)
+            while ((line = tr.ReadLine()) != null)
             {
                 // read charset
-                if (text.Substring(3, 4) == "9106")
+                if (line.Substring(3, 4) == "9106")
                 {
                     // Unknown codes leave the default in place and the scan continues. The first
                     // known code ends it.
-                    switch (int.Parse(text.Substring(7)))
+                    switch (int.Parse(line.Substring(7)))
                     {
                         case 1:
                             // Encoding.Default is the system ANSI code page on .NET Framework.
@@ -121,18 +121,18 @@ namespace LdtClasses
             LdtRecord ldtRecord = null;
             m_LdtRecords = new List<LdtRecord>();
 
-            while ((text = tr.ReadLine()) != null)
+            while ((line = tr.ReadLine()) != null)
             {
                 // A line of type 8000 starts a new record. The previous record's Details are built
                 // only now, after all its lines were added.
-                if (text.Substring(3, 4) == "8000")
+                if (line.Substring(3, 4) == "8000")
                 {
                     if (ldtRecord != null)
                     {
                         ldtRecord.Details = new LdtRecordDetails { LdtRecord = ldtRecord };
                     }
 
-                    ldtRecord = new LdtRecord(this, text);
+                    ldtRecord = new LdtRecord(this, line);
                     m_LdtRecords.Add(ldtRecord);
                 }
                 else
@@ -140,9 +140,9 @@ namespace LdtClasses
                     // Lines before the first 8000 line abort the whole parse.
                     if (ldtRecord == null)
                     {
-                        throw new Exception("No current LDT record created when received line '" + text + "'.");
+                        throw new Exception("No current LDT record created when received line '" + line + "'.");
                     }
-                    ldtRecord.AddLine(text);
+                    ldtRecord.AddLine(line);
                 }
             }
 

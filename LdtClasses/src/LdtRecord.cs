@@ -200,7 +200,7 @@ namespace LdtClasses
                 throw new Exception("Passed line must have length > 7.");
 
 
-            string strTemp;
+            string strReportTime;
 
             // Erstellt auch gleich Type und Content (+Länge des Konents)
             LdtLine thisLine = new LdtLine(this, strLine);
@@ -253,13 +253,13 @@ namespace LdtClasses
                     m_strReportDateTime = thisLine.Content.FormatDate(File != null ? File.Version : LdtVersion.Unknown);
                     break;
                 case "8303":        // Berichtszeit
-                    strTemp = thisLine.Content;
+                    strReportTime = thisLine.Content;
                     // Example: "1430" becomes "14:30". Content shorter than two characters makes
                     // Insert throw.
-                    strTemp = strTemp.Insert(2, ":");
+                    strReportTime = strReportTime.Insert(2, ":");
 
                     // Without an earlier 8302 the result begins with a space, e.g. " 14:30".
-                    m_strReportDateTime += " " + strTemp;
+                    m_strReportDateTime += " " + strReportTime;
                     break;
 
                 case "8310":        // Ext. Auftr.Nr. 

@@ -90,9 +90,9 @@ namespace LdtUserControls
                         }
 
 
-                        foreach ( ToolStripItem remoteItem in itemsToRemove )
+                        foreach ( ToolStripItem removedItem in itemsToRemove )
                         {
-                            contextMenuStrip.Items.Remove ( remoteItem );
+                            contextMenuStrip.Items.Remove ( removedItem );
                         }
                     }
                 }
