@@ -174,7 +174,7 @@ namespace LdtUserControls
                     tsmItem.Text = col.HeaderText;
                     tsmItem.Checked = col.Visible;
                     tsmItem.CheckOnClick = true;
-                    tsmItem.CheckStateChanged += new EventHandler ( tsmItem_CheckStateChanged );
+                    tsmItem.CheckStateChanged += tsmItem_CheckStateChanged;
 
                     contextMenuStrip.Items.Add ( tsmItem );
                 }

@@ -20,7 +20,7 @@ namespace LdtUserControls
             InitializeComponent();
 
             ucLdtRecordList.Clear();
-            ucLdtRecordList.ehLdtRecordSelectionChanged += new EventHandler<LdtEventArgsRecordSelectionChanged>(ucLdtRecordList_ehLdtRecordSelectionChanged);
+            ucLdtRecordList.ehLdtRecordSelectionChanged += ucLdtRecordList_ehLdtRecordSelectionChanged;
         }
 
         private void UcOverviewLoad ( object sender, EventArgs e )
