@@ -37,7 +37,7 @@ namespace Messenger.FileTypes
         public IEnumerable<BaseInOutboundItem> Inbounds
         {
             get => 
-                CompatibilityToPre170.FromInboundArrayList((ArrayList)Object2XmlB64.Deserialize<ArrayList>(this.MB64BinInboundarray));
+                CompatibilityToPre170.FromInboundArrayList(Object2XmlB64.Deserialize<ArrayList>(this.MB64BinInboundarray));
         set => this.MB64BinInboundarray = Object2XmlB64.Serialize(CompatibilityToPre170.ToInboundArrayList(value));
     }
         [XmlElement("m_b64_bin_inboundarray")]

@@ -353,7 +353,7 @@ namespace Messenger.Forms
         {
             if (lblInformationText.InvokeRequired)
             {
-                lblInformationText.Invoke(new SetInformationTextDelegate(SetInformationText), new object[] { message });
+                lblInformationText.Invoke(new SetInformationTextDelegate(SetInformationText), message);
             }
             else
             {
@@ -403,7 +403,7 @@ namespace Messenger.Forms
         {
             if (progressBar.InvokeRequired)
             {
-                progressBar.Invoke(new SetProgressbarDelegate(SetProgressbar), new object[] { value });
+                progressBar.Invoke(new SetProgressbarDelegate(SetProgressbar), value);
             }
             else
             {

@@ -63,9 +63,7 @@ namespace Messenger.UpdateScripts
                 WriteUpdateLog("iterate nativekeys");
                 foreach (var keyPair in nativeKeys)
                 {
-                    var keypair = keyPair;
-
-                    var email = keypair.Userid.Email;
+                    var email = keyPair.Userid.Email;
 
                     WriteUpdateLog("check storages for key " + email);
 

@@ -320,7 +320,7 @@ namespace Messenger.UserControls
 
             //Select the right user control
             var way = inbound.Way == "PATH" && inbound.MessageTyp == "DL-Webserver-Mobile" ? "MOBILE" : inbound.Way;
-            var wayControl = (InOutboundControl)_man.GetControlByName(way);
+            var wayControl = _man.GetControlByName(way);
             if (wayControl != null)
             {
                 //Show the right User Control

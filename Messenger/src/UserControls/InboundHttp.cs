@@ -19,10 +19,10 @@ namespace Messenger.UserControls
             tbPrivateKey.Text = privateKeyEmail;
             checkEditEncrypt.Text = Resources.ENCRYPTED + "?";
             textEditFileType.Text = "*";
-            simpleButtonAddInbound.Click += new System.EventHandler(AddHttp_Click);
+            simpleButtonAddInbound.Click += AddHttp_Click;
 
             //// Infolabel
-            var infoOnMouseOverSMTP = new UcInfoOnMouseOver(textEditIDNameHttp, infoLabel, "Geben Sie hier einen eindeutigen Bezeichner ein");
+            new UcInfoOnMouseOver(textEditIDNameHttp, infoLabel, "Geben Sie hier einen eindeutigen Bezeichner ein");
             new UcInfoOnMouseOver(textEditServer, infoLabel, "Geben Sie hier den HTTP Pfad zu Ihrem Server an." + "\r\n" + "Beispiel:" + "\r\n" + "http://server.example");
             new UcInfoOnMouseOver(textEditUsername, infoLabel, "Wenn der HTTP Server einen Benutzernamen benötigt, tragen Sie diesen hier ein");
             new UcInfoOnMouseOver(textEditPassword, infoLabel, "Wenn der HTTP Server ein Passwort benötigt, tragen Sie dieses hier ein");

@@ -132,7 +132,7 @@ namespace Messenger.UserControls.GOutbound
 
                 TextEditHttpPostLink.Text = outbound.Server;
                 TextEditUploadField.Text = outbound.OutHttpFileUploadFieldName;
-                ComboBoxEditType.SelectedItem = (object)outbound.MessageTyp;
+                ComboBoxEditType.SelectedItem = outbound.MessageTyp;
                 _textSenderPath.Text = outbound.Institute;
                 _textWardPath.Text = outbound.Ward;
                 TextEditUploadField.Text =outbound.OutHttpFileUploadFieldName;

@@ -323,7 +323,7 @@ namespace Messenger.UserControls.Inbox
                 else
                 {
                     // An outbound item without a string[] Tag is skipped without a message.
-                    var fileNames = outboundItem.Tag as string[] ?? null;
+                    var fileNames = outboundItem.Tag as string[];
 
                     if (null == fileNames)
                         return;

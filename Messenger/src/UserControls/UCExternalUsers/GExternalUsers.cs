@@ -88,7 +88,7 @@ namespace Messenger.UserControls.UCExternalUsers
                 {
                     // A recipient that any export still uses is reported below and neither its key
                     // nor its row is touched.
-                    var connectedOutbounds = TableOutbound.SelectByKeyring(item.Email) as IEnumerable<BaseInOutboundItem> ?? TableOutbound.SelectByKeyring(item.Email).ToList();
+                    var connectedOutbounds = TableOutbound.SelectByKeyring(item.Email);
 
                     if (connectedOutbounds.Any())
                     {
