@@ -131,22 +131,22 @@ namespace Messenger.UserControls
         {
             if(way.ToUpperInvariant() == "HTTP")
             {
-                return 0;
+                return (int)NodeImage.Http;
             }
             else if (way.ToUpperInvariant() == "MOBILE")
             {
-                return 1;
+                return (int)NodeImage.Mobile;
             }
             else if (way.ToUpperInvariant() == "PATH")
             {
-                return 2;
+                return (int)NodeImage.Directory;
             }
             else if (way.ToUpperInvariant() == "EMAIL")
             {
-                return 3;
+                return (int)NodeImage.Email;
             }
 
-            return -1;
+            return (int)NodeImage.Unknown;
         }
     }
 }
