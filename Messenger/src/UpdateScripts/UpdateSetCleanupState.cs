@@ -6,7 +6,7 @@ namespace Messenger.UpdateScripts
 {
     /// <summary>
     /// context: default value to clear inbox entries is 14 days
-    /// enabled flag was not evaluated until MES-914
+    /// enabled flag was not evaluated by earlier versions
     /// </summary>
     public class UpdateSetCleanupState : AUpdateScript
     {
