@@ -169,7 +169,7 @@ namespace ValteTra.Core.BusinessLayer
             using (var context = DbFluentModelFactory.Create(DbmsBackendType.Sqlite))
             {
                 var native = PgpHandleFactory.Create(PgpHandleFactory.PgpApi.Native, false) as NativePgpHandle;
-                var newEntity = context.Extusers
+                var externalUsers = context.Extusers
                     .Select(item => new Storages.ExternalUsers()
                     {
                         Description = item.Comment,
@@ -181,13 +181,13 @@ namespace ValteTra.Core.BusinessLayer
                         Own = item.Own ?? false
                     }).ToList();
                 // Runs after ToList so decryption and keyring access happen outside the query.
-                newEntity.ForEach(item =>
+                externalUsers.ForEach(item =>
                 {
                     item.Passphrase = DecryptPassphrase(item.Passphrase);
                     item.PrivateKey = includeKeys ? native.GetPrivateKey(item.Email) : "";
                     item.PublicKey = includeKeys ? native.GetPublicKey(item.Email) : "";
                 });
-                return newEntity;
+                return externalUsers;
             }
         }
 

@@ -24,7 +24,7 @@ namespace ValteTra.Core.BusinessLayer
             using (var context = DbFluentModelFactory.Create())
             {
                 return context.Inbounds
-                    .Select(item => InboundToInboundArray<T>(item))
+                    .Select(item => InboundToItem<T>(item))
                     .ToList();
             }
 
@@ -113,7 +113,7 @@ namespace ValteTra.Core.BusinessLayer
             }
         }
 
-        private static T InboundToInboundArray<T>(Inbound row) where T : ValteTra.Core.Processing.BaseInOutboundItem, new()
+        private static T InboundToItem<T>(Inbound row) where T : ValteTra.Core.Processing.BaseInOutboundItem, new()
         {
             var inboundBase = new T
             {

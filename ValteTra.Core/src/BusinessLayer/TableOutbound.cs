@@ -40,7 +40,7 @@ namespace ValteTra.Core.BusinessLayer
 
                 foreach (var row in query)
                 {
-                    list.Add(OutboundToInboundArray<T>(row));
+                    list.Add(OutboundToItem<T>(row));
                 }
             }
 
@@ -59,7 +59,7 @@ namespace ValteTra.Core.BusinessLayer
                 // row after it is read.
                 var query = context.Outbounds
                     .Where(item => item.Inboundid == outboundid)
-                    .Select(item => OutboundToInboundArray<OutboundItem>(item));
+                    .Select(item => OutboundToItem<OutboundItem>(item));
 
                 // Materialised here because the context is disposed when the method returns. A
                 // lazy query returned from here would fail when enumerated.
@@ -73,7 +73,7 @@ namespace ValteTra.Core.BusinessLayer
             {
                 var query = context.Outbounds
                     .Where(item => item.Inboundname == inboundname)
-                    .Select(item => OutboundToInboundArray<OutboundItem>(item));
+                    .Select(item => OutboundToItem<OutboundItem>(item));
 
                 return query.ToList();
             }
@@ -85,7 +85,7 @@ namespace ValteTra.Core.BusinessLayer
             {
                 var query = context.Outbounds
                     .Where(item => item.Keyring == keyName)
-                    .Select(item => OutboundToInboundArray<OutboundItem>(item));
+                    .Select(item => OutboundToItem<OutboundItem>(item));
 
                 return query.ToList();
             }
@@ -98,14 +98,14 @@ namespace ValteTra.Core.BusinessLayer
         {
             using (var context = DbFluentModelFactory.Create())
             {
-                var obj = context.Outbounds
+                var outbound = context.Outbounds
                    .Where(item => item.Inboundid == id)
                    .FirstOrDefault();
 
-                if (obj == null)
+                if (outbound == null)
                     return;
 
-                context.Remove(obj);
+                context.Remove(outbound);
                 context.SaveChanges();
             }
         }
@@ -162,43 +162,43 @@ namespace ValteTra.Core.BusinessLayer
         {
             using (var context = DbFluentModelFactory.Create())
             {
-                var obj = context.Outbounds
+                var outbound = context.Outbounds
                    .Where(item => item.Inboundid == id)
                    .FirstOrDefault();
 
-                if (obj == null)
+                if (outbound == null)
                     return;
 
-                obj.Name = ib.Name ?? "";
-                obj.Way = ib.Way ?? "";
-                obj.Keyring = ib.KeyRing ?? "";
-                obj.Path = ib.Path ?? "";
-                obj.Printer = ib.Printer ?? "";
-                obj.Server = ib.Server ?? "";
-                obj.Port = ib.Port ?? "";
-                obj.Messagetype = ib.MessageTyp ?? "";
-                obj.User = ib.User ?? "";
-                obj.Password = ib.Password ?? "";
-                obj.Extension = ib.Extesion ?? "";
-                obj.Ward = ib.Ward ?? "";
-                obj.Institute = ib.Institute ?? "";
-                obj.Fillinbox = ib.FillInbox ?? "";
-                obj.Inboundname = ib.InboundName ?? "";
-                obj.Ssl = ib.Ssl ?? "";
-                obj.HttpFileuploadFieldname = ib.OutHttpFileUploadFieldName ?? "";
-                obj.Overwrite = ib.Overwrite ?? "False";
-                obj.PrinterFormat = ib.PrinterFormat;
+                outbound.Name = ib.Name ?? "";
+                outbound.Way = ib.Way ?? "";
+                outbound.Keyring = ib.KeyRing ?? "";
+                outbound.Path = ib.Path ?? "";
+                outbound.Printer = ib.Printer ?? "";
+                outbound.Server = ib.Server ?? "";
+                outbound.Port = ib.Port ?? "";
+                outbound.Messagetype = ib.MessageTyp ?? "";
+                outbound.User = ib.User ?? "";
+                outbound.Password = ib.Password ?? "";
+                outbound.Extension = ib.Extesion ?? "";
+                outbound.Ward = ib.Ward ?? "";
+                outbound.Institute = ib.Institute ?? "";
+                outbound.Fillinbox = ib.FillInbox ?? "";
+                outbound.Inboundname = ib.InboundName ?? "";
+                outbound.Ssl = ib.Ssl ?? "";
+                outbound.HttpFileuploadFieldname = ib.OutHttpFileUploadFieldName ?? "";
+                outbound.Overwrite = ib.Overwrite ?? "False";
+                outbound.PrinterFormat = ib.PrinterFormat;
                 // Unlike Insert, a null orientation or paper source becomes an empty string here.
-                obj.PrinterOrientation = ib.PrinterOrientation ?? "";
-                obj.PrinterPapersource = ib.PrinterPaperSource ?? "";
-                obj.BarcodeTypes = ib.BarcodeTypes ?? "";
-                obj.Mergepath = ib.MergePath;
-                obj.FaFilename = ib.FaFilename;
-                obj.LgFilename = ib.LgFilename;
+                outbound.PrinterOrientation = ib.PrinterOrientation ?? "";
+                outbound.PrinterPapersource = ib.PrinterPaperSource ?? "";
+                outbound.BarcodeTypes = ib.BarcodeTypes ?? "";
+                outbound.Mergepath = ib.MergePath;
+                outbound.FaFilename = ib.FaFilename;
+                outbound.LgFilename = ib.LgFilename;
                 // Unlike Insert, Semaphore and Options keep null here instead of becoming empty
                 // strings.
-                obj.Semaphore = ib.Semaphore;
-                obj.Options = ib.Options;
+                outbound.Semaphore = ib.Semaphore;
+                outbound.Options = ib.Options;
 
                 context.SaveChanges();
             }
@@ -208,7 +208,7 @@ namespace ValteTra.Core.BusinessLayer
         /// Copies a row into a new item of type T. Id takes the row's Inboundid, the same key that
         /// DeleteById and UpdateById look up.
         /// </summary>
-        private static T OutboundToInboundArray<T>(Outbound row) where T : BaseInOutboundItem, new()
+        private static T OutboundToItem<T>(Outbound row) where T : BaseInOutboundItem, new()
         {
             var ob = new T
             {

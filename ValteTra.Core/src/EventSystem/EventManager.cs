@@ -70,11 +70,11 @@ namespace ValteTra.Core.EventSystem
     {
         public static void Main(string[] args)
         {
-            var ImportEventListener = new ImportEventListener();
+            var listener = new ImportEventListener();
 
-            EventManager.Instance.Register(EventType.ImportAdded, ImportEventListener);
-            EventManager.Instance.Register(EventType.ImportDeleted, ImportEventListener);
-            EventManager.Instance.Register(EventType.ImportEdited, ImportEventListener);
+            EventManager.Instance.Register(EventType.ImportAdded, listener);
+            EventManager.Instance.Register(EventType.ImportDeleted, listener);
+            EventManager.Instance.Register(EventType.ImportEdited, listener);
             EventManager.Instance.FireEvent(EventType.ImportAdded, null);
 
             EventManager.Instance.FireEvent(EventType.ExportDeleted, null);

@@ -79,8 +79,8 @@ namespace ValteTra.Core.FileTypes
                 return new Hashtable();
             }
 
-            var pDocDest = "";
-            var pFilename = "";
+            var documentName = "";
+            var documentData = "";
             var arrLine = Hl7.Split('\x0d');
             Hashtable hashtable = new Hashtable();
             for (var i = 0; i < arrLine.Length; i++)
@@ -102,18 +102,18 @@ namespace ValteTra.Core.FileTypes
                     continue;
                 }
 
-                var strArray = seg[5].Split('^');
+                var components = seg[5].Split('^');
                 // Component 4 needs at least five components.
-                if (strArray.Length <= 4)
+                if (components.Length <= 4)
                 {
                     continue;
                 }
-                pDocDest = strArray[2];
-                pFilename = strArray[4];
+                documentName = components[2];
+                documentData = components[4];
                 // Hashtable values are objects, so += concatenates onto null or an earlier string.
                 // Two segments for "a.pdf" carrying "QUJD" and "REVG" give "QUJDREVG", in message
                 // order.
-                hashtable[pDocDest] += pFilename;
+                hashtable[documentName] += documentData;
             }
             return hashtable;
         }
@@ -246,13 +246,13 @@ namespace ValteTra.Core.FileTypes
                     if (documentExcludeIndex <= 0)
                     {
                         var ext = Path.GetExtension(extractFilename);
-                        var ext2 = Path.GetExtension(orderFileName);
+                        var orderExtension = Path.GetExtension(orderFileName);
                         // take extension from xml document contained in the hl7
                         if (extractWithSameName)
                         {
                             // The order name without its extension plus the embedded extension:
                             // "order.hl7" with "result.pdf" gives "order.pdf".
-                            var newFilename = (ext2 == "" ? orderFileName : orderFileName.Replace(ext2, "")) + ext;
+                            var newFilename = (orderExtension == "" ? orderFileName : orderFileName.Replace(orderExtension, "")) + ext;
                             File.WriteAllBytes(root + "\\" + newFilename, Convert.FromBase64String(hashtable[extractFilename].ToString()));   
                         }
                         else
@@ -338,15 +338,15 @@ namespace ValteTra.Core.FileTypes
                         
                         // Component 3 "PDF&Befund" with name "r.pdf" gives "Befund-r.pdf". Without
                         // '&' the name is unchanged.
-                        var filename2 = $"{(reportType.Length > 1 ? reportType[1] + "-" : "")}{filenameAndExtension[2]}";
+                        var documentName = $"{(reportType.Length > 1 ? reportType[1] + "-" : "")}{filenameAndExtension[2]}";
                         var data = filenameAndExtension[4];
 
-                        if (!extractedHL7File.Contains(filename2))
+                        if (!extractedHL7File.Contains(documentName))
                         {
-                            extractedHL7File.Add(filename2);
+                            extractedHL7File.Add(documentName);
                         }
 
-                        hashtable[filename2] += data;
+                        hashtable[documentName] += data;
                     }
                 }
                 else if (excludeFromOrigin)
@@ -385,11 +385,11 @@ namespace ValteTra.Core.FileTypes
                     if (documentExcludeIndex <= 0)
                     {
                         var ext = Path.GetExtension(extractFilename);
-                        var ext2 = Path.GetExtension(orderFileName);
+                        var orderExtension = Path.GetExtension(orderFileName);
                         // take extension from xml document contained in the hl7
                         if (extractWithSameName)
                         {
-                            var newFilename = (ext2 == "" ? orderFileName : orderFileName.Replace(ext2, "")) + ext;
+                            var newFilename = (orderExtension == "" ? orderFileName : orderFileName.Replace(orderExtension, "")) + ext;
                             File.WriteAllBytes(root + "\\" + newFilename, Convert.FromBase64String(hashtable[extractFilename].ToString()));
                         }
                         else

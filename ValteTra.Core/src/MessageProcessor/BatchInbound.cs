@@ -94,7 +94,7 @@ namespace ValteTra.Core.MessageProcessor
 
                 AbsolutePath = AbsolutePath.Replace("%install", Common.StartupPathFromRegistry.StartupPath);
 
-                Process P = new Process 
+                Process process = new Process 
                 { 
                     StartInfo =
                     {
@@ -108,11 +108,11 @@ namespace ValteTra.Core.MessageProcessor
                     }
                 };
 
-                P.Start();
-                var errorTask = P.StandardError.ReadToEndAsync();
-                string output = P.StandardOutput.ReadToEnd();
+                process.Start();
+                var errorTask = process.StandardError.ReadToEndAsync();
+                string output = process.StandardOutput.ReadToEnd();
                 string error = errorTask.Result;
-                P.WaitForExit();
+                process.WaitForExit();
 
                 if (!string.IsNullOrEmpty(output.Trim()))
                 {

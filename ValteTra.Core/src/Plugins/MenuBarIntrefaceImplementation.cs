@@ -13,9 +13,9 @@ namespace ValteTra.Core.Plugins
     {
         #region Ctor
         private readonly BarLinksHolder _barLinksHolder;
-        public PluginMenuBar(BarLinksHolder barItem)
+        public PluginMenuBar(BarLinksHolder barLinksHolder)
         {
-            _barLinksHolder = barItem;
+            _barLinksHolder = barLinksHolder;
         }
         #endregion
 

@@ -115,8 +115,8 @@ namespace ValteTra.Core.Imaging.Barcode
         private static string DecodeEci901(string input)
         {
             var replaced = input;
-            var eci001 = new Regex("<ECI000901>(..)", RegexOptions.Compiled);
-            foreach (Match match in eci001.Matches(input))
+            var eciRegex = new Regex("<ECI000901>(..)", RegexOptions.Compiled);
+            foreach (Match match in eciRegex.Matches(input))
             {
                 if (match.Groups.Count != 2) continue;
 
@@ -142,8 +142,8 @@ namespace ValteTra.Core.Imaging.Barcode
         private static string DecodeEci913(string input)
         {
             var replaced = input;
-            var eci001 = new Regex("<ECI000913>(..)", RegexOptions.Compiled);
-            foreach (Match match in eci001.Matches(input))
+            var eciRegex = new Regex("<ECI000913>(..)", RegexOptions.Compiled);
+            foreach (Match match in eciRegex.Matches(input))
             {
                 if (match.Groups.Count != 2) continue;
 
@@ -168,8 +168,8 @@ namespace ValteTra.Core.Imaging.Barcode
         private static string DecodeEci000026(string input)
         {
             var replaced = input;
-            var eci001 = new Regex("<ECI000026>(.+)", RegexOptions.Compiled);
-            foreach (Match match in eci001.Matches(input))
+            var eciRegex = new Regex("<ECI000026>(.+)", RegexOptions.Compiled);
+            foreach (Match match in eciRegex.Matches(input))
             {
                 if (match.Groups.Count != 2) continue;
 
@@ -467,8 +467,8 @@ namespace ValteTra.Core.Imaging.Barcode
         {
             var barcodeResultList = new List<IDlBarcodeInfo>();
 
-            Exception exception1 = null;
-            Exception exception2 = null;
+            Exception vintaSoftException = null;
+            Exception asposeException = null;
             try
             {
 
@@ -484,7 +484,7 @@ namespace ValteTra.Core.Imaging.Barcode
             }
             catch (Exception e)
             {
-                exception1 = e;
+                vintaSoftException = e;
             }
 
             try
@@ -496,19 +496,19 @@ namespace ValteTra.Core.Imaging.Barcode
             }
             catch (Exception e)
             {
-                exception2 = e;
+                asposeException = e;
             }
 
-            if (exception1 != null && exception2 != null)
+            if (vintaSoftException != null && asposeException != null)
             {
                 Log.Error("Error while trying to recognize barcodes, both engines failed to execute as expected.", LogModuleScan);
-                Log.Error("VintaSoft Error", exception1, LogModuleScan);
-                Log.Error("Aspose Error", exception2, LogModuleScan);
+                Log.Error("VintaSoft Error", vintaSoftException, LogModuleScan);
+                Log.Error("Aspose Error", asposeException, LogModuleScan);
             }
-            else if (exception1 != null || exception2 != null)
+            else if (vintaSoftException != null || asposeException != null)
             {
-                string libraryName = exception1 != null ? "VintaSoft" : "Aspose";
-                var exception = exception1 ?? exception2;
+                string libraryName = vintaSoftException != null ? "VintaSoft" : "Aspose";
+                var exception = vintaSoftException ?? asposeException;
                 Log.Warn("one of two scan engines (" + libraryName + ") could not run the recognition as expected", exception, LogModuleScan);
             }
 
@@ -546,11 +546,11 @@ namespace ValteTra.Core.Imaging.Barcode
                 var converted = PdfToImageConverter.Convert(absoluteFilename, 300);
                 Log.Debug("read barcodes from pages", LogModuleScan);
                 var result = new List<BarcodeScanResult>();
-                foreach (var image2 in converted)
+                foreach (var pageImage in converted)
                 {
-                    using (image2)
+                    using (pageImage)
                     {
-                        var barcodeScanResults = ReadFromImage(image2, scanBarcodeTypes, scanInterval).ToList();
+                        var barcodeScanResults = ReadFromImage(pageImage, scanBarcodeTypes, scanInterval).ToList();
                         result.AddRange(barcodeScanResults.Where(x => x.Barcodes.Any()));
                         foreach (var discarded in barcodeScanResults.Where(x => !x.Barcodes.Any()))
                         {
@@ -577,9 +577,9 @@ namespace ValteTra.Core.Imaging.Barcode
         {
             var result = new List<BarcodeScanResult>();
             var converted = PdfToImageConverter.Convert(absoluteFilename, 150);
-            foreach (var image2 in converted)
+            foreach (var pageImage in converted)
             {
-                var barcodeScanResults = ReadBarcodeData(image2, scanBarcodeTypes, scanInterval);
+                var barcodeScanResults = ReadBarcodeData(pageImage, scanBarcodeTypes, scanInterval);
                 result.AddRange(barcodeScanResults.Where(x => x.Barcodes.Any()));
             }
             using (var viewer = new PdfImageViewer(absoluteFilename))

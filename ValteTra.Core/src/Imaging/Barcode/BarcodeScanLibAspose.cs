@@ -131,12 +131,12 @@ namespace ValteTra.Core.Imaging.Barcode
                 sw.Start();
                 // Only the read itself is timed. Every result receives the same total, not a
                 // per-barcode time.
-                var BarCodeResults = reader.ReadBarCodes();
+                var barCodeResults = reader.ReadBarCodes();
                 sw.Stop();
 
                 // AddRange enumerates before the reader is disposed. The constructor needs this
                 // because it reads reader.StripFNC.
-                barcodes.AddRange(BarCodeResults.Select(barCodeResult => new GenericBarcodeInfo(reader, barCodeResult, sw.ElapsedMilliseconds))); ;
+                barcodes.AddRange(barCodeResults.Select(barCodeResult => new GenericBarcodeInfo(reader, barCodeResult, sw.ElapsedMilliseconds)));
             }
             return barcodes;
         }

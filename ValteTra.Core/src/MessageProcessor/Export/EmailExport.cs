@@ -77,13 +77,13 @@ namespace ValteTra.Core.MessageProcessor.Export
                     {
                         if (outboundItem.KeyRing.Length > 0)
                         {
-                            string buttonname = Path.GetFileName(filelist.name);
-                            FileHandle.WriteFile(StartupPathFromRegistry.StartupPath + "\\tmp\\" + buttonname, filelist.content.Trim(), LogSingleton.Instance);
-                            _gp.WriteFile(outboundItem.KeyRing, StartupPathFromRegistry.StartupPath + "\\tmp\\" + buttonname, true);
-                            data = FileHandle.ReadFile(StartupPathFromRegistry.StartupPath + "\\tmp\\" + buttonname, LogSingleton.Instance);
-                            attachment = File.ReadAllBytes(StartupPathFromRegistry.StartupPath + "\\tmp\\" + buttonname);
-                            attachmentfile = buttonname + ".message.pgp";
-                            File.Delete(StartupPathFromRegistry.StartupPath + "\\tmp\\" + buttonname);
+                            string fileName = Path.GetFileName(filelist.name);
+                            FileHandle.WriteFile(StartupPathFromRegistry.StartupPath + "\\tmp\\" + fileName, filelist.content.Trim(), LogSingleton.Instance);
+                            _gp.WriteFile(outboundItem.KeyRing, StartupPathFromRegistry.StartupPath + "\\tmp\\" + fileName, true);
+                            data = FileHandle.ReadFile(StartupPathFromRegistry.StartupPath + "\\tmp\\" + fileName, LogSingleton.Instance);
+                            attachment = File.ReadAllBytes(StartupPathFromRegistry.StartupPath + "\\tmp\\" + fileName);
+                            attachmentfile = fileName + ".message.pgp";
+                            File.Delete(StartupPathFromRegistry.StartupPath + "\\tmp\\" + fileName);
                         }
                     }
 
@@ -252,7 +252,7 @@ namespace ValteTra.Core.MessageProcessor.Export
                             message.IsBodyHtml = true;
                         }
                     }
-                    var tempMailBodyFiles = new List<string>();
+                    var tempAttachmentFiles = new List<string>();
                     foreach (DictionaryEntry attachmentItem in filelist.Attachments)
                     {
                         string name = attachmentItem.Key.ToString();
@@ -262,7 +262,7 @@ namespace ValteTra.Core.MessageProcessor.Export
                         System.Net.Mail.Attachment mailAttachment = new System.Net.Mail.Attachment(attachmentFilePath);
                         mailAttachment.ContentDisposition.FileName = name;
                         message.Attachments.Add(mailAttachment);
-                        tempMailBodyFiles.Add(attachmentFilePath);
+                        tempAttachmentFiles.Add(attachmentFilePath);
                     }
 
                     LogSingleton.Instance.Info($"sending mail to {mailTo}\r\nSubject: {message.Subject}\r\nAttachments: {message.Attachments.Count}", LogModule.Email);
@@ -276,7 +276,7 @@ namespace ValteTra.Core.MessageProcessor.Export
                     client.Send(message);
                     message.Dispose();
 
-                    tempMailBodyFiles.ForEach(File.Delete);
+                    tempAttachmentFiles.ForEach(File.Delete);
                 }
 
                 return true;

@@ -197,7 +197,7 @@ namespace ValteTra.Core.MessageProcessor.Export
             // Folder is existing - write file
             LogSingleton.Instance.Info("\t-> OUT: DL-Webserver-Mobile, PATH: " + outputFile, LogModule.MsgProc);
 
-            CryptSmartphone aDecoder = new CryptSmartphone(Md5Helper.GetMd5(item.User + "<SALT_PLACEHOLDER>" + item.Password).Substring(0, 24));
+            CryptSmartphone encryptor = new CryptSmartphone(Md5Helper.GetMd5(item.User + "<SALT_PLACEHOLDER>" + item.Password).Substring(0, 24));
 
             StringBuilder hl7 = new StringBuilder();
             var hl7XmLmetaDatas = new System.Collections.Generic.List<DlWebserverMobileXmlMeta>
@@ -231,19 +231,19 @@ namespace ValteTra.Core.MessageProcessor.Export
             string name = Path.GetFileNameWithoutExtension(filelist.name);
             StringBuilder xml = new StringBuilder("<?xml version=\"1.0\"?>\r\n");
             xml.Append("<Order>\r\n");
-            xml.Append("\t<Metadata>\r\n" + WordWrap.Wrap(aDecoder.EncryptToBase64(Encoding.UTF8.GetBytes(hl7.ToString())), 80) + "</Metadata>\r\n");
+            xml.Append("\t<Metadata>\r\n" + WordWrap.Wrap(encryptor.EncryptToBase64(Encoding.UTF8.GetBytes(hl7.ToString())), 80) + "</Metadata>\r\n");
             foreach (string key in filelist.Attachments.Keys)
             {
-                string value = aDecoder.EncryptToBase64(Convert.FromBase64String(filelist.Attachments[key] + ""));
+                string value = encryptor.EncryptToBase64(Convert.FromBase64String(filelist.Attachments[key] + ""));
                 string row = "\r\n\t\t<Name>" + System.Security.SecurityElement.Escape(key) + "</Name>\r\n\t\t<ContentB64>" + WordWrap.Wrap(value, 80) + "</ContentB64>";
                 xml.AppendFormat("\t<Document type=\"{0}\" id=\"{2}\">{1}\r\n\t</Document>\r\n", System.Security.SecurityElement.Escape(Path.GetExtension(key).ToUpperInvariant().Replace(".", "")), row, Md5Helper.GetMd5(value));
             }
             xml.Append("</Order>\r\n");
             File.WriteAllText(outputFile + "/" + name + ".xml", xml.ToString());
 
-            string content1 = "<?PHP\n$u=\"" + item.User + "\";\n$p='" + Md5Helper.GetMd5(item.Password) + "';\n?>";
+            string accessFileContent = "<?PHP\n$u=\"" + item.User + "\";\n$p='" + Md5Helper.GetMd5(item.Password) + "';\n?>";
 
-            FileHandle.WriteFile(outputFile + "/" + ".access", content1, LogSingleton.Instance);
+            FileHandle.WriteFile(outputFile + "/" + ".access", accessFileContent, LogSingleton.Instance);
             LogSingleton.Instance.Info("\t-> OUT: DL-Webserver-Mobile, write .access file", LogModule.MsgProc);
 
             DeleteFileFromTmpExportQue(tmpExportQueArgument);

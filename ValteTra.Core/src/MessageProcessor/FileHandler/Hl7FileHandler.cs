@@ -12,7 +12,7 @@ namespace ValteTra.Core.MessageProcessor.FileHandler
     {
         protected override AbstractFileHandlerArgument HandleFile(string filename, BaseInOutboundItem item)
         {
-            var decText = DecryptFile(item.KeyRing, filename);
+            var encryptedContent = DecryptFile(item.KeyRing, filename);
 
             IFileList fl = new FileList();
             var content = FileHandle.ReadFile(filename, LogSingleton.Instance);
@@ -20,8 +20,8 @@ namespace ValteTra.Core.MessageProcessor.FileHandler
             var inboxItem = new InboxItem();
             int segments = content.Split('|').Length;
 
-            if (decText != "")
-                fl.cryptedContent = decText;
+            if (encryptedContent != "")
+                fl.cryptedContent = encryptedContent;
 
             inboxItem.IsPato = hl7.HasPatoContent("OBX", 8, "N");
             inboxItem.Readed = false;

@@ -38,8 +38,8 @@ namespace ValteTra.Core.Rest.Dto
         public static string GenerateSha1Hash(byte[] content)
         {
             var hashvalue = "";
-            var sha256Obj = new SHA1CryptoServiceProvider();
-            foreach (var b in sha256Obj.ComputeHash(content))
+            var sha1 = new SHA1CryptoServiceProvider();
+            foreach (var b in sha1.ComputeHash(content))
             {
                 hashvalue += string.Format("{0,2:x2}", b);
             }

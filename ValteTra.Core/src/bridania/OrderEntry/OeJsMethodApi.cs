@@ -134,12 +134,12 @@ namespace ValteTra.Core.bridania.OrderEntry
 
             var converter = new ImageConverter();
 
-            var base64Image = (byte[])converter.ConvertTo(img, typeof(byte[]));
+            var imageBytes = (byte[])converter.ConvertTo(img, typeof(byte[]));
 
             OejsScanResult result = new OejsScanResult()
             {
                 Barcodes = BarcodeScanResult.GetBarcodes(barcodeListOfImage),
-                ImageBase64 = Convert.ToBase64String(base64Image, Base64FormattingOptions.InsertLineBreaks),
+                ImageBase64 = Convert.ToBase64String(imageBytes, Base64FormattingOptions.InsertLineBreaks),
             };
 
             var orgUri = new Uri(_anfoUrl);

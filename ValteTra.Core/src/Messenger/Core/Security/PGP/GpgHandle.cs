@@ -73,11 +73,11 @@ namespace Messenger.Core.Security.PGP
             userid.Email = email;
             // The last key with an exactly matching email wins. With no match, a UserId carrying
             // only the email is used.
-            foreach (KeyPair mkeys in gpg.GetKeys(gpgstore))
+            foreach (KeyPair keyPair in gpg.GetKeys(gpgstore))
             {
-                if (mkeys.Userid.Email == email)
+                if (keyPair.Userid.Email == email)
                 {
-                    userid = mkeys.Userid;
+                    userid = keyPair.Userid;
                 }
             }
 
@@ -104,11 +104,11 @@ namespace Messenger.Core.Security.PGP
 
             UserId userid = new UserId();
             userid.Email = email;
-            foreach (KeyPair mkeys in gpg.GetKeys(gpgstore))
+            foreach (KeyPair keyPair in gpg.GetKeys(gpgstore))
             {
-                if (mkeys.Userid.Email == email)
+                if (keyPair.Userid.Email == email)
                 {
-                    userid = mkeys.Userid;
+                    userid = keyPair.Userid;
                 }
             }
 
@@ -232,13 +232,13 @@ namespace Messenger.Core.Security.PGP
         {
             PgpProcessor gpg = new PgpProcessor(_gpgPath, DebugEnabled, Logger);
             Storage gpgstore = new Storage(StoragePath);
-            foreach (KeyPair testkey in GetKeys())
+            foreach (KeyPair keyPair in GetKeys())
             {
                 // The stored email is trimmed but the argument is not. Only the first matching key
                 // pair is deleted.
-                if (testkey.Userid.Email.Trim() == email)
+                if (keyPair.Userid.Email.Trim() == email)
                 {
-                    return gpg.DeleteKeyPair(testkey, gpgstore);
+                    return gpg.DeleteKeyPair(keyPair, gpgstore);
                 }
             }
 
@@ -247,7 +247,7 @@ namespace Messenger.Core.Security.PGP
         public override string ReadFile(string email, string filename)  // This function should be used to decrypt files
         {
             string contents = "";
-            string cryptext = ".decrypt";
+            string decryptExtension = ".decrypt";
 
             Storage gpgstore = new Storage(StoragePath);
 
@@ -255,24 +255,24 @@ namespace Messenger.Core.Security.PGP
 
             UserId userid = new UserId();
             userid.Email = email;
-            foreach (KeyPair mkeys in gpg.GetKeys(gpgstore))
+            foreach (KeyPair keyPair in gpg.GetKeys(gpgstore))
             {
-                if (mkeys.Userid.Email == email)
+                if (keyPair.Userid.Email == email)
                 {
-                    userid = mkeys.Userid;
+                    userid = keyPair.Userid;
                 }
             }
 
             // Decrypt is outside the try, so its exceptions reach the caller. Output goes to
             // filename + ".decrypt".
-            gpg.Decrypt(userid, filename, filename + cryptext, false);
+            gpg.Decrypt(userid, filename, filename + decryptExtension, false);
 
             try
             {
                 // The original is deleted first because File.Move does not overwrite.
                 File.Delete(filename);
-                File.Move(filename + cryptext, filename);
-                Logger.Debug("move " + filename + cryptext + " to " + filename);
+                File.Move(filename + decryptExtension, filename);
+                Logger.Debug("move " + filename + decryptExtension + " to " + filename);
             }
             catch (IOException e)
             {
@@ -288,23 +288,23 @@ namespace Messenger.Core.Security.PGP
             PgpProcessor gpg = new PgpProcessor(_gpgPath, DebugEnabled, Logger);
             KeyPair[] myKeys = gpg.GetKeys(gpgstore);
             List<KeyPair> filtered = new List<KeyPair>();
-            foreach (KeyPair testkey in myKeys)
+            foreach (KeyPair keyPair in myKeys)
             {
                 // Private-key presence is tested by exporting the key. That is one extra gpg
                 // export per key for PublicOnly and PrivateOnly, and none for All.
-                if (keyfilter == KeyFilter.PublicOnly && GetPrivateKey(testkey.Userid.Email).Length > 0)
+                if (keyfilter == KeyFilter.PublicOnly && GetPrivateKey(keyPair.Userid.Email).Length > 0)
                 {
                     continue;
                 }
-                else if (keyfilter == KeyFilter.PrivateOnly && GetPrivateKey(testkey.Userid.Email).Length <= 0)
+                else if (keyfilter == KeyFilter.PrivateOnly && GetPrivateKey(keyPair.Userid.Email).Length <= 0)
                 {
                     continue;
                 }
-                else if ((testkey.Userid.Email == DlInternalUser.UserId.Email && ! showDlInternalUser))
+                else if ((keyPair.Userid.Email == DlInternalUser.UserId.Email && ! showDlInternalUser))
                 {
                     continue;
                 }
-                filtered.Add(testkey);
+                filtered.Add(keyPair);
             }
 
             return filtered.ToArray();

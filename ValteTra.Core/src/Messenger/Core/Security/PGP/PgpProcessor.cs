@@ -383,7 +383,7 @@ namespace Messenger.Core.Security.PGP
 
 		private KeyPair[] ParseKeyPairsFromStdOut(string stdOutString, Storage storage)
 		{
-			var ResultList = new System.Collections.Generic.List<KeyPair>();
+			var resultList = new System.Collections.Generic.List<KeyPair>();
 
 			string[] items = stdOutString.Split(new[] {"----------\r\n"}, StringSplitOptions.RemoveEmptyEntries);
 
@@ -434,12 +434,12 @@ namespace Messenger.Core.Security.PGP
 						}
 					}
 
-					var k = new KeyPair(userid, OpenPGgp.Cryptmode.Rsa, OpenPGgp.Wordsize.W2048)
+					var keyPair = new KeyPair(userid, OpenPGgp.Cryptmode.Rsa, OpenPGgp.Wordsize.W2048)
 					{
 						Fingerprint = fingerprint, PrivKeyRingIndex = privateKeyRingIndex, PubKeyRingIndex = pubKeyRingIndex
 					};
 
-					ResultList.Add(k);
+					resultList.Add(keyPair);
 				}
 				catch (Exception ex)
 				{
@@ -447,7 +447,7 @@ namespace Messenger.Core.Security.PGP
 				}
 			}
 
-			return ResultList.ToArray();
+			return resultList.ToArray();
 		}
 
 		private bool StartGpgToCreateGpgConfIfNecessary()
