@@ -162,16 +162,16 @@ namespace Messenger.NetCore.Database
         /// </summary>
         protected override void OnModelCreating(ModelBuilder modelBuilder)
         {
-            modelBuilder.Entity<Outbound>().Property(b => b.BarcodeTypes).HasColumnName("BARCODE_TYPES");;
-            modelBuilder.Entity<Outbound>().Property(b => b.HttpFileuploadFieldname).HasColumnName("HTTP_FILEUPLOAD_FIELDNAME");;
-            modelBuilder.Entity<Outbound>().Property(b => b.PrinterOrientation).HasColumnName("PRINTER_ORIENTATION");;
-            modelBuilder.Entity<Outbound>().Property(b => b.PrinterFormat).HasColumnName("PRINTER_FORMAT");;
-            modelBuilder.Entity<Outbound>().Property(b => b.PrinterPapersource).HasColumnName("PRINTER_PAPERSOURCE");;
-            modelBuilder.Entity<Outbound>().Property(b => b.FaFilename).HasColumnName("FA_FILENAME");;
-            modelBuilder.Entity<Outbound>().Property(b => b.LgFilename).HasColumnName("LG_FILENAME");;
-            modelBuilder.Entity<Inbound>().Property(b => b.HttpFileuploadFieldname).HasColumnName("HTTP_FILEUPLOAD_FIELDNAME");;
-            modelBuilder.Entity<Inbound>().Property(b => b.OnlyManually).HasColumnName("ONLY_MANUALLY");;
-            modelBuilder.Entity<Tmpexport>().Property(b => b.UniqueId).HasColumnName("UNIQUE_ID");;
+            modelBuilder.Entity<Outbound>().Property(b => b.BarcodeTypes).HasColumnName("BARCODE_TYPES");
+            modelBuilder.Entity<Outbound>().Property(b => b.HttpFileuploadFieldname).HasColumnName("HTTP_FILEUPLOAD_FIELDNAME");
+            modelBuilder.Entity<Outbound>().Property(b => b.PrinterOrientation).HasColumnName("PRINTER_ORIENTATION");
+            modelBuilder.Entity<Outbound>().Property(b => b.PrinterFormat).HasColumnName("PRINTER_FORMAT");
+            modelBuilder.Entity<Outbound>().Property(b => b.PrinterPapersource).HasColumnName("PRINTER_PAPERSOURCE");
+            modelBuilder.Entity<Outbound>().Property(b => b.FaFilename).HasColumnName("FA_FILENAME");
+            modelBuilder.Entity<Outbound>().Property(b => b.LgFilename).HasColumnName("LG_FILENAME");
+            modelBuilder.Entity<Inbound>().Property(b => b.HttpFileuploadFieldname).HasColumnName("HTTP_FILEUPLOAD_FIELDNAME");
+            modelBuilder.Entity<Inbound>().Property(b => b.OnlyManually).HasColumnName("ONLY_MANUALLY");
+            modelBuilder.Entity<Tmpexport>().Property(b => b.UniqueId).HasColumnName("UNIQUE_ID");
             base.OnModelCreating(modelBuilder);
         }
 
