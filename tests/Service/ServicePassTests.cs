@@ -75,7 +75,7 @@ namespace ValteTra.Tests.Service
         {
             var item = new BaseInOutboundItem { Id = TableNumberpool.GetNextId("OUTBOUNDID"), InboundName = inbound, Way = way, MessageTyp = "File", KeyRing = "", Institute = "", Ward = "", User = "", Password = "" };
             set(item);
-            OutboundStorage.GetInstance().AddInbound(item);
+            OutboundStorage.GetInstance().AddOutbound(item);
         }
 
         /// <summary>One pass, as the worker runs it after its licence calls, its inbox items stored as it stores them.</summary>

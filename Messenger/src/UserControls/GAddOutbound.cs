@@ -120,7 +120,7 @@ namespace Messenger.UserControls
                     if (XtraMessageBox.Show("Mehrere Exporte erstellen?", "", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
                         // A changed route is replaced by the routes it is split into.
-                        if (e.Item.Id != 0) OutboundStorage.GetInstance().RemoveInbound(e.Item);
+                        if (e.Item.Id != 0) OutboundStorage.GetInstance().RemoveOutbound(e.Item);
                         //Mehrere Absender
                         if (e.Item.Institute != null && e.Item.Institute.Contains(","))
                         {
@@ -137,7 +137,7 @@ namespace Messenger.UserControls
                                 e.Item.Name = "";
                                 e.Item.Institute = s.Trim();
                                 e.Item.Id = TableNumberpool.GetNextId("OUTBOUNDID");
-                                OutboundStorage.GetInstance().AddInbound(e.Item);
+                                OutboundStorage.GetInstance().AddOutbound(e.Item);
                                 // The batch file name {Id}_batch.xml in MDirectories.BatchOutbound
                                 // must stay in step with the delete handler, which finds the file
                                 // by the same pattern.
@@ -152,7 +152,7 @@ namespace Messenger.UserControls
                                 e.Item.Name = "";
                                 e.Item.Ward = s.Trim();
                                 e.Item.Id = TableNumberpool.GetNextId("OUTBOUNDID");
-                                OutboundStorage.GetInstance().AddInbound(e.Item);
+                                OutboundStorage.GetInstance().AddOutbound(e.Item);
                                 new BatchInbound().Save($"{MDirectories.BatchOutbound}\\{e.Item.Id}_batch.xml", "The following variables will be replaced in the Arguments Tag for all outbound batch files:\r\n%f (absolute filename)\r\n%d (Verzeichnis)\r\n%install (Installationspfad)");
                             }
                         }
@@ -167,7 +167,7 @@ namespace Messenger.UserControls
                         if (e.Item.Id == 0)
                         {
                             e.Item.Id = TableNumberpool.GetNextId("OUTBOUNDID");
-                            OutboundStorage.GetInstance().AddInbound(e.Item);
+                            OutboundStorage.GetInstance().AddOutbound(e.Item);
                             new BatchInbound().Save($"{MDirectories.BatchOutbound}\\{e.Item.Id}_batch.xml", "The following variables will be replaced in the Arguments Tag for all outbound batch files:\r\n%f (absolute filename)\r\n%d (Verzeichnis)\r\n%install (Installationspfad)");
                         }
                         else
@@ -182,7 +182,7 @@ namespace Messenger.UserControls
                     if (e.Item.Id == 0)
                     {
                         e.Item.Id = TableNumberpool.GetNextId("OUTBOUNDID");
-                        OutboundStorage.GetInstance().AddInbound(e.Item);
+                        OutboundStorage.GetInstance().AddOutbound(e.Item);
                         new BatchInbound().Save($"{MDirectories.BatchOutbound}\\{e.Item.Id}_batch.xml", "The following variables will be replaced in the Arguments Tag for all outbound batch files:\r\n%f (absolute filename)\r\n%d (Verzeichnis)\r\n%install (Installationspfad)");
                     }
                     else
@@ -262,7 +262,7 @@ namespace Messenger.UserControls
 
                 foreach (BaseInOutboundItem item in rows)
                 {
-                    OutboundStorage.GetInstance().RemoveInbound(item);
+                    OutboundStorage.GetInstance().RemoveOutbound(item);
                     // Queued export files of the route are deleted together with the route and its
                     // batch file.
                     que.DeleteAll(item);

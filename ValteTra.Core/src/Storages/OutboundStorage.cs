@@ -17,7 +17,7 @@ namespace ValteTra.Core.Storages
 		{
 		}
 
-		public void AddInbound(BaseInOutboundItem ib)
+		public void AddOutbound(BaseInOutboundItem ib)
 		{
             // An empty name defaults to the Id, so Id 42 gives Name "42".
             if (ib.Name == null || ib.Name == "")
@@ -28,7 +28,7 @@ namespace ValteTra.Core.Storages
             TableOutbound.Insert(ib);
 		}
 
-		public void RemoveInbound(BaseInOutboundItem ib)
+		public void RemoveOutbound(BaseInOutboundItem ib)
 		{
 		    LogSingleton.Instance.Debug("delete outbound with id=" + ib.Id);
 		    TableOutbound.DeleteById(ib.Id);
@@ -71,7 +71,7 @@ namespace ValteTra.Core.Storages
 	    /// </summary>
 	    public void UpdateOutbound(BaseInOutboundItem ib)
 	    {
-            // The same default as AddInbound: an empty name becomes the Id.
+            // The same default as AddOutbound: an empty name becomes the Id.
             if (ib.Name == null || ib.Name == "")
             {
                 ib.Name = "" + ib.Id;
