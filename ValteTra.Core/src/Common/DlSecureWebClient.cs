@@ -15,7 +15,7 @@ namespace ValteTra.Core.Common
         private int _httpProxyPort;
         private string _httpProxyUsername = "";
         private string _httpProxyPassword = "";
-        private static readonly RemoteCertificateValidationCallback _serverCertificateValidation = delegate (object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors policyErrors) {
+        internal static readonly RemoteCertificateValidationCallback ServerCertificateValidation = delegate (object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors policyErrors) {
             return policyErrors == SslPolicyErrors.None;
         };
 
@@ -65,8 +65,8 @@ namespace ValteTra.Core.Common
 
         protected override WebRequest GetWebRequest(Uri address)
         {
-            ServicePointManager.ServerCertificateValidationCallback -= _serverCertificateValidation;
-            ServicePointManager.ServerCertificateValidationCallback += _serverCertificateValidation;
+            ServicePointManager.ServerCertificateValidationCallback -= ServerCertificateValidation;
+            ServicePointManager.ServerCertificateValidationCallback += ServerCertificateValidation;
             if (_clientCertificate != null)
             {
                 var request = (HttpWebRequest)base.GetWebRequest(address);

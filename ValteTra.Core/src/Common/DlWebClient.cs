@@ -51,20 +51,8 @@ namespace ValteTra.Core.Common
 
         public byte[] RequestAndResponseAsBytes(string url)
         {
-            RemoteCertificateValidationCallback validator = delegate (object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors policyErrors) {
-                return policyErrors == SslPolicyErrors.None;
-            };
-            ServicePointManager.ServerCertificateValidationCallback += validator;
-
-            byte[] result;
-            try
-            {
-                result = _webclient.DownloadData(url);
-            }
-            finally
-            {
-                ServicePointManager.ServerCertificateValidationCallback -= validator;
-            }
+            // The DlSecureWebClient installs the server certificate check for each request.
+            var result = _webclient.DownloadData(url);
             _webclient.Dispose();
 
             return result;

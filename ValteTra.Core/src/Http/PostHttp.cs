@@ -19,19 +19,13 @@ namespace ValteTra.Core.Http
             return HttpPost(proxyConfig, uri, postDataParameters, Encoding.Default);
         }
 
-        private static bool ValidateServerCertificate(object sender, X509Certificate certificate, X509Chain chain,
-            SslPolicyErrors policyErrors)
-        {
-            return policyErrors == SslPolicyErrors.None;
-        }
-
         public static string HttpPost(DlAppConfig proxyConfig, string uri, PostDataParam[] postDataParameters,
             Encoding encoding)
         {
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
 
-            ServicePointManager.ServerCertificateValidationCallback -= ValidateServerCertificate;
-            ServicePointManager.ServerCertificateValidationCallback += ValidateServerCertificate;
+            ServicePointManager.ServerCertificateValidationCallback -= DlSecureWebClient.ServerCertificateValidation;
+            ServicePointManager.ServerCertificateValidationCallback += DlSecureWebClient.ServerCertificateValidation;
 
             var httpWebRequest = (HttpWebRequest) WebRequest.Create(uri);
             X509ClientCertificateHandler.LookupClientCertificateAndAdd(new Uri(uri), httpWebRequest, StoreLocation.CurrentUser);
@@ -93,8 +87,8 @@ namespace ValteTra.Core.Http
             
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
 
-            ServicePointManager.ServerCertificateValidationCallback -= ValidateServerCertificate;
-            ServicePointManager.ServerCertificateValidationCallback += ValidateServerCertificate;
+            ServicePointManager.ServerCertificateValidationCallback -= DlSecureWebClient.ServerCertificateValidation;
+            ServicePointManager.ServerCertificateValidationCallback += DlSecureWebClient.ServerCertificateValidation;
 
             HttpWebRequest httpWebRequest = null;
             httpWebRequest = (HttpWebRequest)WebRequest.Create(uri);
@@ -146,8 +140,8 @@ namespace ValteTra.Core.Http
         {
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
 
-            ServicePointManager.ServerCertificateValidationCallback -= ValidateServerCertificate;
-            ServicePointManager.ServerCertificateValidationCallback += ValidateServerCertificate;
+            ServicePointManager.ServerCertificateValidationCallback -= DlSecureWebClient.ServerCertificateValidation;
+            ServicePointManager.ServerCertificateValidationCallback += DlSecureWebClient.ServerCertificateValidation;
 
             var httpWebRequest = (HttpWebRequest) WebRequest.Create(uri);
             X509ClientCertificateHandler.LookupClientCertificateAndAdd(new Uri(uri), httpWebRequest, StoreLocation.CurrentUser);
@@ -204,8 +198,8 @@ namespace ValteTra.Core.Http
         {
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
 
-            ServicePointManager.ServerCertificateValidationCallback -= ValidateServerCertificate;
-            ServicePointManager.ServerCertificateValidationCallback += ValidateServerCertificate;
+            ServicePointManager.ServerCertificateValidationCallback -= DlSecureWebClient.ServerCertificateValidation;
+            ServicePointManager.ServerCertificateValidationCallback += DlSecureWebClient.ServerCertificateValidation;
 
             HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(uri);
 
