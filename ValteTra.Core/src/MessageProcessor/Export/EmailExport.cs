@@ -70,7 +70,7 @@ namespace ValteTra.Core.MessageProcessor.Export
 
                     byte[] attachment = null;
                     string attachmentfile = "";
-                    var extraAttachments = new List<KeyValuePair<string, byte[]>>();
+                    var mailFiles = new List<KeyValuePair<string, byte[]>>();
                     string data = "";
                     LogSingleton.Instance.Info("\t-> OUT: MAIL");
                     if ((filelist.MailTo == null || filelist.MailTo.Length <= 0))
@@ -93,7 +93,7 @@ namespace ValteTra.Core.MessageProcessor.Export
                         foreach (DictionaryEntry attachmentItem in filelist.Attachments)
                         {
                             if (attachment != null)
-                                extraAttachments.Add(new KeyValuePair<string, byte[]>(attachmentfile, attachment));
+                                mailFiles.Add(new KeyValuePair<string, byte[]>(attachmentfile, attachment));
                             if (!string.IsNullOrEmpty(exportedfilename))
                                 File.Delete(exportedfilename);
                             string name = Path.GetFileName(attachmentItem.Key.ToString());
@@ -152,18 +152,13 @@ namespace ValteTra.Core.MessageProcessor.Export
                                 message.Subject = "ValteTra";
                             }
                             message.Body = "";
-                            foreach (var extra in extraAttachments)
-                            {
-                                File.WriteAllBytes(StartupPathFromRegistry.StartupPath + "/" + extra.Key, extra.Value);
-                                System.Net.Mail.Attachment extraMailAttachment = new System.Net.Mail.Attachment(StartupPathFromRegistry.StartupPath + "/" + extra.Key);
-                                extraMailAttachment.ContentDisposition.FileName = extra.Key;
-                                message.Attachments.Add(extraMailAttachment);
-                            }
                             if (attachment != null)
+                                mailFiles.Add(new KeyValuePair<string, byte[]>(attachmentfile, attachment));
+                            foreach (var mailFile in mailFiles)
                             {
-                                File.WriteAllBytes(StartupPathFromRegistry.StartupPath + "/" + attachmentfile, attachment);
-                                System.Net.Mail.Attachment mailAttachment = new System.Net.Mail.Attachment(StartupPathFromRegistry.StartupPath + "/" + attachmentfile);
-                                mailAttachment.ContentDisposition.FileName = attachmentfile;
+                                File.WriteAllBytes(StartupPathFromRegistry.StartupPath + "/" + mailFile.Key, mailFile.Value);
+                                System.Net.Mail.Attachment mailAttachment = new System.Net.Mail.Attachment(StartupPathFromRegistry.StartupPath + "/" + mailFile.Key);
+                                mailAttachment.ContentDisposition.FileName = mailFile.Key;
                                 message.Attachments.Add(mailAttachment);
                             }
                             LogSingleton.Instance.Info($"send mail (host: {client.Host}:{client.Port}) from {message.From} to {message.To}", LogModule.Global);
@@ -179,14 +174,10 @@ namespace ValteTra.Core.MessageProcessor.Export
                             {
                                 FileHandle.Delete(StartupPathFromRegistry.StartupPath + "/" + Path.GetFileName("tmp/email.tmp"), LogSingleton.Instance);
                             }
-                            if (attachmentfile.Trim() != "" && File.Exists(StartupPathFromRegistry.StartupPath + "/" + attachmentfile))
+                            foreach (var mailFile in mailFiles)
                             {
-                                File.Delete(StartupPathFromRegistry.StartupPath + "/" + attachmentfile);
-                            }
-                            foreach (var extra in extraAttachments)
-                            {
-                                if (File.Exists(StartupPathFromRegistry.StartupPath + "/" + extra.Key))
-                                    File.Delete(StartupPathFromRegistry.StartupPath + "/" + extra.Key);
+                                if (File.Exists(StartupPathFromRegistry.StartupPath + "/" + mailFile.Key))
+                                    File.Delete(StartupPathFromRegistry.StartupPath + "/" + mailFile.Key);
                             }
 
                         }
