@@ -19,9 +19,9 @@ namespace ValteTra.Tests.Core
         /// <summary>The lab's files come in the ANSI code page of a German Windows.</summary>
         internal static readonly Encoding Latin9 = Encoding.GetEncoding("iso-8859-15");
 
-        private static AbstractFileHandlerArgument Handle(string name, string content)
+        private static AbstractFileHandlerArgument Handle(string name, string content, string dir = null)
         {
-            var dir = CoreTestDatabase.Create();
+            dir = dir ?? CoreTestDatabase.Create();
             var file = Path.Combine(dir, name);
             File.WriteAllBytes(file, Latin9.GetBytes(content));
             // The program start creates <startup>/data, where the inbox keeps its messages.
@@ -123,11 +123,8 @@ namespace ValteTra.Tests.Core
         {
             var dir = CoreTestDatabase.Create();
             File.WriteAllText(Path.Combine(dir, "a.pdf"), "A");
-            var job = Path.Combine(dir, "versand.job");
-            File.WriteAllText(job, "DLMJOB-V2.1\r\nFILENAME=a.pdf\r\nFILENAME=fehlt.pdf\r\nSUBJECT=Befund\r\nMAILTO=praxis@test.example\r\n");
-            var inbound = new InboundItem { Name = "labor", Way = "PATH", Path = dir, KeyRing = "", FillInbox = "True" };
 
-            var result = FileHandlerFactory.Create(job).Execute(new DlLizenz(), new DlAppConfig(), job, inbound);
+            var result = Handle("versand.job", "DLMJOB-V2.1\r\nFILENAME=a.pdf\r\nFILENAME=fehlt.pdf\r\nSUBJECT=Befund\r\nMAILTO=praxis@test.example\r\n", dir);
 
             Assert.Null(result.FileListItem);
             Assert.True(File.Exists(Path.Combine(dir, "a.pdf")));
