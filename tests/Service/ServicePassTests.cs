@@ -51,9 +51,9 @@ namespace ValteTra.Tests.Service
         }
 
         /// <summary>Starts build/LabServer.exe on free ports; gives the ports (http, pop3, smtp) and its data folder.</summary>
-        private (int Http, int Pop3, int Smtp, string Data) StartLabServer()
+        private (int Http, int Pop3, int Smtp, string Data) StartLabServer(int smtp = 0)
         {
-            var ports = (Http: FreePort(), Pop3: FreePort(), Smtp: FreePort());
+            var ports = (Http: FreePort(), Pop3: FreePort(), Smtp: smtp > 0 ? smtp : FreePort());
             var data = Path.Combine(_folder, "lab");
             var server = Process.Start(new ProcessStartInfo(Path.Combine(InstallFolder.Build, "LabServer.exe"),
                 $"--data \"{data}\" --user {User} --password {Password} --http {ports.Http} --pop3 {ports.Pop3} --smtp {ports.Smtp}")
@@ -167,15 +167,26 @@ namespace ValteTra.Tests.Service
             Import("labor", "PATH", i => i.Path = inbox);
             var target = Path.Combine(_folder, "noch-nicht-da");
             Route("labor", "PATH", r => r.Path = target);
+            // A job's mail while the SMTP server is not up yet.
+            var jobs = Folder("jobs");
+            var pdf = Path.Combine(_folder, "a.pdf");
+            File.WriteAllText(pdf, "A");
+            File.WriteAllText(Path.Combine(jobs, "versand.job"), $"DLMJOB-V2.1\r\nFILENAME={pdf}\r\nSUBJECT=Befund\r\nMAILTO=praxis@test.example\r\n");
+            Import("versand", "PATH", i => i.Path = jobs);
+            var smtp = FreePort();
+            Route("versand", "EMAIL", r => { r.Server = "127.0.0.1"; r.Port = "" + smtp; r.User = User; r.Password = Password; r.Ssl = "False"; });
 
             Pass();
-            var queued = Assert.Single(Directory.GetFiles(MDirectories.TmpExportQue));
-            Assert.StartsWith("OutExp###", Path.GetFileName(queued));
+            var queued = Directory.GetFiles(MDirectories.TmpExportQue);
+            Assert.Equal(2, queued.Length);
+            Assert.All(queued, q => Assert.StartsWith("OutExp###", Path.GetFileName(q)));
             Assert.False(Directory.Exists(target));
 
             Directory.CreateDirectory(target);
+            var lab = StartLabServer(smtp);
             Pass();
             Assert.Equal(new[] { "befund.ldt" }, Directory.GetFiles(target).Select(Path.GetFileName));
+            Assert.Equal("praxis@test.example", MimeMessage.Load(Assert.Single(Directory.GetFiles(Path.Combine(lab.Data, "smtp")))).To.Mailboxes.Single().Address);
             Assert.Empty(Directory.GetFiles(MDirectories.TmpExportQue));
         }
 

@@ -59,9 +59,13 @@ namespace ValteTra.Core.MessageProcessor.Export
             if (outboundItem.Way == "EMAIL")
                 if (Path.GetExtension(filelist.name)?.ToLowerInvariant() == ".job")
                 {
-                    SendMailFromJobfile(filelist, outboundItem);
+                    if (!SendMailFromJobfile(filelist, outboundItem))
+                        return MoveToTmpExportQue(outboundItem, filelist, tmpExportQueArgument);
+                    DeleteFileFromTmpExportQue(tmpExportQueArgument);
                     return EnumExportReturnStatus.Success;
                 }
+
+            var status = EnumExportReturnStatus.Success;
 
             if (outboundItem.Way == "EMAIL")
             {
@@ -165,6 +169,7 @@ namespace ValteTra.Core.MessageProcessor.Export
 
                             client.Send(message);
                             message.Dispose();
+                            DeleteFileFromTmpExportQue(tmpExportQueArgument);
 
                             if (File.Exists("tmp/email.tmp"))
                             {
@@ -184,6 +189,7 @@ namespace ValteTra.Core.MessageProcessor.Export
                         catch (Exception exp)
                         {
                             LogSingleton.Instance.Error(exp.Message);
+                            status = MoveToTmpExportQue(outboundItem, filelist, tmpExportQueArgument, exp.Message);
                         }
                     }
                     if (File.Exists("tmp/email.tmp"))
@@ -195,7 +201,7 @@ namespace ValteTra.Core.MessageProcessor.Export
                 }
             }
 
-            return EnumExportReturnStatus.Success;
+            return status;
         }
 
         public override string GetMessageProcessorExportWay()
