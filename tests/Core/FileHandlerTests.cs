@@ -104,17 +104,19 @@ namespace ValteTra.Tests.Core
             Assert.Equal("QUJD", result.FileListItem.Attachments["befund.pdf"]);
         }
 
-        /// <summary>The HL7-To-PDF route writes the message and then takes its documents out under the message's name.</summary>
+        /// <summary>The HL7-To-PDF route writes the message and then takes its documents out under the message's name;
+        /// a second document of the same type keeps its own name.</summary>
         [Fact]
         public void Hl7WithoutExtensionGivesItsDocumentTheMessageName()
         {
             var dir = CoreTestDatabase.Create();
             var message = Path.Combine(dir, "ORU00123");
-            File.WriteAllText(message, "MSH|^~\\&|LAB|LABOR|DLM|PRAXIS|20260101120000||ORU^R01|1|P|2.3\rOBX|1|ED|DOCUMENT||^^befund.pdf^^QUJD\r");
+            File.WriteAllText(message, "MSH|^~\\&|LAB|LABOR|DLM|PRAXIS|20260101120000||ORU^R01|1|P|2.3\rOBX|1|ED|DOCUMENT||^^befund.pdf^^QUJD\rOBX|2|ED|DOCUMENT||^^anhang.pdf^^REVG\r");
 
             Hl7Lib.Extract(message, true, 0, false, false, true);
 
             Assert.Equal("ABC", File.ReadAllText(message + ".pdf"));
+            Assert.Equal("DEF", File.ReadAllText(Path.Combine(dir, "anhang.pdf")));
         }
 
         /// <summary>A job whose second file is missing fails as a whole and leaves the first file where it was.</summary>

@@ -228,6 +228,7 @@ namespace ValteTra.Core.FileTypes
             // position is written, under its embedded name, and extractWithSameName is ignored.
             // Zero or less writes all documents.
             var documentCurrentIndex = 1;
+            var sameNameFiles = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
             foreach (var extractFilename in extractedHL7File)
             {
                 //3. Save all Files extracted from Order-File
@@ -251,9 +252,10 @@ namespace ValteTra.Core.FileTypes
                         if (extractWithSameName)
                         {
                             // The order name without its extension plus the embedded extension:
-                            // "order.hl7" with "result.pdf" gives "order.pdf".
+                            // "order.hl7" with "result.pdf" gives "order.pdf". A further document
+                            // of the same type keeps its embedded name rather than overwrite it.
                             var newFilename = (orderExtension == "" ? orderFileName : orderFileName.Replace(orderExtension, "")) + ext;
-                            File.WriteAllBytes(root + "\\" + newFilename, Convert.FromBase64String(hashtable[extractFilename].ToString()));   
+                            File.WriteAllBytes(sameNameFiles.Add(newFilename) ? root + "\\" + newFilename : GetDocumentPath(root, extractFilename), Convert.FromBase64String(hashtable[extractFilename].ToString()));   
                         }
                         else
                         {
@@ -364,6 +366,7 @@ namespace ValteTra.Core.FileTypes
             }
 
             var documentCurrentIndex = 1;
+            var sameNameFiles = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
             foreach (string extractFilename in extractedHL7File)
             {
                 if (extractFilename == null)
@@ -390,7 +393,7 @@ namespace ValteTra.Core.FileTypes
                         if (extractWithSameName)
                         {
                             var newFilename = (orderExtension == "" ? orderFileName : orderFileName.Replace(orderExtension, "")) + ext;
-                            File.WriteAllBytes(root + "\\" + newFilename, Convert.FromBase64String(hashtable[extractFilename].ToString()));
+                            File.WriteAllBytes(sameNameFiles.Add(newFilename) ? root + "\\" + newFilename : GetDocumentPath(root, extractFilename), Convert.FromBase64String(hashtable[extractFilename].ToString()));
                         }
                         else
                         {
