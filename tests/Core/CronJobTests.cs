@@ -30,6 +30,8 @@ namespace ValteTra.Tests.Core
             Assert.True(new DlCronJob("30", "10", "13", "12", "Sun", "x").CheckExecution(at));
             Assert.False(new DlCronJob("30", "11", "13", "12", "*", "x").CheckExecution(at));
             Assert.False(new DlCronJob("30", "10", "*", "*", "x", "x").CheckExecution(at));
+            Assert.False(new DlCronJob("30", "10", "*", "*", "Mon", "x").CheckExecution(at));
+            Assert.True(new DlCronJob("30", "10", "*", "*", "Mon,Sun", "x").CheckExecution(at));
         }
     }
 }

@@ -2,6 +2,7 @@ using ValteTra.Core.BusinessLayer;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 
 namespace ValteTra.Core.Common.Cron
@@ -52,7 +53,7 @@ namespace ValteTra.Core.Common.Cron
 
             // Note: this is different than other crontab implementations, but I think we'll just make it work this way.
             var dowRegex = new Regex(@"Mon|Tue|Wed|Thurs|Fri|Sat|Sun|\*");
-            var executeDayOfWeek = dowRegex.Match(DayOfWeek).Success;
+            var executeDayOfWeek = dowRegex.Matches(DayOfWeek).Cast<Match>().Any(day => day.Value == "*" || date.DayOfWeek.ToString().StartsWith(day.Value));
 
             return executeMinute && executeHour && executeDay && executeMonth && executeDayOfWeek;
         }
