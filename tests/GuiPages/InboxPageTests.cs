@@ -81,16 +81,21 @@ namespace ValteTra.Tests.GuiPages
                 TableOutbound.Insert(new BaseInOutboundItem { Way = "PATH", MessageTyp = "File", InboundName = "*", Path = target, KeyRing = "" });
                 var grid = page.Controls.Find("gridControlInbox", true).Single();
                 var cells = grid.Controls.OfType<DataGridView>().Single();
-                var point = Enumerable.Range(0, cells.Rows.Count)
+                System.Drawing.Point PointOn(Func<int, bool> rowHandle) => Enumerable.Range(0, cells.Rows.Count)
                     .Select(i => cells.GetRowDisplayRectangle(i, false))
                     .Select(r => new System.Drawing.Point(r.X + cells.Left + 40, r.Y + cells.Top + 4))
-                    .First(pt => view.CalcHitInfo(pt).RowHandle == view.FocusedRowHandle);
+                    .First(pt => rowHandle(view.CalcHitInfo(pt).RowHandle));
+                var point = PointOn(handle => handle == view.FocusedRowHandle);
                 Call(page, "GridView1_PopupMenuShowing", view, new DevExpress.XtraGrid.Views.Grid.PopupMenuShowingEventArgs(point));
                 var menu = Get<ContextMenuStrip>(page, "contextMenuStrip1");
                 var exports = menu.Items.OfType<ToolStripMenuItem>().Where(i => i.Text.Contains("erneut Exportieren")).ToList();
                 Assert.Equal(2, exports.Count);
                 var refused = Assert.ThrowsAny<FileNotFoundException>(() => exports[0].PerformClick());
                 Assert.EndsWith("valtetra.license", refused.FileName);
+                menu.Close();
+                // A date group's row holds no message: it offers no export.
+                Call(page, "GridView1_PopupMenuShowing", view, new DevExpress.XtraGrid.Views.Grid.PopupMenuShowingEventArgs(PointOn(view.IsGroupRow)));
+                Assert.DoesNotContain(menu.Items.OfType<ToolStripMenuItem>(), i => i.Text.Contains("erneut Exportieren"));
                 menu.Close();
                 Assert.Single(Directory.GetFiles(target));
                 view.SelectRow(Handle(view, "FileName", second.FileName));

@@ -255,7 +255,9 @@ namespace Messenger.UserControls.Inbox
             else
             {
                 // With one row or none selected, the entries refer to the right-clicked row, not
-                // the selection. That row is focused so it is the one the user sees acted on.
+                // the selection. That row is focused so it is the one the user sees acted on. A
+                // group row holds no message, so it gets no entries.
+                if (view.IsGroupRow(hitInfo.RowHandle)) return;
                 view.FocusedRowHandle = hitInfo.RowHandle;
                 var outboundItemsFound = TableOutbound.SelectByInboundName(((InboxItem) gridView1.GetRow(hitInfo.RowHandle)).InboundName);
                 // Outbound channels registered under "*" are offered for every message, in
