@@ -147,7 +147,9 @@ namespace ValteTra.Tests.Service
             // Printer: the HL7 result's PDF went to gsbatchprintc.
             Assert.Contains("1 page on \"Kyocera\" A4 portrait", Assert.Single(InstallFolder.PrintedLines(log)));
 
-            // E-mail: one mail to the recipient, its attachment readable with the recipient's key only.
+            // E-mail: one mail to the recipient, its attachment readable with the recipient's key only; its log
+            // entries name their module.
+            Assert.Equal("Email", log.GetEvents().First(e => e.RenderedMessage == "don't use SSL").LookupProperty("LogModule"));
             var sent = MimeMessage.Load(Assert.Single(Directory.GetFiles(Path.Combine(lab.Data, "smtp"))));
             Assert.Equal(recipient, sent.To.Mailboxes.Single().Address);
             var attachment = sent.Attachments.OfType<MimePart>().Single();

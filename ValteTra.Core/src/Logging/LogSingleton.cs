@@ -31,7 +31,7 @@ namespace ValteTra.Core.Logging
                 return;
             }
 
-            DefaultLogger.Info(msg);
+            DefaultLogger.Info(msg, modul, import, export);
         }
         
         public void Debug(string msg, LogModule modul = LogModule.Global, string import = "", string export = "")
@@ -41,7 +41,7 @@ namespace ValteTra.Core.Logging
                 return;
             }
 
-            DefaultLogger.Debug(msg);
+            DefaultLogger.Debug(msg, modul, import, export);
         }
 
 
@@ -65,7 +65,7 @@ namespace ValteTra.Core.Logging
                 return;
             }
 
-            DefaultLogger.Error(msg);
+            DefaultLogger.Error(msg, modul, import, export);
         }
         
         public void Error(Exception exception, LogModule modul = LogModule.Global, string import = "", string export = "")
@@ -90,7 +90,7 @@ namespace ValteTra.Core.Logging
                 return;
             }
 
-            DefaultLogger.Debug(msg);
+            DefaultLogger.Debug(msg, modul, import, export);
         }
 
         private string GetMethodName()
