@@ -312,7 +312,7 @@ namespace Messenger.Core.Security.PGP
 					WorkingDirectory       = _gpgWorkingDirectory,
 					FileName               = _gpgWorkingDirectory + "\\gpg.exe",
 					Arguments              =
-						string.Format("{1} --batch --delete-secret-key {0}", kp.Fingerprint, ArgHomeDir)
+						string.Format("{1} --batch --yes --delete-secret-key {0}", kp.Fingerprint, ArgHomeDir)
 				}
 			};
 			proc.Start();
