@@ -133,14 +133,13 @@ namespace ValteTra.Core.MessageProcessor
                 // Recorded before the export runs, so a failed export still counts as used.
                 fileHandlerArgument.UsedOutbounds.Add(outboundItem);
 
-                // Queued outcomes count as success. result holds the outcome of the last outbound
-                // processed, and is true if none ran.
+                // Queued outcomes count as success. result is false once any outbound failed, and
+                // true if none ran.
                 switch (MpExport.Create(outboundItem).Execute(Lizenz, Configuration, outboundItem, filelist, new TmpExportQueArgument() { ExecuteTmpExportQue = false, TmpExportQueFileName = "" }))
                 {
                     case EnumExportReturnStatus.Success:
                     case EnumExportReturnStatus.MoveToTmpexportQue:
                     case EnumExportReturnStatus.StayInTmpexportQue:
-                        result = true;
                         break;
                     case EnumExportReturnStatus.Failed:
                         result = false;
