@@ -156,12 +156,12 @@ namespace ValteTra.Core.Common
 
                 public SingleGlobalMutexInstance(Type type, MutexVisibility mutexVisibility = MutexVisibility.Global,int timeOut = 0)
                 {
-                    Initialize(SetupMutexDefinitionByType(type, mutexVisibility));
+                    Initialize(SetupMutexDefinitionByType(type, mutexVisibility), timeOut);
                 }
 
                 public SingleGlobalMutexInstance(string id, MutexVisibility mutexVisibility = MutexVisibility.Global,int timeOut = 0)
                 {
-                    Initialize(SetupMutexDefinitionById(id,mutexVisibility));
+                    Initialize(SetupMutexDefinitionById(id,mutexVisibility), timeOut);
                 }
 
                 public void Dispose()
