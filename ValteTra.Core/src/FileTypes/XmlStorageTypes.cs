@@ -247,12 +247,12 @@ namespace ValteTra.Core.FileTypes
 
         public bool CheckAnfoPrinterA4Setting()
         {
-            return ANFO_PRINTER_BEGLEITSCHREIBEN.Contains("/O");
+            return ANFO_PRINTER_BEGLEITSCHREIBEN?.Contains("/O") == true;
         }
 
         public bool CheckAnfoPrinterA5Setting()
         {
-            return ANFO_PRINTER_BEGLEITSCHREIBEN_A5.Contains("/O");
+            return ANFO_PRINTER_BEGLEITSCHREIBEN_A5?.Contains("/O") == true;
         }
 
         [ExpandEnvironmentVariableParam]
