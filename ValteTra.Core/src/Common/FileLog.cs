@@ -15,7 +15,7 @@ namespace ValteTra.Core.Common
             _entries = new List<string>();
         }
 
-        public FileLogContext Instance
+        public static FileLogContext Instance
         {
             get { return _instance ?? (_instance = new FileLogContext()); }
         }
