@@ -167,8 +167,11 @@ namespace ValteTra.Core.MessageProcessor.Export
                             }
                             LogSingleton.Instance.Info($"send mail (host: {client.Host}:{client.Port}) from {message.From} to {message.To}", LogModule.Global);
 
-                            client.Send(message);
-                            message.Dispose();
+                            // Disposed also when sending fails, so the attachment files are free for the next try
+                            // (Mono's MailMessage.Dispose leaves the attachments open).
+                            using (message)
+                            using (message.Attachments)
+                                client.Send(message);
                             DeleteFileFromTmpExportQue(tmpExportQueArgument);
 
                             if (File.Exists("tmp/email.tmp"))
@@ -270,8 +273,11 @@ namespace ValteTra.Core.MessageProcessor.Export
                             LogSingleton.Instance.Info($"CC: {cc.Address}", LogModule.Email);
                         }
                     }
-                    client.Send(message);
-                    message.Dispose();
+                    // Disposed also when sending fails, so the attachment files are free for the next try
+                    // (Mono's MailMessage.Dispose leaves the attachments open).
+                    using (message)
+                    using (message.Attachments)
+                        client.Send(message);
 
                     tempAttachmentFiles.ForEach(File.Delete);
                 }
